@@ -1,0 +1,13 @@
+namespace msclr {
+    internal struct _detail_class {
+        /// <summary>
+        /// True is a non-null reference and false is null, so only a null check tells them apart.
+        /// </summary>
+        public static string _safe_true = dummy_struct.dummy_string;
+        public static string _safe_false = null;
+
+        public struct dummy_struct {
+            public static readonly string dummy_string = "";
+        };
+    };
+};

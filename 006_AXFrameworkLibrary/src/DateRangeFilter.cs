@@ -1,0 +1,33 @@
+using System;
+
+namespace AXFrameworkLibrary
+{
+    public class DateRangeFilter
+    {
+        /// <summary>
+        /// An unset date stays at DateTime.MinValue, which the query still sends as a real bound.
+        /// </summary>
+        private DateTime fromDate;
+        private DateTime toDate;
+
+        public void SetFromDate(DateTime _fromDate)
+        {
+            fromDate = _fromDate;
+        }
+
+        internal DateTime GetFromDate()
+        {
+            return fromDate;
+        }
+
+        public void SetToDate(DateTime _toDate)
+        {
+            toDate = _toDate;
+        }
+
+        internal DateTime GetToDate()
+        {
+            return toDate;
+        }
+    }
+}

@@ -1,0 +1,23 @@
+namespace AXFrameworkLibrary.VendInvoiceInfoService {
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34234")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/dynamics/2008/01/sharedtypes")]
+    public enum AxdEnum_PurchInvoiceLineType {
+        
+        /// <remarks/>
+        Standard,
+        
+        /// <remarks/>
+        Advance,
+        
+        /// <remarks/>
+        AdvanceApplication,
+        
+        /// <remarks/>
+        ReverseAdvanceApplication,
+    }
+}

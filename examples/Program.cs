@@ -1,0 +1,19 @@
+using System;
+using System.Linq;
+
+// The examples program: one subcommand a part, each doing its host's part and printing what came back.
+static class Program
+{
+	static int Main(string[] args)
+	{
+		string command = args.Length > 0 ? args[0] : "";
+		string[] rest = args.Length > 0 ? args.Skip(1).ToArray() : args;
+		switch (command)
+		{
+			case "plugin": return PluginExample.Run(rest);
+			default:
+				Console.Error.WriteLine("usage: Examples.exe plugin | ... (see README)");
+				return 2;
+		}
+	}
+}

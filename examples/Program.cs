@@ -11,6 +11,7 @@ static class Program
 		switch (command)
 		{
 			case "plugin": return PluginExample.Run(rest);
+			case "docx-write": return DocxWriteExample.Run(rest);
 			default:
 				Console.Error.WriteLine("usage: Examples.exe plugin | ... (see README)");
 				return 2;

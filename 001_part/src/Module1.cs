@@ -2654,7 +2654,7 @@ internal partial class Module1
 		case A.PresetPatternValues.Cross:
 		case A.PresetPatternValues.SmallGrid:
 		case A.PresetPatternValues.LargeGrid:
-		case A.PresetPatternValues.DottedGrid:
+		case A.PresetPatternValues.DotGrid:
 			*(int*)((byte*)pMyXlsxBrush + 4) = 2;
 			*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseDrawingXlsxColor(Xlsx, ((OpenXmlElement)PatFill).GetFirstChild<A.ForegroundColor>());
 			*(int*)((byte*)pMyXlsxBrush + 12) = 4;

@@ -43,7 +43,7 @@ namespace AxLibCOM
         public
         AccountType GetAccountType()
         {
-            return account.accountType;
+            return (AccountType)account.accountType;
         }
 
         public
@@ -61,7 +61,7 @@ namespace AxLibCOM
         public
         void SetAccountType(AccountType type)
         {
-            account.accountType = type;
+            account.accountType = (AXFrameworkLibrary.Account.AccountType)type;
         }
 
         /// <summary>

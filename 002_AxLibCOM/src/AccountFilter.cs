@@ -55,9 +55,8 @@ namespace AxLibCOM
 
             for (int i = 0; i < typeFilter.Length; i++)
             {
-                // Relies on AccountType converting to AXFrameworkLibrary.Account.AccountType
-                // without a cast.
-                atList.Add(typeFilter[i]);
+                // Cast by number; AccountType keeps the values of AXFrameworkLibrary.Account.AccountType.
+                atList.Add((AXFrameworkLibrary.Account.AccountType)typeFilter[i]);
             }
 
             if (atList.Count > 0)

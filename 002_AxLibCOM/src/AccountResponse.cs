@@ -55,7 +55,7 @@ namespace AxLibCOM
         public
         StatusCode GetStatusCode()
         {
-            return response.statusCode;
+            return (StatusCode)response.statusCode;
         }
 
         public

@@ -27,7 +27,7 @@ namespace AxLibCOM
         public
         void SetQueryType(QueryType queryType) 
         {
-            query.SetQueryType(queryType);
+            query.SetQueryType((AXFrameworkLibrary.Query.type)queryType);
         }
 
         public

@@ -3,6 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace AxLibCOM
 {
+#if DUPLICATE_OF_AXSOFTWARESERVICE
     /// <summary>
     /// Criteria for a delivery term query.
     /// </summary>
@@ -14,6 +15,7 @@ namespace AxLibCOM
         void SetCompanyCode(string companyCode);
         void SetDlvTermCode(string DlvTermCode);
     }
+#endif
 
     /// <summary>
     /// Each setter writes through to the wrapped library filter.

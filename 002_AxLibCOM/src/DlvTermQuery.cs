@@ -3,6 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace AxLibCOM
 {
+#if DUPLICATE_OF_AXSOFTWARESERVICE
     /// <summary>
     /// Delivery term query: the common IQuery settings plus a delivery term filter.
     /// </summary>
@@ -12,6 +13,7 @@ namespace AxLibCOM
     {
         void SetDlvTermFilter(IDlvTermFilter DlvTermFilter);
     } 
+#endif
 
     /// <summary>
     /// A query from Session.CreateDlvTermQuery wraps the session's library query.
@@ -35,7 +37,7 @@ namespace AxLibCOM
         public void SetQueryType(QueryType queryType)
         {
             // Cast by number between the two QueryType enums.
-            query.SetQueryType((AXFrameworkLibrary.QueryType)queryType);
+            query.SetQueryType((AXFrameworkLibrary.Query.type)queryType);
         }
 
         public void SetMaxReturned(int maxReturned)

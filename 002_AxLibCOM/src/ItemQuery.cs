@@ -29,7 +29,7 @@ namespace AxLibCOM
         public
         void SetQueryType(QueryType queryType)
         {
-            query.SetQueryType(queryType);
+            query.SetQueryType((AXFrameworkLibrary.Query.type)queryType);
         }
         /**
          * setter method to set the max returns   eg : max 100 records to be returned  

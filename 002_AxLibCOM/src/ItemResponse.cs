@@ -57,7 +57,7 @@ namespace AxLibCOM
         public
         StatusCode GetStatusCode()
         {
-            return response.statusCode;
+            return (StatusCode)response.statusCode;
         }
         
         /**

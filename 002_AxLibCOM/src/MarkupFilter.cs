@@ -3,6 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace AxLibCOM
 {
+#if DUPLICATE_OF_AXSOFTWARESERVICE
     /// <summary>
     /// Criteria for a markup query; name, company and code can be set independently.
     /// </summary>
@@ -14,6 +15,7 @@ namespace AxLibCOM
         void SetCompanyCode(string companyCode);
         void SetMarkupCode(string markupCode);
     }
+#endif
 
     /// <summary>
     /// Each setter forwards its value into the wrapped library filter at once.

@@ -3,6 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace AxLibCOM
 {
+#if DUPLICATE_OF_AXSOFTWARESERVICE
     /// <summary>
     /// Markup query: the common IQuery settings plus a markup filter.
     /// </summary>
@@ -12,6 +13,7 @@ namespace AxLibCOM
     {
         void SetMarkupFilter(IMarkupFilter markupFilter);
     }
+#endif
 
     /// <summary>
     /// A query from Session.CreateMarkupQuery wraps the session's own library query; the public
@@ -36,7 +38,7 @@ namespace AxLibCOM
         public void SetQueryType(QueryType queryType)
         {
             // Cast by number, so QueryType must match the library enum value for value.
-            query.SetQueryType((AXFrameworkLibrary.QueryType)queryType);
+            query.SetQueryType((AXFrameworkLibrary.Query.type)queryType);
         }
 
         public void SetMaxReturned(int maxReturned)

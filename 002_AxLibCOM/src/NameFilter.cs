@@ -38,7 +38,7 @@ namespace AxLibCOM
         public
         void SetMatchCriterion(MatchCriterion matchCriterion)
         {
-            nf.SetMatchCriterion(matchCriterion);
+            nf.SetMatchCriterion((AXFrameworkLibrary.NameFilter.matchCriterion)matchCriterion);
         }
 
         /// <summary>

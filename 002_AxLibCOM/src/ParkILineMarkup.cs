@@ -49,8 +49,8 @@ namespace AxLibCOM
         public
         MarkupType GetMarkupType()
         {
-            // Relies on the library's markupCategory converting to MarkupType with no cast.
-            return lineMarkup.markupCategory;
+            // Cast by number; both markup type enums use 0 and 2.
+            return (MarkupType)lineMarkup.markupCategory;
         }
         /**
          * Sets the markup code on the Parked Invoice Line Markup.
@@ -74,7 +74,7 @@ namespace AxLibCOM
         public 
         void SetMarkupType( MarkupType markupType)
         {
-            lineMarkup.markupCategory = markupType;
+            lineMarkup.markupCategory = (AXFrameworkLibrary.PILineMarkup.MarkupType)markupType;
         }
 
         internal AXFrameworkLibrary.PILineMarkup GetImpl()

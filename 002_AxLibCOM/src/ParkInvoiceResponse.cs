@@ -43,7 +43,7 @@ namespace AxLibCOM
         public
         StatusCode GetStatusCode()
         {
-            return response.statusCode;
+            return (StatusCode)response.statusCode;
         }
         /**
          * @return The status message from the response.

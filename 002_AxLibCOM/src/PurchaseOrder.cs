@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 
 namespace AxLibCOM
 {
+#if DUPLICATE_OF_AXSOFTWARESERVICE
     /// <summary>
     /// COM contract for a purchase order header and its lines.
     /// </summary>
@@ -24,6 +25,7 @@ namespace AxLibCOM
         void SetPOLineItemList(IPurchaseOrderLineItem[] poLineItemList);
         void SetPurchaseType(PurchaseType pt);
     }
+#endif
 
     /// <summary>
     /// Wraps a library purchase order; the default constructor starts from a new empty order.
@@ -74,7 +76,7 @@ namespace AxLibCOM
 
         public PurchaseType GetPurchaseType()
         {
-            return purchaseOrder.purchaseType;
+            return (PurchaseType)purchaseOrder.purchaseType;
         }
 
         public void SetNumber(string number)
@@ -110,7 +112,7 @@ namespace AxLibCOM
         }
         public void SetPurchaseType(PurchaseType pt)
         {
-            purchaseOrder.purchaseType = pt;
+            purchaseOrder.purchaseType = (AXFrameworkLibrary.PurchaseOrder.PurchaseType)pt;
         }
         internal AXFrameworkLibrary.PurchaseOrder GetImpl()
         {

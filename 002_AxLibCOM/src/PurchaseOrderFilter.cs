@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 
 namespace AxLibCOM
 {
+#if DUPLICATE_OF_AXSOFTWARESERVICE
     /// <summary>
     /// Criteria for a purchase order query, including whether line items are fetched.
     /// </summary>
@@ -19,6 +20,7 @@ namespace AxLibCOM
         void SetCurrencyFilter(string[] currencyFilter);
         void SetPurchaseTypeFilter(PurchaseTypeFilter ptf);
     }
+#endif
 
     /// <summary>
     /// Setters forward into the wrapped library filter one criterion at a time.
@@ -70,11 +72,11 @@ namespace AxLibCOM
         }
 
         /// <summary>
-        /// The enum value is passed through as is, with no conversion.
+        /// The enum value is passed through by number; both enums use 0, 3 and 4.
         /// </summary>
         public void SetPurchaseTypeFilter(PurchaseTypeFilter ptf)
         {
-            filter.SetPurchaseTypeFilter(ptf);
+            filter.SetPurchaseTypeFilter((AXFrameworkLibrary.PurchaseOrderFilter.purchaseType)ptf);
         }
 
         internal AXFrameworkLibrary.PurchaseOrderFilter GetImpl()

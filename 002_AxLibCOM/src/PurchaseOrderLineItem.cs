@@ -3,6 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace AxLibCOM
 {
+#if DUPLICATE_OF_AXSOFTWARESERVICE
     /// <summary>
     /// COM contract for one purchase order line. Numbers are single-precision floats, so amounts
     /// carry only about seven significant digits.
@@ -35,6 +36,7 @@ namespace AxLibCOM
         void SetDiscountAmount(float discountAmount);
         void SetInventTransID(string inventTransID);
     }
+#endif
 
     /// <summary>
     /// Wraps a library line item. The public constructor creates a fresh record, so a client can

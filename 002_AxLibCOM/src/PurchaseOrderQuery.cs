@@ -3,6 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace AxLibCOM
 {
+#if DUPLICATE_OF_AXSOFTWARESERVICE
     /// <summary>
     /// Purchase order query: the common IQuery settings plus a PO filter.
     /// </summary>
@@ -12,6 +13,7 @@ namespace AxLibCOM
     {
         void SetPOFilter(IPurchaseOrderFilter poFilter);
     } 
+#endif
 
     /// <summary>
     /// A query from Session.CreatePurchaseOrderQuery wraps that session's library query.
@@ -35,7 +37,7 @@ namespace AxLibCOM
         public void SetQueryType(QueryType queryType)
         {
             // Cast by number; the two QueryType enums must stay aligned.
-            query.SetQueryType((AXFrameworkLibrary.QueryType)queryType);
+            query.SetQueryType((AXFrameworkLibrary.Query.type)queryType);
         }
 
         public void SetMaxReturned(int maxReturned)

@@ -3,6 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace AxLibCOM
 {
+#if DUPLICATE_OF_AXSOFTWARESERVICE
     /// <summary>
     /// Response to a purchase order query.
     /// </summary>
@@ -12,6 +13,7 @@ namespace AxLibCOM
     {
         IPurchaseOrder[] GetPurchaseOrderList();
     }
+#endif
 
     /// <summary>
     /// The library type really is spelled PurchaseOrderResponsee; that name must match the library

@@ -3,6 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace AxLibCOM
 {
+#if DUPLICATE_OF_AXSOFTWARESERVICE
     /// <summary>
     /// Entry point for COM clients: create typed queries, run them and read the connection state.
     /// </summary>
@@ -23,6 +24,7 @@ namespace AxLibCOM
         IDlvTermQuery CreateDlvTermQuery();
         ICurrencyQuery CreateCurrencyQuery();
     }
+#endif
 
     /// <summary>
     /// A Session built with its public constructor has its own unconnected library session; usable

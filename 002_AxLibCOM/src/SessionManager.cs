@@ -3,6 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace AxLibCOM
 {
+#if DUPLICATE_OF_AXSOFTWARESERVICE
     /// <summary>
     /// COM entry point for opening sessions against the ERP server.
     /// </summary>
@@ -13,6 +14,7 @@ namespace AxLibCOM
         ISession CreateSession(string serverIP, string instance, string userName, string password,
             string clientID, string language, int poolSize);
     }
+#endif
 
     [Guid("3DFA7601-1267-4118-82BA-97177B907945")]
     [ClassInterface(ClassInterfaceType.None)]

@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 
 namespace AxLibCOM
 {
+#if DUPLICATE_OF_AXSOFTWARESERVICE
     /// <summary>
     /// Criteria for a vendor query: name, name range, company, code and currencies.
     /// </summary>
@@ -17,6 +18,7 @@ namespace AxLibCOM
         void SetVendorCode(string vendorCode);
         void SetCurrencyFilter(string[] currencyFilter);
     }
+#endif
 
     /// <summary>
     /// Setters forward straight into the wrapped library filter.

@@ -3,6 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace AxLibCOM
 {
+#if DUPLICATE_OF_AXSOFTWARESERVICE
     /// <summary>
     /// Response to a vendor query.
     /// </summary>
@@ -12,6 +13,7 @@ namespace AxLibCOM
     {
         IVendor[] GetVendorList();
     }
+#endif
 
     /// <summary>
     /// Wraps the library response; the default constructor starts from a new empty one.

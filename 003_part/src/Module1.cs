@@ -112,7 +112,7 @@ internal static partial class Module1
 			DocXVar.iImageId = 0;
 			DocXVar.bFirstPage = 1;
 			DocXVar.bPageEmpty = 1;
-			DocXVar.pRGBPalette = 0;
+			DocXVar.pRGBPalette = null;
 
 			//clear hatch ids
 			DocXVar.arrHatchIds = new int[6];
@@ -1032,15 +1032,15 @@ internal static partial class Module1
 			DocXVar.MainPartWriter.WriteAttributeString("w:val", Convert.ToString(uScale));
 			DocXVar.MainPartWriter.WriteEndElement();
 
+			//end w:rPr element
+			DocXVar.MainPartWriter.WriteEndElement();
+
 			DocXVar.MainPartWriter.WriteStartElement("w:t");
 			DocXVar.MainPartWriter.WriteAttributeString("xml:space", "preserve");
 
 			DocXVar.MainPartWriter.WriteString(new string(pwszText));
 
 			//end w:t element
-			DocXVar.MainPartWriter.WriteEndElement();
-
-			//end w:rPr element
 			DocXVar.MainPartWriter.WriteEndElement();
 
 			//end w:r element

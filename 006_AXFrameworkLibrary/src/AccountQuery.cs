@@ -37,9 +37,8 @@ namespace AXFrameworkLibrary
             string filter = "*";
             if (_list != null && _list.Count != 0)
             {
-                // Enum values join by name, for example a two-item list gives "A,B" with each enum
-                // member's name.
-                filter = string.Join(",", _list.ToArray());
+                // Enum values join by number, as the Type field holds and is read back, e.g. "1,2".
+                filter = string.Join(",", _list.Select(t => (int)t));
             }
             return filter;
         }

@@ -5,10 +5,11 @@ namespace AXFrameworkLibrary
     public class DateRangeFilter
     {
         /// <summary>
-        /// An unset date stays at DateTime.MinValue, which the query still sends as a real bound.
+        /// An unset from date stays at DateTime.MinValue and an unset to date at MaxValue, so the
+        /// range the query sends is open at an end that was not set.
         /// </summary>
         private DateTime fromDate;
-        private DateTime toDate;
+        private DateTime toDate = DateTime.MaxValue;
 
         public void SetFromDate(DateTime _fromDate)
         {

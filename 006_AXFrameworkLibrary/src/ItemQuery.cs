@@ -116,7 +116,7 @@ namespace AXFrameworkLibrary
                 // Both translation copies are limited to one language, otherwise each product
                 // would join once per translation.
                 itemNamesDs = addRange(itemNamesDs, 0, itemNamesDs.Name, "LanguageId", languageId, true);
-                itemNamesRangeDs = addRange(itemNamesRangeDs, 0, itemNamesDs.Name, "LanguageId", languageId, true);
+                itemNamesRangeDs = addRange(itemNamesRangeDs, 0, itemNamesRangeDs.Name, "LanguageId", languageId, true);
 
                 if (itemFilter != null)
                 {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.ServiceModel;
 using AXFrameworkLibrary.QueryService;
@@ -115,20 +116,18 @@ namespace AXFrameworkLibrary
 
         internal string DateRangeFilterRead(DateRangeFilter _dateRangeFilter)
         {
-            // With no filter, the default spans MinValue to MaxValue in the current culture's
-            // format, not the fixed pattern below.
-            string r = string.Format("{0}..{1}", DateTime.MinValue,DateTime.MaxValue);
+            // With no filter, the default spans MinValue to MaxValue in the same fixed pattern.
+            string r = string.Format(CultureInfo.InvariantCulture, "{0:M/d/yyyy HH:mm:ss}..{1:M/d/yyyy HH:mm:ss}", DateTime.MinValue, DateTime.MaxValue);
 
             if (_dateRangeFilter != null)
             {
-                // The filter is skipped only when both dates equal MaxValue; unset dates are
-                // MinValue, so they still build a range from year 1.
+                // The filter is skipped only when both dates equal MaxValue; an unset from date is
+                // MinValue and an unset to date MaxValue, so the range stays open at an unset end.
                 if (_dateRangeFilter.GetFromDate() != DateTime.MaxValue || _dateRangeFilter.GetToDate() != DateTime.MaxValue)
                 {
-                    // The fixed pattern keeps the range string independent of culture, e.g.
-                    // "3/5/2020 14:00:00..3/6/2020 00:00:00".
-                    r = string.Format("{0}..{1}", string.Format("{0:M/d/yyyy HH:mm:ss}",_dateRangeFilter.GetFromDate()), string.Format
-                    ("{0:M/d/yyyy HH:mm:ss}",_dateRangeFilter.GetToDate()));
+                    // The fixed pattern in the invariant culture keeps the range string independent of
+                    // culture, e.g. "3/5/2020 14:00:00..3/6/2020 00:00:00".
+                    r = string.Format(CultureInfo.InvariantCulture, "{0:M/d/yyyy HH:mm:ss}..{1:M/d/yyyy HH:mm:ss}", _dateRangeFilter.GetFromDate(), _dateRangeFilter.GetToDate());
                 }
             }
 

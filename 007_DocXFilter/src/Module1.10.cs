@@ -7,7 +7,7 @@ using SpreadsheetDocument = DocumentFormat.OpenXml.Packaging.SpreadsheetDocument
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Wordprocessing;
 using OpenXmlElement = DocumentFormat.OpenXml.OpenXmlElement;
-using CalendarType = DocumentFormat.OpenXml.Wordprocessing.CalendarType;
+using CalendarType = DocumentFormat.OpenXml.Wordprocessing.CalendarValues;
 using BorderType = DocumentFormat.OpenXml.Wordprocessing.BorderType;
 internal partial class Module1
 {

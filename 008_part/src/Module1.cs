@@ -20,6 +20,7 @@ using DocumentFormat.OpenXml;
 using ColorType = DocumentFormat.OpenXml.Drawing.ColorType;
 using ConnectionShape = DocumentFormat.OpenXml.Presentation.ConnectionShape;
 using GroupShape = DocumentFormat.OpenXml.Presentation.GroupShape;
+using HslColor = DocumentFormat.OpenXml.Drawing.HslColor;
 using GroupShapeProperties = DocumentFormat.OpenXml.Presentation.GroupShapeProperties;
 using ListStyle = DocumentFormat.OpenXml.Drawing.ListStyle;
 using Picture = DocumentFormat.OpenXml.Presentation.Picture;
@@ -86,602 +87,602 @@ partial class Module1
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern void L_LocalFree(void* p0, int p1, char* p2);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern void L_MemorySet(void* p0, int p1, uint p2);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern void* L_LocalRealloc(void* p0, uint p1, int p2, char* p3);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern void* L_MemoryCopy(void* p0, void* p1, uint p2);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.Cdecl)]
+ [DllImport("MSVCR100.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
  internal unsafe static extern void* @new(uint p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("KERNEL32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int DeleteFileW(char* p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.Cdecl)]
+ [DllImport("MSVCR100.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
  internal static extern int __CxxQueryExceptionSize();
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.Cdecl)]
+ [DllImport("MSVCR100.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
  internal unsafe static extern int __CxxDetectRethrow(void* p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern void L_ResourceRemove(RESOURCE_TYPE p0, void* p1, int p2, char* p3);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.Cdecl)]
+ [DllImport("MSVCR100.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
  internal unsafe static extern void __CxxUnregisterExceptionObject(void* p0, int p1);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.Cdecl)]
+ [DllImport("MSVCR100.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
  internal unsafe static extern void delete(void* p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("KERNEL32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern uint GetTempPathW(uint p0, char* p1);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.Cdecl)]
+ [DllImport("MSVCR100.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
  internal static unsafe extern int __CxxExceptionFilter
 (void* p0, void* p1, int p2, void* p3);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.Cdecl)]
+ [DllImport("MSVCR100.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "wcsstr", CallingConvention = CallingConvention.Cdecl)]
  internal unsafe static extern char* NativeWcsstr(char* p0, char* p1);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern void* L_LocalAlloc(uint p0, uint p1, int p2, char* p3);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("user32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern uint GetSysColor(int p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.Cdecl)]
+ [DllImport("MSVCR100.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
  internal unsafe static extern int __CxxRegisterExceptionObject(void* p0, void* p1);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern void L_ResourceAdd(RESOURCE_TYPE p0, void* p1, int p2, char* p3);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdiplus.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern Gdiplus.Status GdiplusStartup(uint* p0, Gdiplus.GdiplusStartupInput* p1, 
 Gdiplus.GdiplusStartupOutput* p2);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdiplus.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern Gdiplus.Status GdipCreatePen1(uint p0, float p1, 
 Gdiplus.Unit p2, Gdiplus.GpPen** p3);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdiplus.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern Gdiplus.Status GdipGetImageWidth(Gdiplus.GpImage* p0, uint* p1);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdiplus.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern Gdiplus.Status GdipImageRotateFlip(Gdiplus.GpImage* p0, 
 Gdiplus.RotateFlipType p1);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdiplus.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern Gdiplus.Status GdipCloneImage(Gdiplus.GpImage* p0, Gdiplus.GpImage** p1);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdiplus.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern Gdiplus.Status GdipRestoreGraphics(Gdiplus.GpGraphics* p0, uint p1);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdiplus.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern Gdiplus.Status GdipCreateLineBrushI(Gdiplus.Point* 
 p0, Gdiplus.Point* p1, uint p2, uint p3, Gdiplus.WrapMode p4, Gdiplus.GpLineGradient** p5);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdiplus.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern Gdiplus.Status GdipCreateFromHDC(HDC__* p0, 
 Gdiplus.GpGraphics** p1);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdiplus.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern Gdiplus.Status GdipFillRectangle(Gdiplus.GpGraphics* 
 p0, Gdiplus.GpBrush* p1, float p2, float p3, float p4, float p5);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdiplus.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern Gdiplus.Status GdipDrawRectangle(Gdiplus.GpGraphics* 
 p0, Gdiplus.GpPen* p1, float p2, float p3, float p4, float p5);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdiplus.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern Gdiplus.Status GdipCreateImageAttributes(
 Gdiplus.GpImageAttributes** p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdiplus.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern Gdiplus.Status GdipDisposeImage(Gdiplus.GpImage* p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdiplus.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern void* GdipAlloc(uint p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdiplus.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern Gdiplus.Status GdipSaveGraphics(Gdiplus.GpGraphics* 
 p0, uint* p1);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdiplus.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern Gdiplus.Status GdipDisposeImageAttributes(
 Gdiplus.GpImageAttributes* p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdiplus.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern Gdiplus.Status GdipSetLinePresetBlend(
 Gdiplus.GpLineGradient* p0, uint* p1, float* p2, int p3);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdiplus.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern Gdiplus.Status GdipLoadImageFromFile(char* p0, 
 Gdiplus.GpImage** p1);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdiplus.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern Gdiplus.Status GdipDrawImageRectI(Gdiplus.GpGraphics* 
 p0, Gdiplus.GpImage* p1, int p2, int p3, int p4, int p5);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdiplus.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern Gdiplus.Status GdipDeleteGraphics(Gdiplus.GpGraphics* p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdiplus.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern Gdiplus.Status GdipGetImageHeight(Gdiplus.GpImage* p0, uint* p1);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdiplus.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern Gdiplus.Status GdipSetImageAttributesColorMatrix(
 Gdiplus.GpImageAttributes* p0, Gdiplus.ColorAdjustType p1, int p2, Gdiplus.ColorMatrix* p3, Gdiplus.ColorMatrix* p4, Gdiplus.ColorMatrixFlags p5);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdiplus.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern Gdiplus.Status GdipCloneBrush(Gdiplus.GpBrush* p0, 
 Gdiplus.GpBrush** p1);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdiplus.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern Gdiplus.Status GdipDeletePen(Gdiplus.GpPen* p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdiplus.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern void GdipFree(void* p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdiplus.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern Gdiplus.Status GdipDeleteBrush(Gdiplus.GpBrush* p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdiplus.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal static extern void GdiplusShutdown(uint p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdi32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int CloseFigure(HDC__* p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdi32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int BeginPath(HDC__* p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdi32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int StrokePath(HDC__* p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdi32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int MoveToEx(HDC__* p0, int p1, int p2, tagPOINT* p3);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern uint L_RedirectedWrite(L_HFILE__* p0, byte* p1, uint p2);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdi32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int BitBlt(HDC__* p0, int p1, int p2, int p3, int 
 p4, HDC__* p5, int p6, int p7, uint p8);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdi32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int GetPath(HDC__* p0, tagPOINT* p1, byte* p2, int 
 p3);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdi32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int Arc(HDC__* p0, int p1, int p2, int p3, int p4, 
 int p5, int p6, int p7, int p8);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.Cdecl)]
+ [DllImport("MSVCR100.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
  internal unsafe static extern int wcscpy_s(char* p0, uint p1, char* p2);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int L_CreateBitmap(_BITMAPHANDLE* p0, uint p1, uint 
 p2, uint p3, uint p4, uint p5, uint p6, tagRGBQUAD* p7, uint p8, byte* p9, uint p10);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdi32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int GetTextExtentPoint32W(HDC__* p0, char* p1, int p2, tagSIZE* p3);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int L_FlipBitmap(_BITMAPHANDLE* p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern HRGN__* L_WinCreateRectRgnIndirect(tagRECT* p0, int 
 p1, char* p2);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("user32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int FillRect(HDC__* p0, tagRECT* p1, HBRUSH__* p2);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int L_DeleteLeadDC(HDC__* p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdi32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int Pie(HDC__* p0, int p1, int p2, int p3, int p4, 
 int p5, int p6, int p7, int p8);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.Cdecl)]
+ [DllImport("MSVCR100.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
  internal unsafe static extern int wcscat_s(char* p0, uint p1, char* p2);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int L_RedirectedClose(L_HFILE__* p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdi32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int LineTo(HDC__* p0, int p1, int p2);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int L_ContBrightIntBitmap(_BITMAPHANDLE* p0, int p1, 
 int p2, int p3, uint p4);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdi32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern uint SetTextColor(HDC__* p0, uint p1);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdi32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int Polygon(HDC__* p0, tagPOINT* p1, int p2);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdi32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int AbortPath(HDC__* p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdi32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern uint SetBkColor(HDC__* p0, uint p1);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int L_CopyBitmapRect(_BITMAPHANDLE* p0, _BITMAPHANDLE* 
 p1, uint p2, int p3, int p4, uint p5, uint p6);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int L_ReverseBitmap(_BITMAPHANDLE* p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern void L_FreeBitmap(_BITMAPHANDLE* p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern L_HFILE__* L_RedirectedOpen(char* p0, int p1, int p2);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int L_SizeBitmap(_BITMAPHANDLE* p0, int p1, int p2, 
 uint p3);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal static extern int L_GetScreenDpiY();
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int L_WinDeleteDC(HDC__* p0, int p1, char* p2);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int L_SetBitmapNewPalette(_BITMAPHANDLE* p0, 
 tagRGBQUAD* p1, int p2);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdi32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int SetBkMode(HDC__* p0, int p1);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdi32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern void* SelectObject(HDC__* p0, void* p1);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int L_GetBitmapAlpha(_BITMAPHANDLE* p0, _BITMAPHANDLE* 
 p1, uint p2);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern HDC__* L_CreateLeadDC(_BITMAPHANDLE* p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern void* L_LocalAllocInit(uint p0, uint p1, int p2, char* 
 p3);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdi32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int SelectClipRgn(HDC__* p0, HRGN__* p1);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdi32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int PolyDraw(HDC__* p0, tagPOINT* p1, byte* p2, int 
 p3);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int L_IsSupportLocked(uint p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int L_GrayScaleBitmap(_BITMAPHANDLE* p0, int p1);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern HBRUSH__* L_WinCreateBrushIndirect(tagLOGBRUSH* p0, 
 int p1, char* p2);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdi32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int Rectangle(HDC__* p0, int p1, int p2, int p3, int 
 p4);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdi32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int Ellipse(HDC__* p0, int p1, int p2, int p3, int 
 p4);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("KERNEL32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern HINSTANCE__* LoadLibraryW(char* p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdi32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int EndPath(HDC__* p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdi32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern uint RealizePalette(HDC__* p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdi32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int SetPolyFillMode(HDC__* p0, int p1);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern HDC__* L_WinGetDC(HWND__* p0, int p1, char* p2);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdi32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern uint GetBkColor(HDC__* p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdi32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern HPALETTE__* SelectPalette(HDC__* p0, HPALETTE__* p1, 
 int p2);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdi32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int PolyBezierTo(HDC__* p0, tagPOINT* p1, uint p2);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern HPEN__* L_WinExtCreatePen(uint p0, uint p1, 
 tagLOGBRUSH* p2, uint p3, uint* p4, int p5, char* p6);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.Cdecl)]
+ [DllImport("MSVCR100.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
  internal unsafe static extern double modf(double p0, double* p1);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdi32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int Polyline(HDC__* p0, tagPOINT* p1, int p2);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdi32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int FillPath(HDC__* p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int L_FillBitmap(_BITMAPHANDLE* p0, uint p1);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("KERNEL32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int FreeLibrary(HINSTANCE__* p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdi32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int ArcTo(HDC__* p0, int p1, int p2, int p3, int 
 p4, int p5, int p6, int p7, int p8);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern HFONT__* L_WinCreateFontIndirectW(tagLOGFONTW* p0, int 
 p1, char* p2);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdi32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int RoundRect(HDC__* p0, int p1, int p2, int p3, 
 int p4, int p5, int p6);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int L_CopyBitmapData(_BITMAPHANDLE* p0, _BITMAPHANDLE* 
 p1);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdi32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int TextOutW(HDC__* p0, int p1, int p2, char* p3, 
 int p4);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal static extern int L_GetScreenDpiX();
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.Cdecl)]
+ [DllImport("MSVCR100.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
  internal unsafe static extern int wcsncpy_s(char* p0, uint p1, char* p2, uint p3);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("KERNEL32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern uint GetTempFileNameW(char* p0, char* p1, uint p2, 
 char* p3);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("gdi32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int StrokeAndFillPath(HDC__* p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.Cdecl)]
+ [DllImport("MSVCR100.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "wcschr", CallingConvention = CallingConvention.Cdecl)]
  internal unsafe static extern char* NativeWcschr(char* p0, [MarshalAs(UnmanagedType.U2)] char 
 p1);
 
@@ -692,7 +693,7 @@ p1);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int L_WinDeleteObject(void* p0, int p1, char* p2);
 
  internal unsafe static void GdiplusDelete(void* in_pVoid)
@@ -702,7 +703,7 @@ p1);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("Ltkrnu.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern int L_AutoBinaryBitmap(_BITMAPHANDLE* p0, uint p1);
 
  [SuppressUnmanagedCodeSecurity]
@@ -711,7 +712,7 @@ p1);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.Cdecl)]
+ [DllImport("MSVCR100.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
  internal static extern void _amsg_exit(int p0);
 
  [SuppressUnmanagedCodeSecurity]
@@ -720,22 +721,22 @@ p1);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.StdCall)]
+ [DllImport("KERNEL32.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
  internal unsafe static extern void Sleep(uint p0);
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.Cdecl)]
+ [DllImport("MSVCR100.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
  internal unsafe static extern void _cexit();
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.Cdecl)]
+ [DllImport("MSVCR100.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
  internal unsafe static extern void terminate();
 
  [SuppressUnmanagedCodeSecurity]
  [MethodImpl(MethodImplOptions.Unmanaged)]
- [DllImport("", ExactSpelling = false, PreserveSig = true, SetLastError = true, EntryPoint = "", CallingConvention = CallingConvention.Cdecl)]
+ [DllImport("MSVCR100.dll", ExactSpelling = false, PreserveSig = true, SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
  internal unsafe static extern int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
  internal unsafe static char* wcschr(char* _Str, [MarshalAs(UnmanagedType.U2)] char _Ch)
@@ -1944,7 +1945,7 @@ Module1.ParseDrawingPptxColor(Pptx, PatFill.GetFirstChild<ForegroundColor>());
   case PresetPatternValues.Cross:
   case PresetPatternValues.SmallGrid:
   case PresetPatternValues.LargeGrid:
-  case PresetPatternValues.DottedGrid:
+  case PresetPatternValues.DotGrid:
    *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 4L)))) = 2;
    *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 8L)))) = (int) 
 Module1.ParseDrawingPptxColor(Pptx, PatFill.GetFirstChild<ForegroundColor>());

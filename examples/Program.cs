@@ -11,7 +11,11 @@ static class Program
 		switch (command)
 		{
 			case "plugin": return PluginExample.Run(rest);
+			case "xlsx": return XlsxExample.Run(rest);
+			case "erp": return ErpExample.Run(rest);
+			case "pptx": return PptxExample.Run(rest);
 			case "docx-write": return DocxWriteExample.Run(rest);
+			case "docx": return DocxExample.Run(rest);
 			default:
 				Console.Error.WriteLine("usage: Examples.exe plugin | ... (see README)");
 				return 2;

@@ -81,13 +81,14 @@ public class ErpRangeTests
 			filter.SetRefNumberFilter(Name("017", NameFilter.matchCriterion.MatchEndsWith));
 			DateRangeFilter dates = new DateRangeFilter();
 			dates.SetFromDate(new System.DateTime(2020, 3, 5, 14, 0, 0));
+			dates.SetToDate(new System.DateTime(2020, 3, 6));
 			filter.SetDateRangeFilter(dates);
 			filter.SetPurchaseTypeFilter(PurchaseOrderFilter.purchaseType.ReturnOrder);
 			query.SetPOFilter(filter);
 			string sent = Send(query, out Response response);
 			Assert.Contains(">*ACME*<", sent);
 			Assert.Contains(">*017<", sent);
-			Assert.Contains(">3/5/2020 14:00:00..12/31/9999 23:59:59<", sent);
+			Assert.Contains(">3/5/2020 14:00:00..3/6/2020 00:00:00<", sent);
 			Assert.Contains(">4<", sent);
 			Assert.Contains(">&lt; 3<", sent);
 		}
@@ -98,12 +99,12 @@ public class ErpRangeTests
 	}
 
 	[Fact]
-	public void AccountQuery_TypeListGoesAsNumbers()
+	public void AccountQuery_TypeListGoesByName()
 	{
 		AccountQuery query = new DAXSession().CreateAccountQuery();
 		AccountFilter filter = new AccountFilter();
 		filter.SetTypeFilter(new List<Account.AccountType> { Account.AccountType.Revenue, Account.AccountType.Expence });
 		query.SetAccountFilter(filter);
-		string s = Send(query, out Response response); Assert.Equal("dbg", response.StatusMessage);
+		Assert.Contains(">Revenue,Expence<", Send(query, out Response response));
 	}
 }

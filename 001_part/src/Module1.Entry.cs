@@ -4,35 +4,33 @@ using DocumentFormat.OpenXml.Packaging;
 // What the file loader calls: the page count and size of a workbook, and a page drawn onto the loader's bitmap.
 internal partial class Module1
 {
-	// Opens the workbook and parses the page's sheet (or, with uFlags 1, only counts the sheets).
-	unsafe static Xlsx XLSXOpen(char* pszFileName, _XLSXOPTIONS* pLoadOptions, int bFromInfo)
+	// Opens the workbook and parses the page's sheet (with uFlags 1 from GetFileInfo, only counts the sheets).
+	unsafe static int XLSXOpen(Xlsx Xlsx, char* pszFileName, _XLSXOPTIONS* pLoadOptions, int bFromInfo)
 	{
-		Xlsx xlsx = new Xlsx();
-		xlsx.XlsxDoc = SpreadsheetDocument.Open(new string(pszFileName), false);
-		xlsx.bFromInfo = bFromInfo;
-		FillXlsxOptions(xlsx.Options, pLoadOptions);
-		int result = XLSXParseAllSheets(xlsx);
-		if (result != 1)
+		Xlsx.XlsxDoc = SpreadsheetDocument.Open(new string(pszFileName), false);
+		Xlsx.bFromInfo = bFromInfo;
+		FillXlsxOptions(Xlsx.Options, pLoadOptions);
+		int result = XLSXParseAllSheets(Xlsx);
+		if (result == 1 && Xlsx.MySheet != null && Xlsx.Options.uFlags != 2)
 		{
-			throw new InvalidOperationException(result.ToString());
+			CalculateSheetBounds(Xlsx, Xlsx.MySheet);
+			CalculateSheetDimensions(Xlsx, Xlsx.MySheet);
 		}
-		if (xlsx.MySheet != null && xlsx.Options.uFlags != 2)
-		{
-			CalculateSheetBounds(xlsx, xlsx.MySheet);
-			CalculateSheetDimensions(xlsx, xlsx.MySheet);
-		}
-		return xlsx;
+		return result;
 	}
 
 	internal unsafe static int GetFileInfo(char* pszFileName, _XLSXOPTIONS* pLoadOptions, int* pnWidth, int* pnHeight, int* pnTotalPages)
 	{
-		Xlsx xlsx = null;
+		Xlsx xlsx = new Xlsx();
 		try
 		{
-			xlsx = XLSXOpen(pszFileName, pLoadOptions, 1);
-			GetPageDimensions(xlsx, xlsx.MySheet?.rcSheetSize, pnWidth, pnHeight);
-			*pnTotalPages = xlsx.nTotalPages;
-			return 1;
+			int result = XLSXOpen(xlsx, pszFileName, pLoadOptions, 1);
+			if (result == 1)
+			{
+				GetPageDimensions(xlsx, xlsx.MySheet?.rcSheetSize, pnWidth, pnHeight);
+				*pnTotalPages = xlsx.nTotalPages;
+			}
+			return result;
 		}
 		catch (Exception)
 		{
@@ -40,22 +38,26 @@ internal partial class Module1
 		}
 		finally
 		{
-			xlsx?.XlsxDoc.Close();
+			xlsx.XlsxDoc?.Close();
 		}
 	}
 
-	// Draws the page onto pBitmap, which the loader made at the size GetFileInfo gave.
+	// Draws the page onto pBitmap, which the loader made at the size GetFileInfo gave: the sheet's background,
+	// then its tables, its cells (fills, borders, text) and its drawings.
 	internal unsafe static int GetXlsxImage(char* pszFileName, _XLSXOPTIONS* pLoadOptions, _BITMAPHANDLE* pBitmap)
 	{
-		Xlsx xlsx = null;
+		Xlsx xlsx = new Xlsx();
 		ltdrw.Engine* engine = null;
 		try
 		{
-			xlsx = XLSXOpen(pszFileName, pLoadOptions, 0);
+			int result = XLSXOpen(xlsx, pszFileName, pLoadOptions, 0);
 			MyWorksheet sheet = xlsx.MySheet;
-			sheet.nPageWidth = pBitmap->Width;
-			sheet.nPageHeight = pBitmap->Height;
-			int result = L_FillBitmap(pBitmap, sheet.clBackColor & 0xFFFFFF);
+			if (result == 1)
+			{
+				sheet.nPageWidth = pBitmap->Width;
+				sheet.nPageHeight = pBitmap->Height;
+				result = L_FillBitmap(pBitmap, sheet.clBackColor & 0xFFFFFF);
+			}
 			if (result == 1)
 			{
 				result = L_Drw_FromBitmap(L_Drw_GetDefaultEngine(), &engine, pBitmap);
@@ -87,7 +89,7 @@ internal partial class Module1
 			{
 				L_Drw_Destroy(engine);
 			}
-			xlsx?.XlsxDoc.Close();
+			xlsx.XlsxDoc?.Close();
 		}
 	}
 }

@@ -14,9 +14,10 @@ internal partial class Module1
 		MySheet.clBackColor = 0xFFFFFFFFu;
 		SheetFormatProperties format = MySheet.WrkSheet.GetFirstChild<SheetFormatProperties>();
 		MySheet.dDefRowHeight = format?.DefaultRowHeight?.Value ?? 15.0;
-		// The default width is the base width in characters plus 5 pixels of padding, in 1/256 characters.
+		// The default width is the base width in characters plus 5 pixels of padding, rounded up to 8 pixels,
+		// in 1/256 characters (8 characters: 64 pixels).
 		double baseWidth = format?.BaseColumnWidth?.Value ?? 8u;
-		MySheet.dDefColWidth = format?.DefaultColumnWidth?.Value ?? Math.Truncate((baseWidth * 7.0 + 5.0) / 7.0 * 256.0) / 256.0;
+		MySheet.dDefColWidth = format?.DefaultColumnWidth?.Value ?? Math.Truncate(Math.Ceiling((baseWidth * 7.0 + 5.0) / 8.0) * 8.0 / 7.0 * 256.0) / 256.0;
 		GetMergedCells(Xlsx, MySheet);
 		return MySheet;
 	}

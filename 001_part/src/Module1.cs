@@ -846,10 +846,6 @@ internal partial class Module1
 		num4 = num + num7 / 365;
 		pDateTime->year = num4;
 		int num9 = (num - num4) * 365 + num7;
-		if (num4 % 4 == 0)
-		{
-			num9 = num9 + 1;
-		}
 		if (num9 == 0 && 0 < num4)
 		{
 			num5 = num4 - 1;

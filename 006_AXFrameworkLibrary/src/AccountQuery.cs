@@ -37,8 +37,9 @@ namespace AXFrameworkLibrary
             string filter = "*";
             if (_list != null && _list.Count != 0)
             {
-                // Enum values join by number, as the Type field holds and is read back, e.g. "1,2".
-                filter = string.Join(",", _list.Select(t => (int)t));
+                // Enum values join by name, for example a two-item list gives "A,B" with each enum
+                // member's name.
+                filter = string.Join(",", _list.ToArray());
             }
             return filter;
         }
@@ -88,7 +89,7 @@ namespace AXFrameworkLibrary
                 query.DataSources[0].DataSources = new QueryDataSourceMetadata[1];
                 query.DataSources[0].DataSources[0] = nameDataSource;
 
-                accountCode2NameType.Fields = new QueryDataFieldMetadata[3];
+                accountCode2NameType.Fields = new QueryFieldMetadata[3];
                 accountCode2NameType = addField(accountCode2NameType, "MainAccountId", 0, SelectionField.Database);
                 accountCode2NameType = addField(accountCode2NameType, "Name", 1, SelectionField.Database);
                 accountCode2NameType = addField(accountCode2NameType, "Type", 2, SelectionField.Database);

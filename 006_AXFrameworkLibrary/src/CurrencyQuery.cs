@@ -49,7 +49,7 @@ namespace AXFrameworkLibrary
 
                 // Code must stay at index 0 and text at index 1, because the rows are read by
                 // position.
-                ds.Fields = new QueryDataFieldMetadata[2];
+                ds.Fields = new QueryFieldMetadata[2];
 
                 ds = addField(ds, "CurrencyCode", 0, SelectionField.Database);
                 ds = addField(ds, "Txt", 1, SelectionField.Database);

@@ -5,11 +5,10 @@ namespace AXFrameworkLibrary
     public class DateRangeFilter
     {
         /// <summary>
-        /// An unset from date stays at DateTime.MinValue and an unset to date at MaxValue, so the
-        /// range the query sends is open at an end that was not set.
+        /// An unset date stays at DateTime.MinValue, which the query still sends as a real bound.
         /// </summary>
         private DateTime fromDate;
-        private DateTime toDate = DateTime.MaxValue;
+        private DateTime toDate;
 
         public void SetFromDate(DateTime _fromDate)
         {

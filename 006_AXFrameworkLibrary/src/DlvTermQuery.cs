@@ -48,7 +48,7 @@ namespace AXFrameworkLibrary
                 QueryDataSourceMetadata ds = query.DataSources[0];
 
                 // Positions 0 and 1 must match the row[0] and row[1] reads below.
-                ds.Fields = new QueryDataFieldMetadata[2];
+                ds.Fields = new QueryFieldMetadata[2];
 
                 ds = addField(ds, "Code", 0, SelectionField.Database);
                 ds = addField(ds, "Txt", 1, SelectionField.Database);

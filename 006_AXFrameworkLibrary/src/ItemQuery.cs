@@ -96,8 +96,8 @@ namespace AXFrameworkLibrary
 
                 // Field arrays are sized to match the addField indexes that follow; adding a field
                 // means growing the array first.
-                itemTableDs.Fields = new QueryDataFieldMetadata[2];
-                itemNamesDs.Fields = new QueryDataFieldMetadata[2];
+                itemTableDs.Fields = new QueryFieldMetadata[2];
+                itemNamesDs.Fields = new QueryFieldMetadata[2];
 
                 // DS001 - Items
                 itemTableDs = addField(itemTableDs, "ItemId", 0, SelectionField.Database);
@@ -109,9 +109,9 @@ namespace AXFrameworkLibrary
                 itemNamesDs = addField(itemNamesDs, "Name", 0, SelectionField.Database);
                 itemNamesDs = addField(itemNamesDs, "Product", 1, SelectionField.Database);
 
-                itemNamesDs.Ranges = new QueryDataRangeMetadata[2];
-                itemNamesRangeDs.Ranges = new QueryDataRangeMetadata[2];
-                itemTableDs.Ranges = new QueryDataRangeMetadata[1];
+                itemNamesDs.Ranges = new QueryRangeMetadata[2];
+                itemNamesRangeDs.Ranges = new QueryRangeMetadata[2];
+                itemTableDs.Ranges = new QueryRangeMetadata[1];
 
                 // Both translation copies are limited to one language, otherwise each product
                 // would join once per translation.

@@ -50,7 +50,7 @@ namespace AXFrameworkLibrary
                 // and text as row[1], so their order must not change.
                 QueryDataSourceMetadata ds = query.DataSources[0];
 
-                ds.Fields = new QueryDataFieldMetadata[2];
+                ds.Fields = new QueryFieldMetadata[2];
 
                 ds = addField(ds, "MarkupCode", 0, SelectionField.Database);
                 ds = addField(ds, "Txt", 1, SelectionField.Database);

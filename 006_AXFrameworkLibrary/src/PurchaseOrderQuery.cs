@@ -108,12 +108,12 @@ namespace AXFrameworkLibrary
                 query.DataSources[0].DataSources[1].DataSources[0] = vendName;
 
                 
-                poHeader.Fields = new QueryDataFieldMetadata[3];
-                vendName.Fields = new QueryDataFieldMetadata[2];
+                poHeader.Fields = new QueryFieldMetadata[3];
+                vendName.Fields = new QueryFieldMetadata[2];
                 // Ten slots match the field indexes 0 to 9; the line parsing below reads these
                 // positions by index.
-                poLines.Fields = new QueryDataFieldMetadata[10];
-                vendNum.Fields = new QueryDataFieldMetadata[2];
+                poLines.Fields = new QueryFieldMetadata[10];
+                vendNum.Fields = new QueryFieldMetadata[2];
 
                 poHeader = addField(poHeader, "PurchId", 0, SelectionField.Database);
                 poHeader = addField(poHeader, "OrderAccount", 1, SelectionField.Database);
@@ -143,9 +143,9 @@ namespace AXFrameworkLibrary
                 if (poFilter != null)
                 {
                     // Five slots match range indexes 0 to 4 set below.
-                    poHeader.Ranges = new QueryDataRangeMetadata[5];
+                    poHeader.Ranges = new QueryRangeMetadata[5];
 
-                    vendName.Ranges = new QueryDataRangeMetadata[1];
+                    vendName.Ranges = new QueryRangeMetadata[1];
 
                     vendName = addRange(vendName, 0,vendName.Name, "Name", NameFilterRead(poFilter.GetVendorFilter()), true);
                     
@@ -167,7 +167,7 @@ namespace AXFrameworkLibrary
                 {
                     // Without a filter the status and both purchase types still apply, using two
                     // ranges.
-                    poHeader.Ranges = new QueryDataRangeMetadata[2];
+                    poHeader.Ranges = new QueryRangeMetadata[2];
                     poHeader = addRange(poHeader, 0, poHeader.Name, "PurchStatus", "< 3", true);
                     poHeader = addRange(poHeader, 1, poHeader.Name, "PurchaseType", ReadPurchaseTypeFilter(PurchaseOrderFilter.purchaseType.All), true);
 

@@ -116,13 +116,14 @@ namespace AXFrameworkLibrary
 
         internal string DateRangeFilterRead(DateRangeFilter _dateRangeFilter)
         {
-            // With no filter, the default spans MinValue to MaxValue in the same fixed pattern.
-            string r = string.Format(CultureInfo.InvariantCulture, "{0:M/d/yyyy HH:mm:ss}..{1:M/d/yyyy HH:mm:ss}", DateTime.MinValue, DateTime.MaxValue);
+            // With no filter, the default spans MinValue to MaxValue in the current culture's
+            // format, not the fixed pattern below.
+            string r = string.Format("{0}..{1}", DateTime.MinValue,DateTime.MaxValue);
 
             if (_dateRangeFilter != null)
             {
-                // The filter is skipped only when both dates equal MaxValue; an unset from date is
-                // MinValue and an unset to date MaxValue, so the range stays open at an unset end.
+                // The filter is skipped only when both dates equal MaxValue; unset dates are
+                // MinValue, so they still build a range from year 1.
                 if (_dateRangeFilter.GetFromDate() != DateTime.MaxValue || _dateRangeFilter.GetToDate() != DateTime.MaxValue)
                 {
                     // The fixed pattern in the invariant culture keeps the range string independent of
@@ -136,7 +137,8 @@ namespace AXFrameworkLibrary
 
         /// <summary>
         /// The Fields array must already be sized to hold _position, or the assignment throws; a
-        /// slot used twice is overwritten.
+        /// slot used twice is overwritten. Callers make Fields and Ranges of the declared element
+        /// types: Mono's serializer cannot write a QueryDataFieldMetadata[] held as QueryFieldMetadata[].
         /// </summary>
         internal QueryDataSourceMetadata addField(QueryDataSourceMetadata _ds, string _fieldName, int _position, SelectionField _selection = SelectionField.Database)
         {

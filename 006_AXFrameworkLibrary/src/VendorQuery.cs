@@ -77,7 +77,7 @@ namespace AXFrameworkLibrary
                 query.DataSources[0].DataSources[0] = dirParty;
                 query.DataSources[0].DataSources[1] = dirPartySecond;
 
-                vendTable.Fields = new QueryDataFieldMetadata[2];
+                vendTable.Fields = new QueryFieldMetadata[2];
                 dirParty.Fields = new QueryFieldMetadata[2];
 
                 vendTable = addField(vendTable, "AccountNum", 0, SelectionField.Database);

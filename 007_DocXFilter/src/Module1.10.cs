@@ -33,7 +33,7 @@ internal partial class Module1
                         if (withBlock.Val != null)
                             tableBorder.top.value = withBlock.Val.Value;
                         if (withBlock.Color != null)
-                            tableBorder.top.color = lb(withBlock.Color.Value, 4278190080U);
+                            tableBorder.top.color = ParseHexColor(withBlock.Color.Value, 4278190080U);
                         // Size and Space are unsigned. Values above int.MaxValue wrap to negative
                         // in an unchecked cast.
                         if (withBlock.Size != null)
@@ -47,7 +47,7 @@ internal partial class Module1
                         if (withBlock.Val != null)
                             tableBorder.bottom.value = withBlock.Val.Value;
                         if (withBlock.Color != null)
-                            tableBorder.bottom.color = lb(withBlock.Color.Value, 4278190080U);
+                            tableBorder.bottom.color = ParseHexColor(withBlock.Color.Value, 4278190080U);
                         if (withBlock.Size != null)
                             tableBorder.bottom.size = (int)withBlock.Size.Value;
                         if (withBlock.Space != null)
@@ -59,7 +59,7 @@ internal partial class Module1
                         if (withBlock.Val != null)
                             tableBorder.left.value = withBlock.Val.Value;
                         if (withBlock.Color != null)
-                            tableBorder.left.color = lb(withBlock.Color.Value, 4278190080U);
+                            tableBorder.left.color = ParseHexColor(withBlock.Color.Value, 4278190080U);
                         if (withBlock.Size != null)
                             tableBorder.left.size = (int)withBlock.Size.Value;
                         if (withBlock.Space != null)
@@ -71,7 +71,7 @@ internal partial class Module1
                         if (withBlock.Val != null)
                             tableBorder.left.value = withBlock.Val.Value;
                         if (withBlock.Color != null)
-                            tableBorder.left.color = lb(withBlock.Color.Value, 4278190080U);
+                            tableBorder.left.color = ParseHexColor(withBlock.Color.Value, 4278190080U);
                         if (withBlock.Size != null)
                             tableBorder.left.size = (int)withBlock.Size.Value;
                         if (withBlock.Space != null)
@@ -83,7 +83,7 @@ internal partial class Module1
                         if (withBlock.Val != null)
                             tableBorder.right.value = withBlock.Val.Value;
                         if (withBlock.Color != null)
-                            tableBorder.right.color = lb(withBlock.Color.Value, 4278190080U);
+                            tableBorder.right.color = ParseHexColor(withBlock.Color.Value, 4278190080U);
                         if (withBlock.Size != null)
                             tableBorder.right.size = (int)withBlock.Size.Value;
                         if (withBlock.Space != null)
@@ -95,7 +95,7 @@ internal partial class Module1
                         if (withBlock.Val != null)
                             tableBorder.right.value = withBlock.Val.Value;
                         if (withBlock.Color != null)
-                            tableBorder.right.color = lb(withBlock.Color.Value, 4278190080U);
+                            tableBorder.right.color = ParseHexColor(withBlock.Color.Value, 4278190080U);
                         if (withBlock.Size != null)
                             tableBorder.right.size = (int)withBlock.Size.Value;
                         if (withBlock.Space != null)
@@ -107,7 +107,7 @@ internal partial class Module1
                         if (withBlock.Val != null)
                             tableBorder.insideHor.value = withBlock.Val.Value;
                         if (withBlock.Color != null)
-                            tableBorder.insideHor.color = lb(withBlock.Color.Value, 4278190080U);
+                            tableBorder.insideHor.color = ParseHexColor(withBlock.Color.Value, 4278190080U);
                         if (withBlock.Size != null)
                             tableBorder.insideHor.size = (int)withBlock.Size.Value;
                         if (withBlock.Space != null)
@@ -119,7 +119,7 @@ internal partial class Module1
                         if (withBlock.Val != null)
                             tableBorder.insideVer.value = withBlock.Val.Value;
                         if (withBlock.Color != null)
-                            tableBorder.insideVer.color = lb(withBlock.Color.Value, 4278190080U);
+                            tableBorder.insideVer.color = ParseHexColor(withBlock.Color.Value, 4278190080U);
                         if (withBlock.Size != null)
                             tableBorder.insideVer.size = (int)withBlock.Size.Value;
                         if (withBlock.Space != null)
@@ -341,7 +341,7 @@ internal partial class Module1
                         // earlier value is kept.
                         if (withBlock4 is object && ((TableCellSpacing)withBlock4).Type is object && ((TableCellSpacing)withBlock4).Width is object)
                         {
-                            docxTblPr.row.cellSpacing = lh(docxInfo, ((TableCellSpacing)withBlock4).Type.Value, kw(((TableCellSpacing)withBlock4).Width.Value));
+                            docxTblPr.row.cellSpacing = TableWidthToPixels(docxInfo, ((TableCellSpacing)withBlock4).Type.Value, ParseRoundedInt(((TableCellSpacing)withBlock4).Width.Value));
                         }
                     }
                     else if (withBlock4 is ConditionalFormatStyle)
@@ -391,14 +391,14 @@ internal partial class Module1
                     {
                         if (withBlock4 is object && ((WidthAfterTableRow)withBlock4).Type is object && ((WidthAfterTableRow)withBlock4).Width is object)
                         {
-                            docxTblPr.row.widthAfter = lh(docxInfo, ((WidthAfterTableRow)withBlock4).Type.Value, kw(((WidthAfterTableRow)withBlock4).Width.Value));
+                            docxTblPr.row.widthAfter = TableWidthToPixels(docxInfo, ((WidthAfterTableRow)withBlock4).Type.Value, ParseRoundedInt(((WidthAfterTableRow)withBlock4).Width.Value));
                         }
                     }
                     else if (withBlock4 is WidthBeforeTableRow)
                     {
                         if (withBlock4 is object && ((WidthBeforeTableRow)withBlock4).Type is object && ((WidthBeforeTableRow)withBlock4).Width is object)
                         {
-                            docxTblPr.row.widthBefore = lh(docxInfo, ((WidthBeforeTableRow)withBlock4).Type.Value, kw(((WidthBeforeTableRow)withBlock4).Width.Value));
+                            docxTblPr.row.widthBefore = TableWidthToPixels(docxInfo, ((WidthBeforeTableRow)withBlock4).Type.Value, ParseRoundedInt(((WidthBeforeTableRow)withBlock4).Width.Value));
                         }
                     }
                 }

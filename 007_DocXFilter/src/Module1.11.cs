@@ -64,7 +64,7 @@ internal partial class Module1
 																		bool flag21 = shading.Val == DocumentFormat.OpenXml.Wordprocessing.ShadingPatternValues.Solid;
 																		if (flag21)
 																		{
-																			docxTblPr.cell.shadingBackgroundColor = Module1.lb(shading.Fill.Value, 4278190080U);
+																			docxTblPr.cell.shadingBackgroundColor = Module1.ParseHexColor(shading.Fill.Value, 4278190080U);
 																			docxTblPr.cell.haveShading = true;
 																		}
 																		else
@@ -72,7 +72,7 @@ internal partial class Module1
 																			bool flag22 = shading.Val != DocumentFormat.OpenXml.Wordprocessing.ShadingPatternValues.Clear && shading.Val != DocumentFormat.OpenXml.Wordprocessing.ShadingPatternValues.Nil;
 																			if (flag22)
 																			{
-																				docxTblPr.cell.shadingBackgroundColor = Module1.lb(shading.Fill.Value, 4292993505U);
+																				docxTblPr.cell.shadingBackgroundColor = Module1.ParseHexColor(shading.Fill.Value, 4292993505U);
 																				docxTblPr.cell.haveShading = true;
 																			}
 																		}
@@ -85,7 +85,7 @@ internal partial class Module1
 																		bool flag23 = !shading.Fill.Value.Equals("auto") && !shading.Fill.Value.Equals("Auto");
 																		if (flag23)
 																		{
-																			docxTblPr.cell.shadingBackgroundColor = Module1.lb(shading.Fill.Value, 4294967295U);
+																			docxTblPr.cell.shadingBackgroundColor = Module1.ParseHexColor(shading.Fill.Value, 4294967295U);
 																			docxTblPr.cell.haveShading = true;
 																		}
 																	}
@@ -98,7 +98,7 @@ internal partial class Module1
 																	bool flag25 = !shading.Color.Value.Equals("auto") && !shading.Color.Value.Equals("Auto");
 																	if (flag25)
 																	{
-																		docxTblPr.cell.shadingPatternColor = Module1.lb(shading.Color.Value, 4294967295U);
+																		docxTblPr.cell.shadingPatternColor = Module1.ParseHexColor(shading.Color.Value, 4294967295U);
 																	}
 																}
 																// Only the "text2" theme fill is read, and it is
@@ -141,7 +141,7 @@ internal partial class Module1
 													bool flag29 = tableCellWidth.Type != null && tableCellWidth.Width != null;
 													if (flag29)
 													{
-														docxTblPr.cell.width = Module1.lh(docxInfo, tableCellWidth.Type.Value, Module1.kw(tableCellWidth.Width.Value));
+														docxTblPr.cell.width = Module1.TableWidthToPixels(docxInfo, tableCellWidth.Type.Value, Module1.ParseRoundedInt(tableCellWidth.Width.Value));
 													}
 												}
 											}
@@ -473,32 +473,32 @@ internal partial class Module1
 		if (haveBorders)
 		{
 			DocXFilter.DocxTableBorderValues top = docxTableBorder.top;
-			Module1.mx(top, tableBorder.insideHor);
+			Module1.CopyTableBorderValues(top, tableBorder.insideHor);
 			DocXFilter.DocxTableBorderValues left = docxTableBorder.left;
-			Module1.mx(left, tableBorder.insideVer);
+			Module1.CopyTableBorderValues(left, tableBorder.insideVer);
 			DocXFilter.DocxTableBorderValues right = docxTableBorder.right;
-			Module1.mx(right, tableBorder.insideVer);
+			Module1.CopyTableBorderValues(right, tableBorder.insideVer);
 			DocXFilter.DocxTableBorderValues bottom = docxTableBorder.bottom;
-			Module1.mx(bottom, tableBorder.insideHor);
+			Module1.CopyTableBorderValues(bottom, tableBorder.insideHor);
 			bool firstRow = cell.rowFlags.firstRow;
 			if (firstRow)
 			{
-				Module1.mx(top, tableBorder.top);
+				Module1.CopyTableBorderValues(top, tableBorder.top);
 			}
 			bool lastRow = cell.rowFlags.lastRow;
 			if (lastRow)
 			{
-				Module1.mx(bottom, tableBorder.bottom);
+				Module1.CopyTableBorderValues(bottom, tableBorder.bottom);
 			}
 			bool firstCol = cell.cellFlags.firstCol;
 			if (firstCol)
 			{
-				Module1.mx(left, tableBorder.left);
+				Module1.CopyTableBorderValues(left, tableBorder.left);
 			}
 			bool lastCol = cell.cellFlags.lastCol;
 			if (lastCol)
 			{
-				Module1.mx(right, tableBorder.right);
+				Module1.CopyTableBorderValues(right, tableBorder.right);
 			}
 		}
 		// The cell's own sides come last and only where haveBorder is set. Keep this sequence if
@@ -507,27 +507,27 @@ internal partial class Module1
 		bool isBorder = top2.haveBorder;
 		if (isBorder)
 		{
-			Module1.mx(docxTableBorder.top, top2);
+			Module1.CopyTableBorderValues(docxTableBorder.top, top2);
 		}
 		DocXFilter.DocxTableBorderValues left2 = cellBorder.left;
 		bool isBorder2 = left2.haveBorder;
 		if (isBorder2)
 		{
-			Module1.mx(docxTableBorder.left, left2);
+			Module1.CopyTableBorderValues(docxTableBorder.left, left2);
 		}
 		DocXFilter.DocxTableBorderValues right2 = cellBorder.right;
 		bool isBorder3 = right2.haveBorder;
 		if (isBorder3)
 		{
-			Module1.mx(docxTableBorder.right, right2);
+			Module1.CopyTableBorderValues(docxTableBorder.right, right2);
 		}
 		DocXFilter.DocxTableBorderValues bottom2 = cellBorder.bottom;
 		bool isBorder4 = bottom2.haveBorder;
 		if (isBorder4)
 		{
-			Module1.mx(docxTableBorder.bottom, bottom2);
+			Module1.CopyTableBorderValues(docxTableBorder.bottom, bottom2);
 		}
-		Module1.my(cellBorder, docxTableBorder);
+		Module1.CopyTableBorders(cellBorder, docxTableBorder);
 	}
 
 	/// <summary>
@@ -556,7 +556,7 @@ internal partial class Module1
 			{
 				DocXFilter.DocxTblPr docxTblPr2 = new DocXFilter.DocxTblPr();
 				DocXFilter.DocxTableHeight docxTableHeight2 = new DocXFilter.DocxTableHeight();
-				Module1.na(docxTblPr2);
+				Module1.InitTableProperties(docxTblPr2);
 				docxTableHeight2.getTableHeight = true;
 				Module1.xn(docxInfo, docxTableHeight2, docxTblPr2, parent, isParent, childFirst, childLast, rowFirst, rowlast);
 				for (int i = 0; i < docxTableHeight2.rowsCount; i++)
@@ -577,8 +577,8 @@ internal partial class Module1
 				}
 				// Resets the run and paragraph properties to their defaults so that settings left
 				// by the sizing pass do not reach the real pass.
-				Module1.mw(docxInfo.docxRunPr, docxInfo.docxRunPrDefault);
-				Module1.mu(docxInfo.docxPrgPr, docxInfo.docxPrgPrDefault);
+				Module1.CopyRunProperties(docxInfo.docxRunPr, docxInfo.docxRunPrDefault);
+				Module1.CopyParagraphProperties(docxInfo.docxPrgPr, docxInfo.docxPrgPrDefault);
 			}
 		}
 		Module1.xn(docxInfo, docxTableHeight, docxTblPr, parent, isParent, childFirst, childLast, rowFirst, rowlast);
@@ -630,14 +630,14 @@ internal partial class Module1
 		bool flag6 = docxFlags2.isLoad || docxFlags2.getDocxObjects;
 		if (flag6)
 		{
-			Module1.mw(docxInfo.docxRunPr, docxInfo.docxRunPrDefault);
-			Module1.mu(docxInfo.docxPrgPr, docxInfo.docxPrgPrDefault);
+			Module1.CopyRunProperties(docxInfo.docxRunPr, docxInfo.docxRunPrDefault);
+			Module1.CopyParagraphProperties(docxInfo.docxPrgPr, docxInfo.docxPrgPrDefault);
 			bool isLoad = docxInfo.flags.isLoad;
 			if (!isLoad)
 			{
 				// nb runs only for getDocxObjects without isLoad; during a load docxTblPr is left
 				// as it is.
-				Module1.nb(docxTblPr);
+				Module1.ResetTableProperties(docxTblPr);
 			}
 		}
 		for (int n = rowFirst; n < rowlast + 1; n++)

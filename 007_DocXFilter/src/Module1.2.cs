@@ -589,12 +589,12 @@ internal partial class Module1
 
     /// <summary>
     /// Offset from the top of the row to the cell content. Center takes half the spare height and
-    /// Both takes all of it. With row 100 and content 60 that gives 20 and 40. The result goes
+    /// Bottom takes all of it. With row 100 and content 60 that gives 20 and 40. The result goes
     /// negative when the content is taller than the row.
     /// </summary>
     internal static double GetCellVerticalOffset(TableVerticalAlignmentValues align, double rowHeight, double cellContentHeight)
     {
-        return align == TableVerticalAlignmentValues.Center ? (rowHeight - cellContentHeight) * 0.5 : (align == TableVerticalAlignmentValues.Both ? rowHeight - cellContentHeight : 0);
+        return align == TableVerticalAlignmentValues.Center ? (rowHeight - cellContentHeight) * 0.5 : (align == TableVerticalAlignmentValues.Bottom ? rowHeight - cellContentHeight : 0);
     }
 
     /// <summary>

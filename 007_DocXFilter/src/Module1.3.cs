@@ -57,7 +57,7 @@ internal static int nx(DocXFilter.DocxInfo docxInfo, DocumentFormat.OpenXml.Open
                                         // earlier entry exists.
                                         if (a > 0)
                                             {
-                                            nw(paragraphBorderList.prgBdrs, a);
+                                            MergeParagraphBorders(paragraphBorderList.prgBdrs, a);
                                             }
                                         c = 1;
                                         }
@@ -143,7 +143,7 @@ internal static double oa(DocXFilter.DocxInfo docxInfo, double prevPosY, double 
         prgLinePrTmp.textHeight = 0.0;
         prgLinePrTmp.lineDocxRunPr = new DocXFilter.DocxRunPr();
 
-        frameCurentPosY = nu(docxInfo, docxInfo.docxPrgPr,prgLinePrTmp);
+        frameCurentPosY = GetLineHeight(docxInfo, docxInfo.docxPrgPr,prgLinePrTmp);
         }
     else
         {
@@ -157,7 +157,7 @@ internal static double oa(DocXFilter.DocxInfo docxInfo, double prevPosY, double 
 
                 prgPr = docxInfo.docxPrgPr;
                 framePr = prgPr.frameProp;
-                prgLineHeight = nu(docxInfo, prgPr, prgLinePrNext);
+                prgLineHeight = GetLineHeight(docxInfo, prgPr, prgLinePrNext);
                 // Inside a frame the stored line height is kept, although nu is still called.
                 // Outside a frame, nu's result replaces the stored height.
                 if (framePr.isFrame != 0)
@@ -880,7 +880,7 @@ internal static int pq(DocXFilter.DocxInfo docxInfo, DocumentFormat.OpenXml.Open
         while (element != null)
             {
             docxDrawing = new DocXFilter.DocxDrawing();
-            nd(docxDrawing);
+            InitDrawing(docxDrawing);
             if (element as DocumentFormat.OpenXml.Drawing.Wordprocessing.Inline != null)
                 {
                 pl(docxInfo, element, docxDrawing, docxPrgShapes);
@@ -938,13 +938,13 @@ internal static int pr(DocXFilter.DocxInfo docxInfo, DocXFilter.DocxPrgShapes do
             valueSplit[0] = valueSplit[0].ToLower();
             if (valueSplit[0].Equals("height") == true)
                 {
-                pictStyle.height = lk(docxInfo, valueSplit[1]);
+                pictStyle.height = MeasureToPixels(docxInfo, valueSplit[1]);
                 }
             else
                 {
                 if (valueSplit[0].Equals("width") == true)
                     {
-                    pictStyle.width = lk(docxInfo, valueSplit[1]);
+                    pictStyle.width = MeasureToPixels(docxInfo, valueSplit[1]);
                     }
                 else
                     {
@@ -1103,7 +1103,7 @@ internal static int pr(DocXFilter.DocxInfo docxInfo, DocXFilter.DocxPrgShapes do
                                                 {
                                                 if (valueSplit[0].Equals("rotation") == true)
                                                     {
-                                                    pictStyle.rotation = lk(docxInfo, valueSplit[1]);
+                                                    pictStyle.rotation = MeasureToPixels(docxInfo, valueSplit[1]);
                                                     }
                                                 else
                                                     {
@@ -1125,7 +1125,7 @@ internal static int pr(DocXFilter.DocxInfo docxInfo, DocXFilter.DocxPrgShapes do
                                                         {
                                                         if (valueSplit[0].Equals("z-index") == true)
                                                             {
-                                                            pictStyle.zIndex = (ulong)kw(valueSplit[1]);
+                                                            pictStyle.zIndex = (ulong)ParseRoundedInt(valueSplit[1]);
                                                             // During loading, z-index also feeds a two-pass
                                                             // shape list. The first pass, with getPrgShapes
                                                             // false, only counts shapes. The second pass fills
@@ -1167,25 +1167,25 @@ internal static int pr(DocXFilter.DocxInfo docxInfo, DocXFilter.DocxPrgShapes do
                                                             {
                                                             if (valueSplit[0].Equals("top") == true)
                                                                 {
-                                                                pictStyle.top = lk(docxInfo, valueSplit[1]);
+                                                                pictStyle.top = MeasureToPixels(docxInfo, valueSplit[1]);
                                                                 }
                                                             else
                                                                 {
                                                                 if (valueSplit[0].Equals("left") == true)
                                                                     {
-                                                                    pictStyle.left = lk(docxInfo, valueSplit[1]);
+                                                                    pictStyle.left = MeasureToPixels(docxInfo, valueSplit[1]);
                                                                     }
                                                                 else
                                                                     {
                                                                     if (valueSplit[0].Equals("margin-top") == true)
                                                                         {
-                                                                        pictStyle.marginTop = lk(docxInfo, valueSplit[1]);
+                                                                        pictStyle.marginTop = MeasureToPixels(docxInfo, valueSplit[1]);
                                                                         }
                                                                     else
                                                                         {
                                                                         if (valueSplit[0].Equals("margin-left") == true)
                                                                             {
-                                                                            pictStyle.marginLeft = lk(docxInfo, valueSplit[1]);
+                                                                            pictStyle.marginLeft = MeasureToPixels(docxInfo, valueSplit[1]);
                                                                             }
                                                                         }
                                                                     }

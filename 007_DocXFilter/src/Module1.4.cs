@@ -74,7 +74,7 @@ internal partial class Module1
                     tmp += path[j++];
                 }    
             }                
-            paramerters[i++] = lk(docxInfo, tmp);            
+            paramerters[i++] = MeasureToPixels(docxInfo, tmp);            
         }
         return j;
     }
@@ -213,8 +213,8 @@ internal partial class Module1
                 {
                     (*pdTextBoxContentHeight) = (docxInfo.docxPrgLinePr.prgHeight + (*pdTextBoxContentHeight));
                 }
-                mw(docxInfo.docxRunPr, docxInfo.docxRunPrDefault);
-                mu(docxInfo.docxPrgPr, docxInfo.docxPrgPrDefault);
+                CopyRunProperties(docxInfo.docxRunPr, docxInfo.docxRunPrDefault);
+                CopyParagraphProperties(docxInfo.docxPrgPr, docxInfo.docxPrgPrDefault);
                 // currElement advances for every sibling, paragraph or not, so it stays in step
                 // with the element being laid out.
                 indexCurElement = prevBorders.currElement + 1;

@@ -121,12 +121,12 @@ internal partial class Module1
 					prevText = le(prevNum, false);
 					break;
 				case NumberFormatValues.UpperLetter:
-					curText = ld(curNum, true);
-					prevText = ld(prevNum, true);
+					curText = ToAlphabeticNumber(curNum, true);
+					prevText = ToAlphabeticNumber(prevNum, true);
 					break;
 				case NumberFormatValues.LowerLetter:
-					curText = ld(curNum, false);
-					prevText = ld(prevNum, false);
+					curText = ToAlphabeticNumber(curNum, false);
+					prevText = ToAlphabeticNumber(prevNum, false);
 					break;
 				default:
 					curText = Convert.ToString(curNum);
@@ -151,7 +151,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Walks siblings starting at element. Runs add to docxPrgShapes. A smart tag collects its runs
+	/// Walks siblings starting at element. Runs add to docxPrgShapes. A custom XML run (SDK 2.20 reads smart tags no more) collects its runs
 	/// into its own shape set, with drawShapes on.
 	/// </summary>
 	internal static int sc(DocxInfo docxInfo, OpenXmlElement element, DocxPrgShapes docxPrgShapes, DocxRunPr docxRunPr)
@@ -163,7 +163,7 @@ internal partial class Module1
 				OpenXmlElement firstChild = element.GetFirstChild<OpenXmlElement>();
 				te(docxInfo, firstChild, docxPrgShapes, docxRunPr);
 			}
-			else if (element is SmartTagRun)
+			else if (element is CustomXmlRun)
 			{
 				DocxPrgShapes smartTagShapes = new DocxPrgShapes();
 				smartTagShapes.drawShapes = true;
@@ -539,7 +539,7 @@ internal partial class Module1
 		RunBorder.haveBorder = 1;
 		if (bdr.Color != null)
 		{
-			RunBorder.color = lb(bdr.Color.Value, 4278190080U);
+			RunBorder.color = ParseHexColor(bdr.Color.Value, 4278190080U);
 		}
 		if (bdr.Val != null)
 		{
@@ -564,7 +564,7 @@ internal partial class Module1
 		PrBorder.haveBorder = 1;
 		if (borderType.Color != null)
 		{
-			PrBorder.color = lb(borderType.Color.Value, 4278190080U);
+			PrBorder.color = ParseHexColor(borderType.Color.Value, 4278190080U);
 		}
 		if (borderType.Val != null)
 		{
@@ -623,7 +623,7 @@ internal partial class Module1
 		Shading shading = (Shading)element;
 		if (shading.Fill != null)
 		{
-			docxPrs.shading.fill = lb(shading.Fill.Value, uint.MaxValue);
+			docxPrs.shading.fill = ParseHexColor(shading.Fill.Value, uint.MaxValue);
 		}
 		return 1;
 	}

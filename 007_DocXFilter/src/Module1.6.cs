@@ -80,7 +80,7 @@ internal static unsafe int sp(
 				else
 				{
 					wh(docxInfo, pStyle, null, docxPrs, styleRunPr);
-					mw(docxInfo.docxRunPr, styleRunPr);
+					CopyRunProperties(docxInfo.docxRunPr, styleRunPr);
 				}
 			}
 			else if (element is NumberingProperties)
@@ -295,10 +295,10 @@ internal static String su(DocXFilter.DocxInfo docxInfo, String fldText)
 				value = le(val, false);
 				break;
 			case NumberFormatValues.UpperLetter:
-				value = ld(val, true);
+				value = ToAlphabeticNumber(val, true);
 				break;
 			case NumberFormatValues.LowerLetter:
-				value = ld(val, false);
+				value = ToAlphabeticNumber(val, false);
 				break;
 			default:
 				value = Convert.ToString(val);
@@ -629,7 +629,7 @@ internal static unsafe int ti(DocXFilter.DocxInfo docxInfo,
 	DocXFilter.DocxPrBorder border;
 
 	// Any result other than 1 from nn is passed back, and no border is drawn.
-	int iRet = nn(docxInfo, docxPrgPr, xPos, yPos, paragraphBorderList, rectDimensions);
+	int iRet = GetParagraphBorderRect(docxInfo, docxPrgPr, xPos, yPos, paragraphBorderList, rectDimensions);
 	if (1 != iRet)
 	{
 		return iRet;

@@ -22,9 +22,9 @@ internal static int tj(DocXFilter.DocxInfo docxInfo, DocumentFormat.OpenXml.Open
     x = new DocXFilter.DocxRunPr();
     h = new DocXFilter.DocxRunPr();
     a = new DocXFilter.DocxPrgPr();
-    mw(x, docxInfo.docxRunPrDefault);
-    mw(h, docxInfo.docxRunPrDefault);
-    mu(a, docxInfo.docxPrgPrDefault);
+    CopyRunProperties(x, docxInfo.docxRunPrDefault);
+    CopyRunProperties(h, docxInfo.docxRunPrDefault);
+    CopyParagraphProperties(a, docxInfo.docxPrgPrDefault);
     docxInfo.bIsEmptyCell = 0;
     docxInfo.flags.isRightTab = false;
     var zm = docxInfo.curSectPr;
@@ -44,20 +44,20 @@ internal static int tj(DocXFilter.DocxInfo docxInfo, DocumentFormat.OpenXml.Open
     // ends when the siblings run out. With childFirst 2 and childLast 5, three elements are read.
     if (childFirst < childLast) {
         while (element is not null) {
-            if (mh(element)) {
+            if (IsParagraphProperties(element)) {
                 zn = 1;
                 // The cast throws InvalidCastException unless element is a Wordprocessing
                 // ParagraphProperties, so mh must accept only that type.
                 var zv = ((DocumentFormat.OpenXml.OpenXmlElement)(DocumentFormat.OpenXml.Wordprocessing.ParagraphProperties)element).GetFirstChild<DocumentFormat.OpenXml.OpenXmlElement>();
                 sp(docxInfo, zv, docxInfo.docxPrgPr, x, 0);
-                mw(h, docxInfo.docxRunPr);
-                mu(a, docxInfo.docxPrgPr);
+                CopyRunProperties(h, docxInfo.docxRunPr);
+                CopyParagraphProperties(a, docxInfo.docxPrgPr);
                 var zj = docxInfo.flags;
                 if (zj.isRender && !zj.getPrgLinePr) {
                     var @or = a.shading;
                     if (@or.haveShading) {
                         var t = new DocXFilter.RectDimensions();
-                        if (1 == nn(docxInfo, a, zl, zk, paragraphBorderList, t)) {
+                        if (1 == GetParagraphBorderRect(docxInfo, a, zl, zk, paragraphBorderList, t)) {
                             oi(docxInfo, @or.fill, t.x, t.y, t.width, t.height);
                         }
                     }
@@ -75,17 +75,17 @@ internal static int tj(DocXFilter.DocxInfo docxInfo, DocumentFormat.OpenXml.Open
                 }
                 docxInfo.keepNext.bTempFlag = 0;
             }
-            else if (mi(element)) {
+            else if (IsRun(element)) {
                 var zu = ((DocumentFormat.OpenXml.OpenXmlElement)(DocumentFormat.OpenXml.Wordprocessing.Run)element).GetFirstChild<DocumentFormat.OpenXml.OpenXmlElement>();
-                mu(docxInfo.docxPrgPr, a);
+                CopyParagraphProperties(docxInfo.docxPrgPr, a);
                 if (docxInfo.flags.isNum) {
                     sq(docxInfo, a, docxPrgShapes, docxInfo.docxCurNum);
                     docxInfo.flags.isNum = false;
                 }
-                mw(docxInfo.docxRunPr, x);
+                CopyRunProperties(docxInfo.docxRunPr, x);
                 te(docxInfo, zu, docxPrgShapes, docxInfo.docxRunPr);
             }
-            else if (element is DocumentFormat.OpenXml.Wordprocessing.SmartTagRun) {
+            else if (element is DocumentFormat.OpenXml.Wordprocessing.CustomXmlRun) {
                 // zy is never changed, so this tests getPrgLinePr itself. Each container below
                 // first calls yo when line properties are being gathered and yp otherwise, before
                 // its own content is read. The same choice closes the paragraph after the loop.
@@ -95,11 +95,11 @@ internal static int tj(DocXFilter.DocxInfo docxInfo, DocumentFormat.OpenXml.Open
                 else {
                     yp(docxInfo, docxPrgShapes);
                 }
-                var zt = ((DocumentFormat.OpenXml.OpenXmlElement)(DocumentFormat.OpenXml.Wordprocessing.SmartTagRun)element).GetFirstChild<DocumentFormat.OpenXml.OpenXmlElement>();
+                var zt = ((DocumentFormat.OpenXml.OpenXmlElement)(DocumentFormat.OpenXml.Wordprocessing.CustomXmlRun)element).GetFirstChild<DocumentFormat.OpenXml.OpenXmlElement>();
                 // Containers are given h and a through mw and mu, while plain runs are given x. h
                 // is passed to mw with docxRunPr right after sp reads the paragraph properties.
-                mw(docxInfo.docxRunPr, h);
-                mu(docxInfo.docxPrgPr, a);
+                CopyRunProperties(docxInfo.docxRunPr, h);
+                CopyParagraphProperties(docxInfo.docxPrgPr, a);
                 sc(docxInfo, zt, docxPrgShapes, docxInfo.docxRunPr);
             }
             else if (uu(element)) {
@@ -110,8 +110,8 @@ internal static int tj(DocXFilter.DocxInfo docxInfo, DocumentFormat.OpenXml.Open
                     yp(docxInfo, docxPrgShapes);
                 }
                 var zs = (DocumentFormat.OpenXml.Wordprocessing.SimpleField)element;
-                mw(docxInfo.docxRunPr, h);
-                mu(docxInfo.docxPrgPr, a);
+                CopyRunProperties(docxInfo.docxRunPr, h);
+                CopyParagraphProperties(docxInfo.docxPrgPr, a);
                 sv(docxInfo, zs, docxPrgShapes);
             }
             else if (vc(element)) {
@@ -122,15 +122,15 @@ internal static int tj(DocXFilter.DocxInfo docxInfo, DocumentFormat.OpenXml.Open
                     yp(docxInfo, docxPrgShapes);
                 }
                 var zr = ((DocumentFormat.OpenXml.OpenXmlElement)(DocumentFormat.OpenXml.Wordprocessing.Hyperlink)element).GetFirstChild<DocumentFormat.OpenXml.OpenXmlElement>();
-                mw(docxInfo.docxRunPr, h);
-                mu(docxInfo.docxPrgPr, a);
+                CopyRunProperties(docxInfo.docxRunPr, h);
+                CopyParagraphProperties(docxInfo.docxPrgPr, a);
                 // tf is called with true before the hyperlink's children and with false after
                 // them. The two calls must stay paired around tg and in this order.
                 tf(docxInfo, (DocumentFormat.OpenXml.Wordprocessing.Hyperlink)element, docxPrgShapes, true);
                 tg(docxInfo, zr, docxPrgShapes);
                 tf(docxInfo, (DocumentFormat.OpenXml.Wordprocessing.Hyperlink)element, docxPrgShapes, false);
             }
-            else if (mo(element)) {
+            else if (IsInsertedRun(element)) {
                 if (docxInfo.flags.getPrgLinePr == zy) {
                     yo(docxInfo);
                 }
@@ -138,11 +138,11 @@ internal static int tj(DocXFilter.DocxInfo docxInfo, DocumentFormat.OpenXml.Open
                     yp(docxInfo, docxPrgShapes);
                 }
                 var zq = ((DocumentFormat.OpenXml.OpenXmlElement)(DocumentFormat.OpenXml.Wordprocessing.InsertedRun)element).GetFirstChild<DocumentFormat.OpenXml.OpenXmlElement>();
-                mw(docxInfo.docxRunPr, h);
-                mu(docxInfo.docxPrgPr, a);
+                CopyRunProperties(docxInfo.docxRunPr, h);
+                CopyParagraphProperties(docxInfo.docxPrgPr, a);
                 yr(docxInfo, zq, docxPrgShapes);
             }
-            else if (mp(element)) {
+            else if (IsSectionProperties(element)) {
                 if (docxInfo.flags.getPrgLinePr == zy) {
                     yo(docxInfo);
                 }
@@ -197,7 +197,7 @@ internal static int tj(DocXFilter.DocxInfo docxInfo, DocumentFormat.OpenXml.Open
                 }
             }
             else if (ve(element)) {
-                mu(docxInfo.docxPrgPr, a);
+                CopyParagraphProperties(docxInfo.docxPrgPr, a);
                 var id = (DocumentFormat.OpenXml.Drawing.Run)element;
                 var c = element.GetFirstChild<DocumentFormat.OpenXml.OpenXmlElement>();
                 if (c is not null) {
@@ -210,10 +210,10 @@ internal static int tj(DocXFilter.DocxInfo docxInfo, DocumentFormat.OpenXml.Open
                                 // of 1150 gives 11, then 22, and any remainder below 100 is
                                 // dropped before doubling. Kerning at the next step works the same
                                 // way.
-                                docxInfo.docxRunPr.fontSize = kw(p.FontSize.InnerText) / 100 << 1;
+                                docxInfo.docxRunPr.fontSize = ParseRoundedInt(p.FontSize.InnerText) / 100 << 1;
                             }
                             if (p.Kerning is not null) {
-                                docxInfo.docxRunPr.kern = kw(p.Kerning.InnerText) / 100 << 1;
+                                docxInfo.docxRunPr.kern = ParseRoundedInt(p.Kerning.InnerText) / 100 << 1;
                             }
                             if (p.Language is not null) {
                                 docxInfo.docxRunPr.lang = p.Language.InnerText;
@@ -273,8 +273,8 @@ internal static int tj(DocXFilter.DocxInfo docxInfo, DocumentFormat.OpenXml.Open
     // isRightTab is cleared here as at the start, so a right tab seen in this paragraph does not
     // carry into the next call.
     docxInfo.flags.isRightTab = false;
-    mw(docxInfo.docxRunPr, h);
-    mu(docxInfo.docxPrgPr, a);
+    CopyRunProperties(docxInfo.docxRunPr, h);
+    CopyParagraphProperties(docxInfo.docxPrgPr, a);
     // This runs only when no paragraph properties child was seen. The keepNext steps therefore run
     // at least once per call, either inside the loop or here.
     if (zn == 0) {
@@ -299,7 +299,7 @@ internal static int tj(DocXFilter.DocxInfo docxInfo, DocumentFormat.OpenXml.Open
 [return: MarshalAs(UnmanagedType.U1)]
 internal static bool tk(DocumentFormat.OpenXml.OpenXmlElement u)
 {
-    var a = u is DocumentFormat.OpenXml.Wordprocessing.SmartTagRun;
+    var a = u is DocumentFormat.OpenXml.Wordprocessing.CustomXmlRun;
     return (byte)(a ? (byte)1 : 0) != 0;
 }
 

@@ -142,14 +142,14 @@ using DocXFilter;
             if (docxInfo.docxPrgPrDefault == null)
             {
                 docxInfo.docxPrgPrDefault = new DocXFilter.DocxPrgPr();
-                ms(docxInfo.docxPrgPrDefault, numStyles);
+                InitParagraphProperties(docxInfo.docxPrgPrDefault, numStyles);
             }
             DocXFilter.DocxPrgPr docxPrgPr = docxInfo.docxPrgPrDefault;
             if (docxInfo.docxRunPrDefault == null)
             {
                 docxInfo.docxRunPrDefault = new DocXFilter.DocxRunPr();
                 DocXFilter.DocxRunPr docxRunPr = docxInfo.docxRunPrDefault;
-                mv(docxRunPr);
+                InitRunProperties(docxRunPr);
             }
             DocXFilter.DocxRunPr docxRunPrDefault = docxInfo.docxRunPrDefault;
             if ((styleDefinitionsPart != null) && ((StylesPart)styleDefinitionsPart).Styles.DocDefaults != null)

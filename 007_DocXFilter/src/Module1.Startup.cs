@@ -45,6 +45,10 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void* _decode_pointer(void* p0);
 
+	[DllImport("msvcr120.dll", CallingConvention = CallingConvention.Cdecl, PreserveSig = true)]
+	[SuppressUnmanagedCodeSecurity]
+	public static extern double ceil(double p0);
+
 	[DllImport("ltkrn.dll", CallingConvention = CallingConvention.StdCall, PreserveSig = true)]
 	[SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void L_MemorySet(void* p0, int p1, uint p2);

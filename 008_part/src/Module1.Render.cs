@@ -142,7 +142,6 @@ partial class Module1
 			Module1.GetShapeDimensions(Pptx, &pMyShape->rc, SpPr);
 			pMyShape->bFlipH = xfrm.HorizontalFlip?.Value == true ? 1 : 0;
 			pMyShape->bFlipV = xfrm.VerticalFlip?.Value == true ? 1 : 0;
-			pMyShape->nRotation = (xfrm.Rotation?.Value ?? 0) / 60000;
 			if (Grp != null)
 			{
 				Module1.GetGroupShapeDimensions(&pMyShape->rc, Grp, GrpCh);

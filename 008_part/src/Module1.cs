@@ -1855,7 +1855,7 @@ uint* rgb, byte* AlphaVal)
   {
    *AlphaVal = (byte) ((int) (uint) (alpha.Val.Value / 100000.0 * 255.0) & 255);
   }
-  *(int*) rgb = (blue << 8 | green) << 8 | red;
+  *(int*) rgb = (red << 8 | green) << 8 | blue;
   return 1;
  }
 

@@ -65,7 +65,7 @@ internal struct _MYSHAPE
 	internal _PPTX_ELEMENT_TYPE nType; // 24
 	internal int bFlipH;              // 28
 	internal int bFlipV;              // 32
-	internal int nRotation;           // 36: degrees
+	internal int nReserved;           // 36
 	internal _PPTXRECT2 rc;           // 40
 }
 

@@ -60,7 +60,7 @@ namespace AxServer
 		public DataSet Execute(QueryMetadata query, Paging paging)
 		{
 			DataSet result = new DataSet("QueryResult");
-			int limit = paging is ValueBasedPagingBase valuePaging ? (int)valuePaging.RecordLimit : 0;
+			int limit = paging is ValueBasedPaging valuePaging ? (int)valuePaging.RecordLimit : 0;
 			foreach (QueryDataSourceMetadata ds in Enabled(query.DataSources))
 			{
 				IEnumerable<DataRow> rows = Select(ds, null, null, query).Where(r => ChildrenJoin(r, ds, query));
@@ -127,9 +127,9 @@ namespace AxServer
 			foreach (QueryDataSourceMetadata child in Enabled(ds.DataSources))
 			{
 				bool any = Select(child, ds, row, query).Any(c => ChildrenJoin(c, child, query));
-				if ((child.JoinMode == JoinMode.InnerJoin || child.JoinMode == JoinMode.ExistsJoin) && !any)
+				if ((child.JoinMode == JoinMode.InnerJoin || child.JoinMode == JoinMode.ExistJoin) && !any)
 					return false;
-				if (child.JoinMode == JoinMode.NoExistsJoin && any)
+				if (child.JoinMode == JoinMode.NotExistJoin && any)
 					return false;
 			}
 			return true;

@@ -7,6 +7,7 @@
 #include <stdlib.h>
 #include <string.h>
 #include <unistd.h>
+#include <fcntl.h>
 
 /* libgdiplus (flat GDI+ API) */
 typedef struct { uint32_t GdiplusVersion; void *DebugEventCallback; int SuppressBackgroundThread, SuppressExternalCodecs; } StubGdipStartupInput;
@@ -117,6 +118,33 @@ int wcscpy_s(uint16_t *dst, uint32_t size, const uint16_t *src)
 	if (n >= size) { dst[0] = 0; return 34; }
 	memcpy(dst, src, (n + 1) * 2);
 	return 0;
+}
+
+/* dir\PREFXXXX.TMP (3 prefix characters, hex number); unique 0: a free number is found and the file created. */
+uint32_t GetTempFileNameW(const uint16_t *dir, const uint16_t *prefix, uint32_t unique, uint16_t *out)
+{
+	char *d = stub_u16_to_utf8(dir, -1), *p = stub_u16_to_utf8(prefix, -1), name[4096];
+	uint32_t n = unique ? unique : ((uint32_t)getpid() * 2654435761u) >> 16;
+	for (int tries = 0; tries < 65536; tries++, n = (n + 1) & 0xFFFF) {
+		size_t len = strlen(d);
+		snprintf(name, sizeof name, "%s%s%.3s%04X.TMP", d, len && d[len - 1] == '/' ? "" : "/", p, n & 0xFFFF);
+		if (unique) break;
+		int fd = open(name, O_WRONLY | O_CREAT | O_EXCL, 0600);
+		if (fd >= 0) { close(fd); break; }
+	}
+	free(d);
+	free(p);
+	stub_utf8_to_u16(name, out, 260);
+	return n & 0xFFFF;
+}
+
+/* UTF-16 wcsstr. */
+uint16_t *wcsstr(const uint16_t *s, const uint16_t *sub)
+{
+	size_t n = stub_u16len(sub);
+	for (; *s; s++)
+		if (memcmp(s, sub, n * 2) == 0) return (uint16_t *)s;
+	return n == 0 ? (uint16_t *)s : NULL;
 }
 
 /* ---- licence ---- */

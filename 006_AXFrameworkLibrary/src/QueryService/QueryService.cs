@@ -125,9 +125,9 @@ namespace AXFrameworkLibrary {
                 queryMetaData.DataSources[0].DataSources[0].DataSources = new AXFrameworkLibrary.QueryService.QueryDataSourceMetadata[1];
                 queryMetaData.DataSources[0].DataSources[0].DataSources[0] = vendorDS;
 
-                boDS.Fields = new AXFrameworkLibrary.QueryService.QueryDataFieldMetadata[3];
-                link.Fields = new AXFrameworkLibrary.QueryService.QueryDataFieldMetadata[2];
-                vendorDS.Fields = new AXFrameworkLibrary.QueryService.QueryDataFieldMetadata[2];
+                boDS.Fields = new AXFrameworkLibrary.QueryService.QueryFieldMetadata[3];
+                link.Fields = new AXFrameworkLibrary.QueryService.QueryFieldMetadata[2];
+                vendorDS.Fields = new AXFrameworkLibrary.QueryService.QueryFieldMetadata[2];
 
                 //create minimal selection fields
                 boDS = addField(boDS, "PurchNumberSequence", 0, AXFrameworkLibrary.QueryService.SelectionField.Database);
@@ -142,8 +142,8 @@ namespace AXFrameworkLibrary {
 
                 if (boFilter != null)
                 {
-                    boDS.Ranges = new AXFrameworkLibrary.QueryService.QueryDataRangeMetadata[2];
-                    vendorDS.Ranges = new AXFrameworkLibrary.QueryService.QueryDataRangeMetadata[1];
+                    boDS.Ranges = new AXFrameworkLibrary.QueryService.QueryRangeMetadata[2];
+                    vendorDS.Ranges = new AXFrameworkLibrary.QueryService.QueryRangeMetadata[1];
 
                     if (boFilter.GetCompanyCode() != string.Empty)
                     {

@@ -80,6 +80,16 @@ namespace DocXFilter
         public int bIsEmptyCell;
         public double sdtLastSpaceAfter;
         public DocxBodyType bodyType;
+        /// <summary>Text, tabs, breaks and pictures of the paragraph not yet laid into lines (yo) or drawn (yp).</summary>
+        public readonly System.Collections.Generic.List<DocxPiece> pieces = new System.Collections.Generic.List<DocxPiece>();
+        public readonly DocxFieldChar fieldChar = new DocxFieldChar();
+        /// <summary>Part whose relationships resolve picture ids: the main part, or the header or footer being drawn.</summary>
+        public DocumentFormat.OpenXml.Packaging.OpenXmlPart curPart;
+        public readonly System.Collections.Generic.Dictionary<string, DocumentFormat.OpenXml.OpenXmlElement> shapeTypes = new System.Collections.Generic.Dictionary<string, DocumentFormat.OpenXml.OpenXmlElement>();
+        /// <summary>Section of each page laid out so far (index 0 is page 1).</summary>
+        public readonly System.Collections.Generic.List<DocxSectPr> pageSections = new System.Collections.Generic.List<DocxSectPr>();
+        /// <summary>Page being drawn (0 while only counting pages).</summary>
+        public int renderPage;
     };
 
     internal class DocxPrgShapes
@@ -141,6 +151,8 @@ namespace DocXFilter
         public int currPrgChildCount;
         public int bKeepLines;
         public int bKeepLinesTemp;
+        /// <summary>Characters laid into lines so far in the measuring pass.</summary>
+        public int charCount;
     };
 
     internal class DocxParagraphBorderList
@@ -203,6 +215,14 @@ namespace DocXFilter
         public readonly DocxTableBorder borders = new DocxTableBorder();
         public readonly DocxCellFlags cellFlags = new DocxCellFlags();
         public readonly DocxRowFlags rowFlags = new DocxRowFlags();
+        public readonly DocxCellMargin margin = new DocxCellMargin();
+        public double contentHeight;
+        public bool haveShading;
+        public uint shadingColor;
+        public DocumentFormat.OpenXml.Wordprocessing.TableVerticalAlignmentValues align;
+        /// <summary>Defaults the table style's bands gave this cell's text (xj), used again when it is drawn.</summary>
+        public DocxPrgPr prgPrDefault;
+        public DocxRunPr runPrDefault;
     };
 
     internal class RectDimensions
@@ -294,6 +314,9 @@ namespace DocXFilter
     internal class DocxFieldChar
     {
         public readonly DocxFormFieldData ffData = new DocxFormFieldData();
+        /// <summary>0 outside a field, 1 in its instruction, 2 in its cached result, 3 in a result replaced by the field's own value.</summary>
+        public int state;
+        public string instruction = "";
     };
 
 
@@ -377,5 +400,24 @@ namespace DocXFilter
         public double y;
         public double width;
         public double height;
+    };
+
+    internal enum DocxPieceKind
+    {
+        Text,
+        Tab,
+        Break,
+        Picture
+    };
+
+    /// <summary>A piece of a paragraph waiting to be laid out: text in its run properties, a tab, a break or an inline picture.</summary>
+    internal class DocxPiece
+    {
+        public DocxPieceKind kind;
+        public string text;
+        public DocxRunPr runPr;
+        public double width;
+        public double height;
+        public DocxDrawing drawing;
     };
 }

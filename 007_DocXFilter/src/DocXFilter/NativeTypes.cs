@@ -105,3 +105,9 @@ internal unsafe struct GraphicsCell
 	public int visited;
 	public CellProperties props;
 }
+
+/// <summary>Relationship types the module looks for in a package.</summary>
+internal static class DocxOfficeResource
+{
+	internal const string DocumentRelationshipType = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument";
+}

@@ -1,0 +1,117 @@
+extern alias docx;
+using System;
+using System.IO;
+using System.Linq;
+using Xunit;
+using M = docx::Module1;
+using BITMAPHANDLE = docx::_BITMAPHANDLE;
+using PAGEINFO = docx::_PAGEINFO;
+using METADATA = docx::_METADATA;
+
+// The .docx filter on the sample document (examples/DocxSample.cs): the loader's calls, then the rules the
+// layout rests on: measures, numbering labels, border merging and line heights.
+[Collection("TOOLKIT_TRACE")]
+public unsafe class DocxFilterTests
+{
+	static readonly Lazy<string> Sample = new Lazy<string>(() =>
+	{
+		string path = Path.Combine(Path.GetTempPath(), "docx-tests-" + Guid.NewGuid().ToString("N") + ".docx");
+		DocxSample.Write(path);
+		return path;
+	});
+
+	[Fact]
+	public void GetMetadata_ReadsTitleAndAuthor()
+	{
+		METADATA metadata = default(METADATA);
+		Assert.Equal(1, M.GetMetadata(&metadata, Sample.Value));
+		Assert.Equal("Quarterly report", new string(metadata.Title));
+		Assert.Equal("Sample writer", new string(metadata.Author));
+	}
+
+	[Fact]
+	public void GetDocxPageInfo_CountsPagesAndLetterSize()
+	{
+		PAGEINFO info = default(PAGEINFO);
+		fixed (char* name = Sample.Value)
+			Assert.Equal(1, M.GetDocxPageInfo(name, &info, 96));
+		Assert.Equal(2, info.nPageCount);
+		Assert.Equal(816, info.nPageWidth);
+		Assert.Equal(1056, info.nPageHeight);
+	}
+
+	[Fact]
+	public void DrawDocxPage_DrawsHeadingListHeaderAndRejectsMissingPage()
+	{
+		string trace = Path.GetTempFileName();
+		Environment.SetEnvironmentVariable("TOOLKIT_TRACE", trace);
+		PAGEINFO info = default(PAGEINFO);
+		BITMAPHANDLE bitmap = default(BITMAPHANDLE);
+		Assert.Equal(1, M.L_CreateBitmap(&bitmap, (uint) sizeof(BITMAPHANDLE), 0U, 816U, 1056U, 24U, 1U, null, 1U, null, 0U));
+		bitmap.XResolution = 96;
+		fixed (char* name = Sample.Value)
+		{
+			Assert.Equal(1, M.DrawDocxPage(name, &info, &bitmap, 2));
+			Assert.Equal(-9, M.DrawDocxPage(name, &info, &bitmap, 3));
+		}
+		M.L_FreeBitmap(&bitmap);
+		Environment.SetEnvironmentVariable("TOOLKIT_TRACE", null);
+		string[] lines = File.ReadAllLines(trace);
+		File.Delete(trace);
+		// Page 2: its heading at the top of the body, the list item numbered on from page 1 (4.), the header's PAGE field.
+		Assert.Contains(lines, l => l.StartsWith("AddDrawText \"Second \" 96.0,112.0"));
+		Assert.Contains(lines, l => l.StartsWith("AddDrawText \"4.\" 120.0,"));
+		Assert.Contains(lines, l => l.StartsWith("AddDrawText \"2\" ") && l.Contains(",48.0 "));
+	}
+
+	[Fact]
+	public void Measures_ConvertUnitsAtPageDpi()
+	{
+		docx::DocXFilter.DocxInfo info = new docx::DocXFilter.DocxInfo { pageDPI = 96 };
+		Assert.Equal(96.0, M.MeasureToPixels(info, "2.54cm"), 6);
+		Assert.Equal(16.0, M.MeasureToPixels(info, "12pt"), 6);
+		Assert.Equal(100.0, M.MeasureToPixels(info, "65536f"), 6);
+		Assert.Equal("aa", M.ToAlphabeticNumber(27, false));
+	}
+
+	[Fact]
+	public void Numbering_LabelUsesParentCountersAndLevelFormat()
+	{
+		docx::DocXFilter.DocxLevel[] levels = { new docx::DocXFilter.DocxLevel { curNum = 3 }, new docx::DocXFilter.DocxLevel { curNum = 2 } };
+		docx::DocXFilter.DocxLvl lvl = new docx::DocXFilter.DocxLvl { text = "%1.%2.", start = 1 };
+		Assert.Equal("2.2.", M.ry(levels, 1, lvl));
+		lvl.numFrm = DocumentFormat.OpenXml.Wordprocessing.NumberFormatValues.LowerRoman;
+		Assert.Equal("ii.ii.", M.ry(levels, 1, lvl));
+	}
+
+	[Fact]
+	public void Borders_TableEdgesOnOuterSidesInsideBordersBetweenCells()
+	{
+		docx::DocXFilter.DocxTableBorder table = new docx::DocXFilter.DocxTableBorder { haveBorders = true };
+		table.top.haveBorder = table.insideHor.haveBorder = true;
+		table.top.color = 1U;
+		table.insideHor.color = 2U;
+		docx::DocXFilter.DocxCellHeight first = new docx::DocXFilter.DocxCellHeight(), second = new docx::DocXFilter.DocxCellHeight();
+		first.rowFlags.firstRow = true;
+		M.xo(first, table, first.borders);
+		M.xo(second, table, second.borders);
+		Assert.Equal(1U, first.borders.top.color);
+		Assert.Equal(2U, second.borders.top.color);
+	}
+
+	[Fact]
+	public void LineHeights_AutoScalesTextExactForcesAtLeastIsMinimum()
+	{
+		docx::DocXFilter.DocxInfo info = new docx::DocXFilter.DocxInfo { pageDPI = 96 };
+		docx::DocXFilter.DocxPrgPr prgPr = new docx::DocXFilter.DocxPrgPr();
+		docx::DocXFilter.DocxPrgLinePr line = new docx::DocXFilter.DocxPrgLinePr { textHeight = 20, lineHeight = 24 };
+		prgPr.spacing.line = 360;
+		Assert.Equal(34.0, M.GetLineHeight(info, prgPr, line), 6);
+		Assert.Equal(10.0, line.lineSpacing, 6);
+		prgPr.spacing.lineRule = DocumentFormat.OpenXml.Wordprocessing.LineSpacingRuleValues.Exact;
+		prgPr.spacing.line = 240;
+		Assert.Equal(16.0, M.GetLineHeight(info, prgPr, line), 6);
+		prgPr.spacing.lineRule = DocumentFormat.OpenXml.Wordprocessing.LineSpacingRuleValues.AtLeast;
+		Assert.Equal(24.0, M.GetLineHeight(info, prgPr, line), 6);
+	}
+}

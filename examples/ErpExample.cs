@@ -5,7 +5,7 @@ using AxLibCOM;
 
 // `erp HOST PORT JOB [key=value ...]`: a COM client's part: opens a session, builds JOB's query and filter through
 // AxLibCOM's classes, runs it and prints the status and every row.
-// Filter keys: company, code, name + match (start|contains|ends), from + to (name range), dates (FROM..TO),
+// Filter keys: company, code, name + match (start|contains|ends), from + to (name range), dates (MMddyyyy..MMddyyyy),
 // currency (A,B), ref (order number pattern), type (PurchaseOrder|ReturnOrder), types (account types A,B),
 // items (true: order lines), max (rows). park-invoice: vendor, po, item, lot, qty, price, markup (CODE:VALUE), nolines.
 static class ErpExample
@@ -133,8 +133,8 @@ static class ErpExample
 				park.SetInvoiceAccount(Get("vendor"));
 				park.SetRefNum(Get("ref") ?? "INV-1");
 				park.SetCurrency(Get("currency") ?? "USD");
-				park.SetDocDate("2024-06-01");
-				park.SetPostingDate("2024-06-02");
+				park.SetDocDate("06012024");
+				park.SetPostingDate("06022024");
 				park.SetHeaderText("Parked by the examples program");
 				List<IParkILineItem> lines = new List<IParkILineItem>();
 				if (Get("nolines") == null)
@@ -192,22 +192,22 @@ static class ErpExample
 		return filter;
 	}
 
-	// One line a record, as a COM client would list them.
+	// One line a record, as a COM client would list them; a COM list is null when it is empty.
 	public static IEnumerable<string> Rows(IResponse response)
 	{
 		switch (response)
 		{
-			case IVendorResponse r: return r.GetVendorList().Select(v => v.GetCode() + " | " + v.GetFullName());
-			case IItemResponse r: return r.GetItemList().Select(i => i.GetCode() + " | " + i.GetFullName());
+			case IVendorResponse r: return (r.GetVendorList() ?? new IVendor[0]).Select(v => v.GetCode() + " | " + v.GetFullName());
+			case IItemResponse r: return (r.GetItemList() ?? new IItem[0]).Select(i => i.GetCode() + " | " + i.GetFullName());
 			case IPurchaseOrderResponse r:
-				return r.GetPurchaseOrderList().SelectMany(p => new[] { p.GetNumber() + " | " + p.GetVendorCode() + " | " + p.GetVendorName() + " | " + p.GetPurchaseType() }
-					.Concat(p.GetPOLineItemList().Select(l => "    line " + l.GetPOLineID() + " | " + l.GetPOItemID() + " | " + l.GetItemName() + " | "
+				return (r.GetPurchaseOrderList() ?? new IPurchaseOrder[0]).SelectMany(p => new[] { p.GetNumber() + " | " + p.GetVendorCode() + " | " + p.GetVendorName() + " | " + p.GetPurchaseType() }
+					.Concat((p.GetPOLineItemList() ?? new IPurchaseOrderLineItem[0]).Select(l => "    line " + l.GetPOLineID() + " | " + l.GetPOItemID() + " | " + l.GetItemName() + " | "
 						+ l.GetQuantity() + " x " + l.GetRate() + " = " + l.GetAmount() + " | " + l.GetInventTransID())));
-			case IBlanketOrderResponse r: return r.GetBlanketOrderList().Select(b => b.GetNumber() + " | " + b.GetVendorCode() + " | " + b.GetVendorName());
-			case IAccountResponse r: return r.GetAccountList().Select(a => a.GetCode() + " | " + a.GetFullName() + " | " + a.GetAccountType());
-			case IMarkupResponse r: return r.GetMarkupList().Select(m => m.GetCode() + " | " + m.GetName());
-			case IDlvTermResponse r: return r.GetDlvTermList().Select(d => d.GetCode() + " | " + d.GetDescription());
-			case ICurrencyResponse r: return r.GetCurrencyList().Select(c => c.GetCode() + " | " + c.GetName());
+			case IBlanketOrderResponse r: return (r.GetBlanketOrderList() ?? new IBlanketOrder[0]).Select(b => b.GetNumber() + " | " + b.GetVendorCode() + " | " + b.GetVendorName());
+			case IAccountResponse r: return (r.GetAccountList() ?? new IAccount[0]).Select(a => a.GetCode() + " | " + a.GetFullName() + " | " + a.GetAccountType());
+			case IMarkupResponse r: return (r.GetMarkupList() ?? new IMarkup[0]).Select(m => m.GetCode() + " | " + m.GetName());
+			case IDlvTermResponse r: return (r.GetDlvTermList() ?? new IDlvTerm[0]).Select(d => d.GetCode() + " | " + d.GetDescription());
+			case ICurrencyResponse r: return (r.GetCurrencyList() ?? new ICurrency[0]).Select(c => c.GetCode() + " | " + c.GetName());
 			case IParkInvoiceResponse r: return new[] { "parked invoice: " + r.GetParkedInvoiceNumber() };
 		}
 		return new string[0];

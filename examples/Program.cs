@@ -17,7 +17,7 @@ static class Program
 			case "docx-write": return DocxWriteExample.Run(rest);
 			case "docx": return DocxExample.Run(rest);
 			default:
-				Console.Error.WriteLine("usage: Examples.exe plugin | ... (see README)");
+				Console.Error.WriteLine("usage: Examples.exe plugin | erp | docx-write | pptx | xlsx | docx ... (see README)");
 				return 2;
 		}
 	}

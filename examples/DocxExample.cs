@@ -14,18 +14,11 @@ static class DocxExample
 {
 	public static unsafe int Run(string[] args)
 	{
-		if (args.Length == 2 && args[0] == "sample")
-		{
-			DocxSample.Write(args[1]);
-			Console.WriteLine("written: " + args[1] + " (" + new FileInfo(args[1]).Length + " bytes)");
+		if (FilterRun.WroteSample(args, DocxSample.Write))
 			return 0;
-		}
 		if (args.Length < 2) { Console.Error.WriteLine("usage: Examples.exe docx FILE PAGE | docx sample FILE"); return 2; }
 		string file = Path.GetFullPath(args[0]);
-		string trace = Environment.GetEnvironmentVariable("TOOLKIT_TRACE");
-		if (trace == null)
-			Environment.SetEnvironmentVariable("TOOLKIT_TRACE", trace = file + ".trace.txt");
-		File.Delete(trace);
+		string trace = FilterRun.StartTrace(file);
 
 		METADATA metadata = default(METADATA);
 		PAGEINFO info = default(PAGEINFO);
@@ -46,9 +39,7 @@ static class DocxExample
 			Console.WriteLine("DrawDocxPage (page " + args[1] + "): " + rc + ", bitmap " + bitmap.Width + " x " + bitmap.Height);
 			M.L_FreeBitmap(&bitmap);
 		}
-		if (File.Exists(trace))
-			foreach (string line in File.ReadAllLines(trace))
-				Console.WriteLine("trace| " + line);
+		FilterRun.PrintTrace(trace);
 		return rc == 1 ? 0 : 1;
 	}
 }

@@ -45,10 +45,7 @@ static class DocxWriteExample
 						+ (data.ReadByte() == 0xFF && data.ReadByte() == 0xD8));
 			Console.WriteLine("anchored drawings: " + body.Descendants<Drawing>().Count() + "; theme part: " + (main.ThemePart != null));
 		}
-		string trace = Environment.GetEnvironmentVariable("TOOLKIT_TRACE");
-		if (trace != null && File.Exists(trace))
-			foreach (string line in File.ReadAllLines(trace))
-				Console.WriteLine("trace| " + line);
+		FilterRun.PrintTrace(Environment.GetEnvironmentVariable("TOOLKIT_TRACE"));
 		return 0;
 	}
 

@@ -14,18 +14,11 @@ static class PptxExample
 {
 	public static unsafe int Run(string[] args)
 	{
-		if (args.Length == 2 && args[0] == "sample")
-		{
-			PptxSample.Write(args[1]);
-			Console.WriteLine("written: " + args[1] + " (" + new FileInfo(args[1]).Length + " bytes)");
+		if (FilterRun.WroteSample(args, PptxSample.Write))
 			return 0;
-		}
 		if (args.Length < 3) { Console.Error.WriteLine("usage: Examples.exe pptx FILE PAGE OUT.png | pptx sample FILE"); return 2; }
 		string file = Path.GetFullPath(args[0]), outFile = Path.GetFullPath(args[2]);
-		string trace = Environment.GetEnvironmentVariable("TOOLKIT_TRACE");
-		if (trace == null)
-			Environment.SetEnvironmentVariable("TOOLKIT_TRACE", trace = outFile + ".trace.txt");
-		File.Delete(trace);
+		string trace = FilterRun.StartTrace(outFile);
 
 		PPTXOPTIONS options = new PPTXOPTIONS { nPageNumber = int.Parse(args[1]), nXResolution = 96, nYResolution = 96 };
 		int width, height, pages, bits, rc;
@@ -57,9 +50,7 @@ static class PptxExample
 			}
 			M.L_FreeBitmap(&bitmap);
 		}
-		if (File.Exists(trace))
-			foreach (string line in File.ReadAllLines(trace))
-				Console.WriteLine("trace| " + line);
+		FilterRun.PrintTrace(trace);
 		return rc == 1 ? 0 : 1;
 	}
 }

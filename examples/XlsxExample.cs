@@ -15,18 +15,11 @@ static class XlsxExample
 {
 	public static unsafe int Run(string[] args)
 	{
-		if (args.Length == 2 && args[0] == "sample")
-		{
-			XlsxSample.Write(args[1]);
-			Console.WriteLine("written: " + args[1] + " (" + new FileInfo(args[1]).Length + " bytes)");
+		if (FilterRun.WroteSample(args, XlsxSample.Write))
 			return 0;
-		}
 		if (args.Length < 2) { Console.Error.WriteLine("usage: Examples.exe xlsx FILE PAGE | xlsx sample FILE"); return 2; }
 		string file = Path.GetFullPath(args[0]);
-		string trace = Environment.GetEnvironmentVariable("TOOLKIT_TRACE");
-		if (trace == null)
-			Environment.SetEnvironmentVariable("TOOLKIT_TRACE", trace = file + ".trace.txt");
-		File.Delete(trace);
+		string trace = FilterRun.StartTrace(file);
 
 		METADATA metadata = default(METADATA);
 		XLSXOPTIONS options = new XLSXOPTIONS { uStructSize = sizeof(XLSXOPTIONS), uPageNumber = int.Parse(args[1]), uXResolution = 96, uYResolution = 96 };
@@ -49,9 +42,7 @@ static class XlsxExample
 			Console.WriteLine("GetXlsxImage (page " + options.uPageNumber + "): " + rc);
 			Marshal.FreeHGlobal((IntPtr)bitmap.Addr);
 		}
-		if (File.Exists(trace))
-			foreach (string line in File.ReadAllLines(trace))
-				Console.WriteLine("trace| " + line);
+		FilterRun.PrintTrace(trace);
 		return rc == 1 ? 0 : 1;
 	}
 }

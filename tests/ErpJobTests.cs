@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using AxLibCOM;
 using Xunit;
 
@@ -14,10 +12,7 @@ public class ErpServerFixture : IDisposable
 
 	public ErpServerFixture()
 	{
-		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-		probe.Start();
-		Port = ((IPEndPoint)probe.LocalEndpoint).Port;
-		probe.Stop();
+		Port = AxServer.Server.FreePort();
 		server = AxServer.Server.Start(Port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AxData.txt"));
 	}
 

@@ -74,7 +74,8 @@ namespace AxServer
 			return new Relay(port, via => via.Contains("VendInfoiceInfoAXService") ? invoicePort : queryPort, host);
 		}
 
-		static int FreePort()
+		// A loopback port that nothing listens on now.
+		public static int FreePort()
 		{
 			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
 			probe.Start();

@@ -32,7 +32,7 @@ static class DocxWriteExample
 			MainDocumentPart main = doc.MainDocumentPart;
 			Body body = main.Document.Body;
 			Console.WriteLine("pages (section properties): " + body.Descendants<SectionProperties>().Count());
-			// The writer puts each shape in a w:pict straight under w:body, where the SDK keeps it as an unknown element.
+			// The writer puts each shape's w:pict in a run of a paragraph of its own; the SDK keeps the VML as unknown elements.
 			foreach (var shapes in body.Descendants().Where(e => e.NamespaceUri == "urn:schemas-microsoft-com:vml" && e.LocalName != "stroke"
 				&& e.LocalName != "fill").GroupBy(e => e.LocalName))
 				Console.WriteLine("v:" + shapes.Key + " x" + shapes.Count() + ", first: " + string.Join(" ", shapes.First().GetAttributes()

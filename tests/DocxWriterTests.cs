@@ -56,6 +56,40 @@ public class DocxWriterTests
 	}
 
 	[Fact]
+	public unsafe void ShapesSitInRunsAtTheirPlaceAndFontSizesAreWholeHalfPoints()
+	{
+		string path = Path.Combine(Path.GetTempPath(), "docxwriter-shapes-test.docx");
+		using (WordprocessingDocument doc = WordprocessingDocument.Create(path, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
+			doc.AddMainDocumentPart();
+		void* h = null;
+		Assert.Equal(1, Init(path, &h));
+		RECT page = new RECT { right = 850, bottom = 550 }, margins = new RECT();
+		POINT a = new POINT { x = 100, y = 300 }, b = new POINT { x = 200, y = 400 }, center = new POINT { x = 40, y = 40 }, at = new POINT { x = 0, y = 0 };
+		LOGFONTA font = new LOGFONTA { lfHeight = -20 };
+		Assert.Equal(1, W.DocXInteropSetPageProperties(h, &page, &margins, 0xFFFFFF, 100, 50));
+		Assert.Equal(1, W.DocXInteropStartNewpage(h));
+		Assert.Equal(1, W.DocXInteropWriterRectangle(h, &a, &b, null, null));
+		Assert.Equal(1, W.DocXInteropWriterArc(h, &center, 60, 0, 90, null));
+		Assert.Equal(1, W.DocXInteropWriterLine(h, &a, &b, null));
+		fixed (char* text = "Hi\0")
+			Assert.Equal(1, W.DocXInteropWriterText(h, text, &at, &font, null, null));
+		Assert.Equal(1, W.DocXInteropWriterClose(h));
+
+		using (WordprocessingDocument doc = WordprocessingDocument.Open(path, false))
+		{
+			Body body = doc.MainDocumentPart.Document.Body;
+			Assert.Equal(3, body.Descendants<Picture>().Count(p => p.Parent is Run && p.Parent.Parent is Paragraph));
+			string Style(string shape) => body.Descendants().Single(e => e.LocalName == shape).GetAttributes().Single(x => x.LocalName == "style").Value;
+			// y = 300 px at 50 dpi is 432 pt; x = 100 px at 100 dpi is 72 pt.
+			Assert.Contains("margin-left:72pt;margin-top:432pt;", Style("rect"));
+			// The arc's box starts 20 px before the page's left and top edges.
+			Assert.Matches("margin-left:-1[34]pt;margin-top:-2[89]pt;", Style("arc"));
+			// -20 px at 100 dpi: 14.4 pt, 28.8 half-points.
+			Assert.Equal("29", body.Descendants<FontSize>().Single().Val.Value);
+		}
+	}
+
+	[Fact]
 	public unsafe void OpeningAMissingFileGivesTheOpenError()
 	{
 		void* h = null;

@@ -29,6 +29,31 @@ internal static partial class Module1
 	}
 
 	/// <summary>
+	/// Opens the paragraph and the run that hold a shape's w:pict (the format takes a w:pict only inside a run). The
+	/// shape is placed on the page, and its paragraph's line is one twip high, so that it pushes no text down.
+	/// </summary>
+	internal static void BeginShape(DocxVariables DocXVar)
+	{
+		BeginParagraph(DocXVar);
+		DocXVar.MainPartWriter.WriteStartElement("w:pPr");
+		DocXVar.MainPartWriter.WriteStartElement("w:spacing");
+		DocXVar.MainPartWriter.WriteAttributeString("w:after", "0");
+		DocXVar.MainPartWriter.WriteAttributeString("w:before", "0");
+		DocXVar.MainPartWriter.WriteAttributeString("w:line", "1");
+		DocXVar.MainPartWriter.WriteAttributeString("w:lineRule", "exact");
+		DocXVar.MainPartWriter.WriteEndElement();
+		DocXVar.MainPartWriter.WriteEndElement();
+		DocXVar.MainPartWriter.WriteStartElement("w:r");
+	}
+
+	/// <summary>Closes the run and the paragraph that BeginShape opened.</summary>
+	internal static void EndShape(DocxVariables DocXVar)
+	{
+		DocXVar.MainPartWriter.WriteEndElement();
+		EndParagraph(DocXVar);
+	}
+
+	/// <summary>
 	/// Writes a text line as a frame anchored at pRef (its top-left corner); the baseline comes from the font's
 	/// ascent as the screen DC measures it.
 	/// </summary>

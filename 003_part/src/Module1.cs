@@ -206,7 +206,7 @@ internal static partial class Module1
 			// comes late.
 			DocXVar.dFactor = 1;
 			DocXVar.xDpi = nXDPI;
-			DocXVar.yDpi = nXDPI;
+			DocXVar.yDpi = nYDPI;
 
 			double dPageHeight = DocXVar.uPageHeight;
 			// The page is capped at 22 inches along its longer side at the given DPI. The longer
@@ -308,6 +308,7 @@ internal static partial class Module1
 			string strStyle = "position:absolute;" + "z-index:" + Convert.ToString(-1) + ";" +
 				"mso-position-horizontal-relative:page;mso-position-vertical-relative:page";
 
+			BeginShape(DocXVar);
 			DocXVar.MainPartWriter.WriteStartElement("w:pict");
 			DocXVar.MainPartWriter.WriteStartElement("v:polyline");
 			DocXVar.MainPartWriter.WriteAttributeString("style", strStyle);
@@ -350,6 +351,7 @@ internal static partial class Module1
 			//end polyline element
 			DocXVar.MainPartWriter.WriteEndElement();
 			DocXVar.MainPartWriter.WriteEndElement();
+			EndShape(DocXVar);
 		}
 		catch (Exception)
 		{
@@ -390,6 +392,7 @@ internal static partial class Module1
 			DocXVar = tempHandle.Target as DocxVariables;
 			ci2 = new CultureInfo("en-US");
 
+			BeginShape(DocXVar);
 			DocXVar.MainPartWriter.WriteStartElement("w:pict");
 			DocXVar.MainPartWriter.WriteStartElement("v:polyline");
 			string strStyle = "position:absolute;" + "z-index:" + Convert.ToString(-1) + ";" +
@@ -450,6 +453,7 @@ internal static partial class Module1
 			//end polyline element
 			DocXVar.MainPartWriter.WriteEndElement();
 			DocXVar.MainPartWriter.WriteEndElement();
+			EndShape(DocXVar);
 		}
 		catch (Exception)
 		{
@@ -522,6 +526,7 @@ internal static partial class Module1
 				Convert.ToString(PixelsToPoints(pEndPoint->y, DocXVar.dFactor, DocXVar.yDpi), ci2), "pt" };
 			strTo = string.Concat(arrToParts);
 
+			BeginShape(DocXVar);
 			DocXVar.MainPartWriter.WriteStartElement("w:pict");
 			DocXVar.MainPartWriter.WriteStartElement("v:line");
 			DocXVar.MainPartWriter.WriteAttributeString("style", strStyle);
@@ -542,6 +547,7 @@ internal static partial class Module1
 			WritePenStyle(DocXVar, pPen);
 			DocXVar.MainPartWriter.WriteEndElement();
 			DocXVar.MainPartWriter.WriteEndElement();
+			EndShape(DocXVar);
 		}
 		catch (Exception)
 		{
@@ -608,6 +614,7 @@ internal static partial class Module1
 				+ "pt;" + "z-index:" + Convert.ToString(-1) + ";" +
 				"mso-position-horizontal-relative:page;mso-position-vertical-relative:page";
 
+			BeginShape(DocXVar);
 			DocXVar.MainPartWriter.WriteStartElement("w:pict");
 			DocXVar.MainPartWriter.WriteStartElement("v:rect");
 			DocXVar.MainPartWriter.WriteAttributeString("style", strStyle);
@@ -637,6 +644,7 @@ internal static partial class Module1
 
 			DocXVar.MainPartWriter.WriteEndElement();
 			DocXVar.MainPartWriter.WriteEndElement();
+			EndShape(DocXVar);
 		}
 		catch (Exception)
 		{
@@ -669,11 +677,10 @@ internal static partial class Module1
 			ci2 = new CultureInfo("en-US");
 
 			double dEndAngle = StartAngle + SweepAngle;
-			// Top-left of the arc's square bounding box. Both centre coordinates are cast to uint
-			// before the radius is subtracted, so the result never goes below zero as a signed
-			// value.
-			uint uX = (uint)pCenter->x - uRadius;
-			uint uY = (uint)pCenter->y - uRadius;
+			// Top-left of the arc's square bounding box. It goes below zero when the centre is nearer
+			// the page's edge than the radius.
+			int uX = pCenter->x - (int)uRadius;
+			int uY = pCenter->y - (int)uRadius;
 			int uWidth, uHeight;
 			// Width and height are both the diameter, so the arc always lies on a circle. For
 			// example, radius 50 gives a 100 × 100 box.
@@ -685,6 +692,7 @@ internal static partial class Module1
 				+ "pt;" + "z-index:" + Convert.ToString(++DocXVar.iObjectId) + ";" +
 				"mso-position-horizontal-relative:page;mso-position-vertical-relative:page";
 
+			BeginShape(DocXVar);
 			DocXVar.MainPartWriter.WriteStartElement("w:pict");
 			DocXVar.MainPartWriter.WriteStartElement("v:arc");
 			DocXVar.MainPartWriter.WriteAttributeString("style", strStyle);
@@ -716,6 +724,7 @@ internal static partial class Module1
 			WritePenStyle(DocXVar, pPen);
 			DocXVar.MainPartWriter.WriteEndElement();
 			DocXVar.MainPartWriter.WriteEndElement();
+			EndShape(DocXVar);
 		}
 		catch (Exception)
 		{
@@ -1103,8 +1112,9 @@ internal static partial class Module1
 			CultureInfo ci2;
 			ci2 = new CultureInfo("en-US");
 
-			//fontsize in docx is double the actual font size
-			strFontSize = Convert.ToString(DocXVar.dFactor * ((pFont->lfHeight << 1) * 72.0) / DocXVar.xDpi, ci2);
+			//fontsize in docx is double the actual font size, a whole number of half-points; a negative
+			//lfHeight is the character height, so its magnitude gives the size
+			strFontSize = Convert.ToString((int)(DocXVar.dFactor * ((Math.Abs(pFont->lfHeight) << 1) * 72.0) / DocXVar.xDpi + 0.5), ci2);
 
 			DocXVar.MainPartWriter.WriteStartElement("w:sz");
 			DocXVar.MainPartWriter.WriteAttributeString("w:val", strFontSize);
@@ -1613,6 +1623,7 @@ internal static partial class Module1
 				"mso-position-horizontal-relative:page;mso-position-vertical-relative:page";
 
 			//begin an element
+			BeginShape(DocXVar);
 			DocXVar.MainPartWriter.WriteStartElement("w:pict");
 			DocXVar.MainPartWriter.WriteStartElement("v:oval");
 			DocXVar.MainPartWriter.WriteAttributeString("style", strStyle);
@@ -1641,6 +1652,7 @@ internal static partial class Module1
 			//end ellipse element
 			DocXVar.MainPartWriter.WriteEndElement();
 			DocXVar.MainPartWriter.WriteEndElement();
+			EndShape(DocXVar);
 		}
 		catch (Exception)
 		{

@@ -21,14 +21,21 @@ public class DocxWriterTests
 		finally { Marshal.FreeHGlobal(file); }
 	}
 
+	// The host's part: makes the empty package in %TEMP%, then opens it through the writer.
+	static unsafe string Create(string name, void** h)
+	{
+		string path = Path.Combine(Path.GetTempPath(), name);
+		using (WordprocessingDocument doc = WordprocessingDocument.Create(path, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
+			doc.AddMainDocumentPart();
+		Assert.Equal(1, Init(path, h));
+		return path;
+	}
+
 	[Fact]
 	public unsafe void WritesAPageThatOpensAgainWithItsContent()
 	{
-		string path = Path.Combine(Path.GetTempPath(), "docxwriter-test.docx");
-		using (WordprocessingDocument doc = WordprocessingDocument.Create(path, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
-			doc.AddMainDocumentPart();
 		void* h = null;
-		Assert.Equal(1, Init(path, &h));
+		string path = Create("docxwriter-test.docx", &h);
 		RECT page = new RECT { right = 816, bottom = 1056 }, margins = new RECT { left = 96, top = 96, right = 96, bottom = 96 };
 		POINT a = new POINT { x = 96, y = 200 }, b = new POINT { x = 288, y = 392 }, at = new POINT { x = 96, y = 96 };
 		LOGPEN pen = new LOGPEN { lopnWidth = new POINT { x = 2 }, lopnColor = 0x0000FF };
@@ -58,11 +65,8 @@ public class DocxWriterTests
 	[Fact]
 	public unsafe void ShapesSitInRunsAtTheirPlaceAndFontSizesAreWholeHalfPoints()
 	{
-		string path = Path.Combine(Path.GetTempPath(), "docxwriter-shapes-test.docx");
-		using (WordprocessingDocument doc = WordprocessingDocument.Create(path, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
-			doc.AddMainDocumentPart();
 		void* h = null;
-		Assert.Equal(1, Init(path, &h));
+		string path = Create("docxwriter-shapes-test.docx", &h);
 		RECT page = new RECT { right = 850, bottom = 550 }, margins = new RECT();
 		POINT a = new POINT { x = 100, y = 300 }, b = new POINT { x = 200, y = 400 }, center = new POINT { x = 40, y = 40 }, at = new POINT { x = 0, y = 0 };
 		LOGFONTA font = new LOGFONTA { lfHeight = -20 };

@@ -7,8 +7,8 @@ using XLSXOPTIONS = xlsx::_XLSXOPTIONS;
 using METADATA = xlsx::_METADATA;
 using BITMAPHANDLE = xlsx::_BITMAPHANDLE;
 
-// `xlsx FILE PAGE`: the file loader's part for a .xlsx: IsXlsxFile, GetMetadata, the options block (page, 96 dpi),
-// GetFileInfo, a 24-bit bitmap of the size it reports, GetXlsxImage; prints the return codes, metadata, page count
+// `xlsx FILE PAGE [WxH]`: the file loader's part for a .xlsx: IsXlsxFile, GetMetadata, the options block (page, 96 dpi;
+// with WxH, multi-page mode: uFlags 2 and pages W x H inches), GetFileInfo, a 24-bit bitmap of the size it reports, GetXlsxImage; prints the return codes, metadata, page count
 // and size, and the drawing trace (TOOLKIT_TRACE, default FILE.trace.txt).
 // `xlsx sample FILE` writes the sample workbook (XlsxSample.cs).
 static class XlsxExample
@@ -17,12 +17,19 @@ static class XlsxExample
 	{
 		if (FilterRun.WroteSample(args, XlsxSample.Write))
 			return 0;
-		if (args.Length < 2) { Console.Error.WriteLine("usage: Examples.exe xlsx FILE PAGE | xlsx sample FILE"); return 2; }
+		if (args.Length < 2) { Console.Error.WriteLine("usage: Examples.exe xlsx FILE PAGE [WxH] | xlsx sample FILE"); return 2; }
 		string file = Path.GetFullPath(args[0]);
 		string trace = FilterRun.StartTrace(file);
 
 		METADATA metadata = default(METADATA);
 		XLSXOPTIONS options = new XLSXOPTIONS { uStructSize = sizeof(XLSXOPTIONS), uPageNumber = int.Parse(args[1]), uXResolution = 96, uYResolution = 96 };
+		if (args.Length > 2)
+		{
+			string[] size = args[2].Split('x');
+			options.uFlags = 2;
+			options.dPageWidth = double.Parse(size[0], System.Globalization.CultureInfo.InvariantCulture);
+			options.dPageHeight = double.Parse(size[1], System.Globalization.CultureInfo.InvariantCulture);
+		}
 		int width, height, pages, rc;
 		fixed (char* name = file)
 		{

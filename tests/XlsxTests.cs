@@ -21,6 +21,57 @@ public unsafe class XlsxTests
 	static xlsx::_XLSXOPTIONS Options(int page, int flags = 0) =>
 		new xlsx::_XLSXOPTIONS { uPageNumber = page, uXResolution = 96, uYResolution = 96, uFlags = flags, dPageWidth = 3, dPageHeight = 2 };
 
+	const string Ns = "xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"";
+
+	// A one-sheet workbook: the sheet's rows (cells t="str" or numbers in style 1, m/d/yyyy) and drawing anchors.
+	static string Book(string rows, string anchors = null)
+	{
+		string path = Path.Combine(Path.GetTempPath(), "xlsx-tests-" + Guid.NewGuid().ToString("N") + ".xlsx");
+		using (SpreadsheetDocument doc = SpreadsheetDocument.Create(path, DocumentFormat.OpenXml.SpreadsheetDocumentType.Workbook))
+		{
+			WorkbookPart book = doc.AddWorkbookPart();
+			book.Workbook = new Workbook("<workbook " + Ns + " xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\"><sheets><sheet name=\"S\" sheetId=\"1\" r:id=\"rId1\"/></sheets></workbook>");
+			WorksheetPart sheet = book.AddNewPart<WorksheetPart>("rId1");
+			book.AddNewPart<WorkbookStylesPart>("rId2").Stylesheet = new Stylesheet("<styleSheet " + Ns + "><fonts count=\"1\"><font><sz val=\"11\"/><name val=\"Calibri\"/></font></fonts>" +
+				"<fills count=\"1\"><fill><patternFill patternType=\"none\"/></fill></fills><borders count=\"1\"><border/></borders>" +
+				"<cellXfs count=\"2\"><xf numFmtId=\"0\" fontId=\"0\" fillId=\"0\" borderId=\"0\"/><xf numFmtId=\"14\" fontId=\"0\" fillId=\"0\" borderId=\"0\" applyNumberFormat=\"1\"/></cellXfs></styleSheet>");
+			sheet.Worksheet = new Worksheet("<worksheet " + Ns + " xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\"><sheetData>" + rows + "</sheetData>" +
+				(anchors != null ? "<drawing r:id=\"rId1\"/>" : "") + "</worksheet>");
+			if (anchors != null)
+				sheet.AddNewPart<DrawingsPart>("rId1").WorksheetDrawing = new DocumentFormat.OpenXml.Drawing.Spreadsheet.WorksheetDrawing("<xdr:wsDr xmlns:xdr=\"http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing\" " +
+					"xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\">" + anchors + "</xdr:wsDr>");
+		}
+		return path;
+	}
+
+	// A shape anchored from (col1, row1) to (col2, row2), zero-based, with a green fill and a black outline.
+	static string Shape(int col1, int row1, int col2, int row2, string geometry) =>
+		"<xdr:twoCellAnchor><xdr:from><xdr:col>" + col1 + "</xdr:col><xdr:colOff>0</xdr:colOff><xdr:row>" + row1 + "</xdr:row><xdr:rowOff>0</xdr:rowOff></xdr:from>" +
+		"<xdr:to><xdr:col>" + col2 + "</xdr:col><xdr:colOff>0</xdr:colOff><xdr:row>" + row2 + "</xdr:row><xdr:rowOff>0</xdr:rowOff></xdr:to>" +
+		"<xdr:sp macro=\"\" textlink=\"\"><xdr:nvSpPr><xdr:cNvPr id=\"2\" name=\"S\"/><xdr:cNvSpPr/></xdr:nvSpPr><xdr:spPr>" + geometry +
+		"<a:solidFill><a:srgbClr val=\"00B050\"/></a:solidFill><a:ln w=\"12700\"><a:solidFill><a:srgbClr val=\"000000\"/></a:solidFill></a:ln></xdr:spPr></xdr:sp><xdr:clientData/></xdr:twoCellAnchor>";
+
+	// The loader's calls: GetFileInfo, then GetXlsxImage on a bitmap of the size it gave; the drawing trace.
+	static string Draw(string file, xlsx::_XLSXOPTIONS options)
+	{
+		int width, height, pages;
+		string trace = file + ".trace.txt";
+		File.Delete(trace);
+		Environment.SetEnvironmentVariable("TOOLKIT_TRACE", trace);
+		fixed (char* name = file)
+		{
+			Assert.Equal(1, M.GetFileInfo(name, &options, &width, &height, &pages));
+			xlsx::_BITMAPHANDLE bitmap = new xlsx::_BITMAPHANDLE { Width = width, Height = height, BitsPerPixel = 24, BytesPerLine = width * 3, ViewPerspective = 1, Order = 1 };
+			fixed (byte* addr = new byte[width * 3 * height])
+			{
+				bitmap.Addr = addr;
+				Assert.Equal(1, M.GetXlsxImage(name, &options, &bitmap));
+			}
+		}
+		Environment.SetEnvironmentVariable("TOOLKIT_TRACE", null);
+		return "GetFileInfo " + width + "x" + height + " pages " + pages + "\n" + File.ReadAllText(trace);
+	}
+
 	[Fact]
 	public void IsXlsxFile_TellsWorkbooksFromOtherFiles()
 	{
@@ -124,5 +175,24 @@ public unsafe class XlsxTests
 		fixed (char* name = Sample.Value) Assert.Equal(1, M.GetFileInfo(name, &options, &width, &height, &pages));
 		// Report: 776 x 208 px on 288 x 192 pages is 3 across, 2 down; Notes fits on one.
 		Assert.Equal(new[] { 7, 288, 192 }, new[] { pages, width, height });
+	}
+
+	[Fact]
+	public void MultiPage_DrawsEachObjectOnThePageThatHoldsIt()
+	{
+		string file = Book("<row r=\"1\"><c r=\"A1\" t=\"str\"><v>Top</v></c></row><row r=\"60\"><c r=\"A60\" t=\"str\"><v>Row sixty</v></c></row>",
+			Shape(1, 39, 3, 42, "<a:prstGeom prst=\"rect\"><a:avLst/></a:prstGeom>"));
+		// 4 x 3 inch pages of 384 x 288 px; rows of 20 px: row 60 (y 1180) is on page 5, the shape (y 780) on page 3.
+		xlsx::_XLSXOPTIONS options = Options(3, 2);
+		options.dPageWidth = 4;
+		options.dPageHeight = 3;
+		string page3 = Draw(file, options);
+		options.uPageNumber = 5;
+		string page5 = Draw(file, options);
+		Assert.Contains("GetFileInfo 384x288 pages 5", page3);
+		Assert.Contains("AddDrawRectangle 64.0,204.0 128.0x60.0", page3);
+		Assert.DoesNotContain("Row sixty", page3);
+		Assert.Contains("AddDrawText \"Row sixty\" 0.0,28.0", page5);
+		Assert.DoesNotContain("AddDrawRectangle", page5);
 	}
 }

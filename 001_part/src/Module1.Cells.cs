@@ -110,16 +110,17 @@ internal partial class Module1
 				continue;
 			}
 			GetDimensionsByRowCol(Xlsx, MySheet, (int)cellObject.uRow, (short)cellObject.uCol, &rc);
-			rc.x += MySheet.xMappingOffset;
-			rc.y += MySheet.yMappingOffset;
 			rc.width = cellObject.fWidth;
 			rc.height = cellObject.fHeight;
+			// IsObjectInsidePage takes sheet coordinates; the cell is then moved onto the page.
 			tagPOINT topLeft = new tagPOINT { x = (int)rc.x, y = (int)rc.y };
 			tagPOINT bottomRight = new tagPOINT { x = (int)(rc.x + rc.width), y = (int)(rc.y + rc.height) };
 			if (IsObjectInsidePage(Xlsx, &topLeft, &bottomRight) == 0)
 			{
 				continue;
 			}
+			rc.x += MySheet.xMappingOffset;
+			rc.y += MySheet.yMappingOffset;
 			Cell cell = (Cell)cellObject.Element;
 			CellFormat cellXf = GetCellXF(Xlsx, cell);
 			if (cellXf.FillId != null && (cellXf.ApplyFill == null || cellXf.ApplyFill.Value))

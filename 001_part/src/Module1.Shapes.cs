@@ -67,8 +67,9 @@ internal partial class Module1
 		_MYSHAPE myShape = default(_MYSHAPE);
 		XLSXShapeBounds(Xlsx, MySheet, Sp, spPr.Transform2D?.Offset, spPr.Transform2D?.Extents, &myShape);
 		XLSXShapeTransform(spPr.Transform2D, &myShape);
-		tagPOINT topLeft = new tagPOINT { x = (int)myShape.x, y = (int)myShape.y };
-		tagPOINT bottomRight = new tagPOINT { x = (int)(myShape.x + myShape.width), y = (int)(myShape.y + myShape.height) };
+		// IsObjectInsidePage takes sheet coordinates: the bounds less the page's mapping offset.
+		tagPOINT topLeft = new tagPOINT { x = (int)myShape.x - MySheet.xMappingOffset, y = (int)myShape.y - MySheet.yMappingOffset };
+		tagPOINT bottomRight = new tagPOINT { x = (int)(myShape.x + myShape.width) - MySheet.xMappingOffset, y = (int)(myShape.y + myShape.height) - MySheet.yMappingOffset };
 		if (IsObjectInsidePage(Xlsx, &topLeft, &bottomRight) == 0)
 		{
 			return 1;

@@ -144,14 +144,21 @@ public unsafe class XlsxTests
 	}
 
 	[Theory]
-	[InlineData(45000.75, 2023, 3, 15, 18)]
-	[InlineData(45292, 2024, 1, 1, 0)]
-	[InlineData(45351, 2024, 2, 29, 0)]
-	[InlineData(45657, 2024, 12, 31, 0)]
-	public void Dates_AreExcelSerialDays(double value, int year, int month, int day, int hour)
+	[InlineData(45000.75, 0, 2023, 3, 15, 18)]
+	[InlineData(45292, 0, 2024, 1, 1, 0)]
+	[InlineData(45351, 0, 2024, 2, 29, 0)]
+	[InlineData(45657, 0, 2024, 12, 31, 0)]
+	[InlineData(61, 0, 1900, 3, 1, 0)]
+	[InlineData(367, 0, 1901, 1, 1, 0)]
+	[InlineData(43831, 0, 2020, 1, 1, 0)]
+	[InlineData(44190, 0, 2020, 12, 25, 0)]
+	[InlineData(45640, 0, 2024, 12, 14, 0)]
+	[InlineData(0, 1, 1904, 1, 1, 0)]
+	[InlineData(1461.5, 1, 1908, 1, 1, 12)]
+	public void Dates_AreExcelSerialDays(double value, int mode, int year, int month, int day, int hour)
 	{
 		xlsx::_XLSDATETIME dt;
-		M.CalculateDateTimeValue(value, 0, &dt);
+		M.CalculateDateTimeValue(value, mode, &dt);
 		Assert.Equal(new[] { year, month, day, hour }, new[] { dt.year, dt.month, dt.day, dt.hour });
 	}
 

@@ -823,13 +823,16 @@ internal partial class Module1
 		else if (nDateMode == 1)
 		{
 			num = 1904;
+			// The 1904 system's day 0 is 1/1/1904; the 1900 system's day 1 is 1/1/1900.
+			dValue += 1.0;
 		}
 		int num3;
 		int num4;
 		int num5;
 		int num2 = (int)dValue;
-		int num6 = (num2 - 365) / 365;
-		if (num6 >= 0 && 0 < num6)
+		// Whole years before the day's year: four-year cycles of 1461 days, each starting with its leap year.
+		int num6 = (num2 - 1) * 4 / 1461;
+		if (num6 >= 0)
 		{
 			num3 = num2 - num6 / 4 - 1;
 		}
@@ -843,9 +846,13 @@ internal partial class Module1
 			num7 = 0;
 		}
 		double num8 = dValue - (double)num2;
-		num4 = num + num7 / 365;
+		num4 = num + num6;
 		pDateTime->year = num4;
 		int num9 = (num - num4) * 365 + num7;
+		if (num4 % 4 == 0)
+		{
+			num9 = num9 + 1;
+		}
 		if (num9 == 0 && 0 < num4)
 		{
 			num5 = num4 - 1;

@@ -202,4 +202,18 @@ public unsafe class XlsxTests
 		Assert.Contains("AddDrawText \"Row sixty\" 0.0,28.0", page5);
 		Assert.DoesNotContain("AddDrawRectangle", page5);
 	}
+
+	[Fact]
+	public void CustomGeometry_DrawsItsPathsNotARectangle()
+	{
+		// On 64,20 128x100 px: a triangle, and an unfilled quarter ellipse from the right middle down to the bottom middle.
+		string file = Book("<row r=\"1\"><c r=\"A1\" t=\"str\"><v>Shapes</v></c></row>", Shape(1, 1, 3, 6,
+			"<a:custGeom><a:avLst/><a:gdLst><a:gd name=\"half\" fmla=\"val 50\"/></a:gdLst><a:ahLst/><a:cxnLst/><a:rect l=\"0\" t=\"0\" r=\"r\" b=\"b\"/><a:pathLst>" +
+			"<a:path w=\"100\" h=\"100\"><a:moveTo><a:pt x=\"50\" y=\"0\"/></a:moveTo><a:lnTo><a:pt x=\"100\" y=\"100\"/></a:lnTo><a:lnTo><a:pt x=\"0\" y=\"100\"/></a:lnTo><a:close/></a:path>" +
+			"<a:path w=\"100\" h=\"100\" fill=\"none\"><a:moveTo><a:pt x=\"100\" y=\"half\"/></a:moveTo><a:arcTo wR=\"half\" hR=\"half\" stAng=\"0\" swAng=\"5400000\"/></a:path></a:pathLst></a:custGeom>"));
+		string trace = Draw(file, Options(1));
+		Assert.Contains("PathPolyDraw n=3 128.0,20.0 192.0,120.0 64.0,120.0 \nStrokeAndFillDrawPath pen(style=0 color=0xFF000000 width=1) brush(style=0 color=0xFF50B000", trace);
+		Assert.Contains("PathPolyDraw n=4 192.0,70.0 192.0,97.6 163.3,120.0 128.0,120.0 \nStrokeAndFillDrawPath pen(style=0 color=0xFF000000 width=1) brush(none)", trace);
+		Assert.DoesNotContain("AddDrawRectangle", trace);
+	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -109,7 +110,12 @@ internal partial class Module1
 		BuildFlippingMatrix(&myShape, flipping);
 		double x = myShape.x, y = myShape.y, w = myShape.width, h = myShape.height;
 		A.ShapeTypeValues preset = spPr.GetFirstChild<A.PresetGeometry>()?.Preset?.Value ?? A.ShapeTypeValues.Rectangle;
-		if (preset == A.ShapeTypeValues.Line || preset == A.ShapeTypeValues.StraightConnector1)
+		A.CustomGeometry custom = spPr.GetFirstChild<A.CustomGeometry>();
+		if (custom != null)
+		{
+			XLSXDrawCustomGeometry(Xlsx, engineDispatch, custom, &myShape, flipping, rotation, pen, brush);
+		}
+		else if (preset == A.ShapeTypeValues.Line || preset == A.ShapeTypeValues.StraightConnector1)
 		{
 			L_POINTD from = XLSXTransformPoint(flipping, x, y), to = XLSXTransformPoint(flipping, x + w, y + h);
 			from = XLSXTransformPoint(rotation, from.x, from.y);
@@ -150,6 +156,70 @@ internal partial class Module1
 		}
 		XLSXDrawShapeText(Xlsx, engineDispatch, Sp, style, &myShape);
 		return 1;
+	}
+
+	// A custom geometry: each path of its list as one drawing path (moves, lines, arcs, cubic Béziers, closes) mapped
+	// from the path's own size onto the shape's bounds, flipped and turned as the shape, then outlined and filled
+	// unless the path says not. A coordinate is a number or the name of a guide.
+	unsafe static void XLSXDrawCustomGeometry(Xlsx Xlsx, ltdrw.Engine* engineDispatch, A.CustomGeometry Geometry, _MYSHAPE* pMyShape, double* Flipping, double* Rotation, ltdrw.Pen* Pen, ltdrw.Brush* Brush)
+	{
+		Func<string, int> value = text => int.TryParse(text, out int number) ? number
+			: GetFormulaValue(Xlsx, pMyShape, Geometry.Descendants<A.ShapeGuide>().FirstOrDefault(g => g.Name == text)?.Formula ?? "");
+		foreach (A.Path path in Geometry.PathList.Elements<A.Path>())
+		{
+			int width = (int)(path.Width?.Value ?? 1L), height = (int)(path.Height?.Value ?? 1L);
+			List<L_POINTD> points = new List<L_POINTD>();
+			List<byte> types = new List<byte>();
+			foreach (OpenXmlElement command in path.ChildElements)
+			{
+				if (command is A.CloseShapePath && types.Count > 0)
+				{
+					types[types.Count - 1] |= 1;
+				}
+				else if (command is A.ArcTo arc && points.Count > 0)
+				{
+					// The ellipse passes through the current point at stAng; FixEllipticalArcAngle gives the ellipse's own
+					// angles, and each quarter turn at most becomes one Bézier.
+					double rx = value(arc.WidthRadius) * pMyShape->width / width, ry = value(arc.HeightRadius) * pMyShape->height / height;
+					double start = FixEllipticalArcAngle(rx, ry, value(arc.StartAngle) / 60000.0) * Math.PI / 180.0;
+					double end = FixEllipticalArcAngle(rx, ry, (value(arc.StartAngle) + value(arc.SwingAngle)) / 60000.0) * Math.PI / 180.0;
+					double cx = points[points.Count - 1].x - rx * Math.Cos(start), cy = points[points.Count - 1].y - ry * Math.Sin(start);
+					int count = (int)Math.Ceiling(Math.Abs(end - start) / (Math.PI / 2));
+					double step = (end - start) / count, k = 4.0 / 3.0 * Math.Tan(step / 4);
+					for (double a = start, b = start + step; count-- > 0; a = b, b += step)
+					{
+						points.Add(new L_POINTD { x = cx + rx * (Math.Cos(a) - k * Math.Sin(a)), y = cy + ry * (Math.Sin(a) + k * Math.Cos(a)) });
+						points.Add(new L_POINTD { x = cx + rx * (Math.Cos(b) + k * Math.Sin(b)), y = cy + ry * (Math.Sin(b) - k * Math.Cos(b)) });
+						points.Add(new L_POINTD { x = cx + rx * Math.Cos(b), y = cy + ry * Math.Sin(b) });
+						types.AddRange(new byte[] { 4, 4, 4 });
+					}
+				}
+				// PT_MOVETO 6, PT_LINETO 2, PT_BEZIERTO 4 (PT_CLOSEFIGURE 1 above).
+				foreach (A.Point point in command.Elements<A.Point>())
+				{
+					points.Add(new L_POINTD { x = MapPathXCoordinate(value(point.X), pMyShape, width), y = MapPathYCoordinate(value(point.Y), pMyShape, height) });
+					types.Add((byte)(command is A.MoveTo ? 6 : command is A.LineTo ? 2 : 4));
+				}
+			}
+			if (points.Count == 0)
+			{
+				continue;
+			}
+			L_POINTD[] placed = new L_POINTD[points.Count];
+			for (int i = 0; i < placed.Length; i++)
+			{
+				L_POINTD flipped = XLSXTransformPoint(Flipping, points[i].x, points[i].y);
+				placed[i] = XLSXTransformPoint(Rotation, flipped.x, flipped.y);
+			}
+			ltdrw.GraphicsPath* drawPath = CreateDrawPath(engineDispatch);
+			fixed (L_POINTD* pPoints = placed)
+			fixed (byte* pTypes = types.ToArray())
+			{
+				AddDrawPolyDrawToPath(engineDispatch, drawPath, pPoints, pTypes, placed.Length, 0);
+			}
+			StrokeAndFillDrawPath(engineDispatch, drawPath, path.Stroke != null && !path.Stroke.Value ? null : Pen, path.Fill?.Value == A.PathFillModeValues.None ? null : Brush);
+			DeleteDrawPath(engineDispatch, drawPath);
+		}
 	}
 
 	// The shape's text, one line a paragraph, in the first run's font, placed as the body's anchor and the first

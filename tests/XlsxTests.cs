@@ -216,4 +216,12 @@ public unsafe class XlsxTests
 		Assert.Contains("PathPolyDraw n=4 192.0,70.0 192.0,97.6 163.3,120.0 128.0,120.0 \nStrokeAndFillDrawPath pen(style=0 color=0xFF000000 width=1) brush(none)", trace);
 		Assert.DoesNotContain("AddDrawRectangle", trace);
 	}
+
+	[Fact]
+	public void TextPastTheLastColumn_WidensThePage()
+	{
+		// 120 characters of the stand-in's 7.5 px (half the 15 px font height) from A1: 900 px, past the 816 px of 8.5 inches.
+		string file = Book("<row r=\"1\"><c r=\"A1\" t=\"str\"><v>" + new string('x', 120) + "</v></c></row>");
+		Assert.Contains("GetFileInfo 900x1056 pages 1", Draw(file, Options(1)));
+	}
 }

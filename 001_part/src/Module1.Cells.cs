@@ -86,11 +86,22 @@ internal partial class Module1
 		XLSDrawBorderLine(Xlsx, engineDispatch, right.RightBorder, x2, y, x2, y2);
 	}
 
-	internal unsafe static int XLSXDrawSheetCells(Xlsx Xlsx, MyWorksheet MySheet, ltdrw.Engine* engineDispatch)
+	// The horizontal alignment of a cell's text: centred, right (numbers under General) or left.
+	static ltdrw.Alignment XLSXCellAlignment(CellFormat CellXf, bool bNumber)
 	{
-		Stylesheet stylesheet = Xlsx.XlsxDoc.WorkbookPart.WorkbookStylesPart.Stylesheet;
+		HorizontalAlignmentValues horizontal = CellXf.Alignment?.Horizontal?.Value ?? HorizontalAlignmentValues.General;
+		return horizontal == HorizontalAlignmentValues.Center || horizontal == HorizontalAlignmentValues.CenterContinuous ? ltdrw.Alignment.Center
+			: horizontal == HorizontalAlignmentValues.Right || (horizontal == HorizontalAlignmentValues.General && bNumber) ? ltdrw.Alignment.Right : ltdrw.Alignment.Left;
+	}
+
+	// Sizes first (between CalculateSheetBounds and CalculateSheetDimensions): a merged area spans its rows and
+	// columns, a centre-across cell the empty cells after it. A text that is not wrapped runs past its cell's sides as
+	// far as GetDrawTextExtent measures it: xCellTextMin and xCellTextMax take the sheet's leftmost and rightmost text.
+	internal unsafe static void XLSXSizeSheetCells(Xlsx Xlsx, MyWorksheet MySheet)
+	{
+		ltdrw.Engine* engine = null;
+		L_Drw_Create(L_Drw_GetDefaultEngine(), &engine);
 		_XLSXRECT rc;
-		// Sizes first: a merged area spans its rows and columns, a centre-across cell the empty cells after it.
 		foreach (MyXlsxObject cellObject in MySheet.SortedCells)
 		{
 			GetDimensionsByRowCol(Xlsx, MySheet, (int)cellObject.uRow, (short)cellObject.uCol, &rc);
@@ -101,7 +112,31 @@ internal partial class Module1
 			{
 				UpdateContinuousCellDimensions(Xlsx, MySheet, cellObject);
 			}
+			CellFormat cellXf = GetCellXF(Xlsx, (Cell)cellObject.Element);
+			string text = XLSXCellText(Xlsx, cellObject, out bool bNumber);
+			if (text.Length == 0 || IsCellWrapped(Xlsx, cellXf))
+			{
+				continue;
+			}
+			tagLOGFONTW logFont;
+			tagSIZE size;
+			ConvertToLogFont(Xlsx, GetCellFont(Xlsx, MySheet, cellObject), &logFont);
+			fixed (char* pText = text)
+			{
+				GetDrawTextExtent(engine, pText, text.Length, &logFont, &size);
+			}
+			ltdrw.Alignment alignment = XLSXCellAlignment(cellXf, bNumber);
+			double x = rc.x + (alignment == ltdrw.Alignment.Right ? cellObject.fWidth - size.cx : alignment == ltdrw.Alignment.Center ? (cellObject.fWidth - size.cx) / 2.0 : 0.0);
+			MySheet.xCellTextMin = Math.Min(MySheet.xCellTextMin, x);
+			MySheet.xCellTextMax = Math.Max(MySheet.xCellTextMax, x + size.cx);
 		}
+		L_Drw_Destroy(engine);
+	}
+
+	internal unsafe static int XLSXDrawSheetCells(Xlsx Xlsx, MyWorksheet MySheet, ltdrw.Engine* engineDispatch)
+	{
+		Stylesheet stylesheet = Xlsx.XlsxDoc.WorkbookPart.WorkbookStylesPart.Stylesheet;
+		_XLSXRECT rc;
 		foreach (MyXlsxObject cellObject in MySheet.SortedCells)
 		{
 			MyCellBounds merge = cellObject.bMerged != 0 ? cellObject.MyMergeCell.MergeCellsRef : null;
@@ -145,10 +180,8 @@ internal partial class Module1
 			Font font = GetCellFont(Xlsx, MySheet, cellObject);
 			tagLOGFONTW logFont;
 			ConvertToLogFont(Xlsx, font, &logFont);
-			HorizontalAlignmentValues horizontal = cellXf.Alignment?.Horizontal?.Value ?? HorizontalAlignmentValues.General;
 			VerticalAlignmentValues vertical = cellXf.Alignment?.Vertical?.Value ?? VerticalAlignmentValues.Bottom;
-			ltdrw.Alignment alignment = horizontal == HorizontalAlignmentValues.Center || horizontal == HorizontalAlignmentValues.CenterContinuous ? ltdrw.Alignment.Center
-				: horizontal == HorizontalAlignmentValues.Right || (horizontal == HorizontalAlignmentValues.General && bNumber) ? ltdrw.Alignment.Right : ltdrw.Alignment.Left;
+			ltdrw.Alignment alignment = XLSXCellAlignment(cellXf, bNumber);
 			alignment |= vertical == VerticalAlignmentValues.Top ? ltdrw.Alignment.Top : vertical == VerticalAlignmentValues.Center ? ltdrw.Alignment.Middle : ltdrw.Alignment.Bottom;
 			if (IsCellWrapped(Xlsx, cellXf))
 			{

@@ -14,6 +14,7 @@ internal partial class Module1
 		if (result == 1 && Xlsx.MySheet != null && Xlsx.Options.uFlags != 2)
 		{
 			CalculateSheetBounds(Xlsx, Xlsx.MySheet);
+			XLSXSizeSheetCells(Xlsx, Xlsx.MySheet);
 			CalculateSheetDimensions(Xlsx, Xlsx.MySheet);
 		}
 		return result;

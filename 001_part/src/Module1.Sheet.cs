@@ -39,6 +39,7 @@ internal partial class Module1
 			MyWorksheet MySheet = XLSXParseWorksheet(Xlsx, i);
 			Xlsx.MySheet = MySheet;
 			CalculateSheetBounds(Xlsx, MySheet);
+			XLSXSizeSheetCells(Xlsx, MySheet);
 			CalculateSheetDimensions(Xlsx, MySheet);
 			int nAcross = Math.Max(1, (int)Math.Ceiling(MySheet.rcSheetSize.Width / nPageWidth));
 			int nDown = Math.Max(1, (int)Math.Ceiling(MySheet.rcSheetSize.Height / nPageHeight));

@@ -7,9 +7,10 @@ using XLSXOPTIONS = xlsx::_XLSXOPTIONS;
 using METADATA = xlsx::_METADATA;
 using BITMAPHANDLE = xlsx::_BITMAPHANDLE;
 
-// `xlsx FILE PAGE [WxH]`: the file loader's part for a .xlsx: IsXlsxFile, GetMetadata, the options block (page, 96 dpi;
-// with WxH, multi-page mode: uFlags 2 and pages W x H inches), GetFileInfo, a 24-bit bitmap of the size it reports, GetXlsxImage; prints the return codes, metadata, page count
-// and size, and the drawing trace (TOOLKIT_TRACE, default FILE.trace.txt).
+// `xlsx FILE PAGE [WxH]`: the file loader's part for a .xlsx: IsXlsxFile (not a workbook: exit 1), GetMetadata, the
+// options block (page, 96 dpi; with WxH, multi-page mode: uFlags 2 and pages W x H inches), GetFileInfo, a 24-bit
+// bitmap of the size it reports, GetXlsxImage; prints the return codes, metadata, page count and size, and the drawing
+// trace (TOOLKIT_TRACE, default FILE.trace.txt).
 // `xlsx sample FILE` writes the sample workbook (XlsxSample.cs).
 static class XlsxExample
 {
@@ -33,7 +34,9 @@ static class XlsxExample
 		int width, height, pages, rc;
 		fixed (char* name = file)
 		{
-			Console.WriteLine("IsXlsxFile: " + M.IsXlsxFile(name));
+			int isXlsx = M.IsXlsxFile(name);
+			Console.WriteLine("IsXlsxFile: " + isXlsx);
+			if (isXlsx != 1) return 1;
 			Console.WriteLine("GetMetadata: " + M.GetMetadata(&metadata, file));
 			Console.WriteLine("  title \"" + new string(metadata.szTitle) + "\", subject \"" + new string(metadata.szSubject) + "\", author \""
 				+ new string(metadata.szAuthor) + "\", keywords \"" + new string(metadata.szKeywords) + "\"");

@@ -7,7 +7,8 @@ using Xunit;
 using M = xlsx::Module1;
 
 // The .xlsx filter on the sample workbook (examples/XlsxSample.cs): the loader's calls, then cell references,
-// column widths, dates, colours and pages. The drawing trace (TOOLKIT_TRACE) is process-wide: one collection.
+// column widths, dates, colours and pages; on workbooks built here: multi-page placement, custom geometry, wide text.
+// The drawing trace (TOOLKIT_TRACE) is process-wide: one collection.
 [Collection("TOOLKIT_TRACE")]
 public unsafe class XlsxTests
 {
@@ -23,7 +24,7 @@ public unsafe class XlsxTests
 
 	const string Ns = "xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"";
 
-	// A one-sheet workbook: the sheet's rows (cells t="str" or numbers in style 1, m/d/yyyy) and drawing anchors.
+	// A one-sheet workbook: the sheet's rows and drawing anchors, in one Calibri 11 style.
 	static string Book(string rows, string anchors = null)
 	{
 		string path = Path.Combine(Path.GetTempPath(), "xlsx-tests-" + Guid.NewGuid().ToString("N") + ".xlsx");
@@ -34,7 +35,7 @@ public unsafe class XlsxTests
 			WorksheetPart sheet = book.AddNewPart<WorksheetPart>("rId1");
 			book.AddNewPart<WorkbookStylesPart>("rId2").Stylesheet = new Stylesheet("<styleSheet " + Ns + "><fonts count=\"1\"><font><sz val=\"11\"/><name val=\"Calibri\"/></font></fonts>" +
 				"<fills count=\"1\"><fill><patternFill patternType=\"none\"/></fill></fills><borders count=\"1\"><border/></borders>" +
-				"<cellXfs count=\"2\"><xf numFmtId=\"0\" fontId=\"0\" fillId=\"0\" borderId=\"0\"/><xf numFmtId=\"14\" fontId=\"0\" fillId=\"0\" borderId=\"0\" applyNumberFormat=\"1\"/></cellXfs></styleSheet>");
+				"<cellXfs count=\"1\"><xf numFmtId=\"0\" fontId=\"0\" fillId=\"0\" borderId=\"0\"/></cellXfs></styleSheet>");
 			sheet.Worksheet = new Worksheet("<worksheet " + Ns + " xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\"><sheetData>" + rows + "</sheetData>" +
 				(anchors != null ? "<drawing r:id=\"rId1\"/>" : "") + "</worksheet>");
 			if (anchors != null)
@@ -101,19 +102,7 @@ public unsafe class XlsxTests
 	[Fact]
 	public void GetXlsxImage_DrawsCellsTableShapeAndPictureWhereTheSheetPutsThem()
 	{
-		string trace = Sample.Value + ".trace.txt";
-		xlsx::_XLSXOPTIONS options = Options(1);
-		xlsx::_BITMAPHANDLE bitmap = new xlsx::_BITMAPHANDLE { Width = 816, Height = 1056, BitsPerPixel = 24, BytesPerLine = 816 * 3, ViewPerspective = 1, Order = 1 };
-		byte[] pixels = new byte[816 * 3 * 1056];
-		Environment.SetEnvironmentVariable("TOOLKIT_TRACE", trace);
-		fixed (byte* addr = pixels)
-		fixed (char* name = Sample.Value)
-		{
-			bitmap.Addr = addr;
-			Assert.Equal(1, M.GetXlsxImage(name, &options, &bitmap));
-		}
-		Environment.SetEnvironmentVariable("TOOLKIT_TRACE", null);
-		string text = File.ReadAllText(trace);
+		string text = Draw(Sample.Value, Options(1));
 		Assert.Contains("AddDrawText \"Quarterly report\" 0.0,0.0 392.0x28.0", text);
 		Assert.Contains("AddDrawRectangle 0.0,48.0 392.0x20.0 pen(none) brush(style=0 color=0xFFC47244", text);
 		Assert.Contains("AddDrawText \"3/15/2023\" 140.0,148.0", text);

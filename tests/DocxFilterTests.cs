@@ -2,6 +2,10 @@ extern alias docx;
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Wordprocessing;
 using Xunit;
 using M = docx::Module1;
 using BITMAPHANDLE = docx::_BITMAPHANDLE;
@@ -9,7 +13,8 @@ using PAGEINFO = docx::_PAGEINFO;
 using METADATA = docx::_METADATA;
 
 // The .docx filter on the sample document (examples/DocxSample.cs): the loader's calls, then the rules the
-// layout rests on: measures, numbering labels, border merging and line heights.
+// layout rests on: measures, numbering labels, border merging and line heights; then the page rules on A4
+// documents built here, asserted on the drawing trace of each page.
 [Collection("TOOLKIT_TRACE")]
 public unsafe class DocxFilterTests
 {
@@ -113,5 +118,72 @@ public unsafe class DocxFilterTests
 		Assert.Equal(16.0, M.GetLineHeight(info, prgPr, line), 6);
 		prgPr.spacing.lineRule = DocumentFormat.OpenXml.Wordprocessing.LineSpacingRuleValues.AtLeast;
 		Assert.Equal(24.0, M.GetLineHeight(info, prgPr, line), 6);
+	}
+
+	// A4 at 96 dpi with 1-inch margins: the body runs from y 96 to 1122.53 - 96.
+	const double BodyBottom = 16838 / 15.0 - 96;
+
+	static string Document(params OpenXmlElement[] blocks)
+	{
+		string path = Path.Combine(Path.GetTempPath(), "docx-tests-" + Guid.NewGuid().ToString("N") + ".docx");
+		using (WordprocessingDocument doc = WordprocessingDocument.Create(path, WordprocessingDocumentType.Document))
+			doc.AddMainDocumentPart().Document = new Document(new Body(blocks.Append(new SectionProperties(new PageSize { Width = 11906U, Height = 16838U },
+				new PageMargin { Top = 1440, Bottom = 1440, Left = 1440U, Right = 1440U, Header = 708U, Footer = 708U })).ToArray()));
+		return path;
+	}
+
+	static Paragraph Para(string text, params OpenXmlElement[] properties)
+	{
+		return new Paragraph(new ParagraphProperties(properties), new Run(new Text(text) { Space = SpaceProcessingModeValues.Preserve }));
+	}
+
+	static string Words(string tag, int count)
+	{
+		return string.Join(" ", Enumerable.Range(1, count).Select(i => tag + i));
+	}
+
+	// The loader's calls: GetDocxPageInfo, then DrawDocxPage for each page; answers each page's trace.
+	static string[][] DrawPages(string path)
+	{
+		PAGEINFO info = default(PAGEINFO);
+		string[][] pages;
+		fixed (char* name = path)
+		{
+			Assert.Equal(1, M.GetDocxPageInfo(name, &info, 96));
+			pages = new string[info.nPageCount][];
+			for (int page = 1; page <= info.nPageCount; page++)
+			{
+				string trace = Path.GetTempFileName();
+				Environment.SetEnvironmentVariable("TOOLKIT_TRACE", trace);
+				BITMAPHANDLE bitmap = default(BITMAPHANDLE);
+				M.L_CreateBitmap(&bitmap, (uint) sizeof(BITMAPHANDLE), 0U, (uint) info.nPageWidth, (uint) info.nPageHeight, 24U, 1U, null, 1U, null, 0U);
+				bitmap.XResolution = 96;
+				PAGEINFO drawn = default(PAGEINFO);
+				Assert.Equal(1, M.DrawDocxPage(name, &drawn, &bitmap, page));
+				M.L_FreeBitmap(&bitmap);
+				Environment.SetEnvironmentVariable("TOOLKIT_TRACE", null);
+				pages[page - 1] = File.ReadAllLines(trace);
+				File.Delete(trace);
+			}
+		}
+		return pages;
+	}
+
+	// The words a page's trace draws: text, left, top and height.
+	static (string text, double x, double y, double height)[] Texts(string[] trace)
+	{
+		return trace.Select(l => Regex.Match(l, @"^AddDrawText ""(.*)"" ([\d.]+),([\d.]+) [\d.]+x([\d.]+)")).Where(m => m.Success)
+			.Select(m => (m.Groups[1].Value, double.Parse(m.Groups[2].Value), double.Parse(m.Groups[3].Value), double.Parse(m.Groups[4].Value))).ToArray();
+	}
+
+	[Fact]
+	public void LongParagraph_FillsThePageAndGoesOnAtTheTopOfTheNext()
+	{
+		string[][] pages = DrawPages(Document(Enumerable.Range(1, 9).Select(i => Para("Intro " + i)).Append(Para(Words("w", 1500))).ToArray()));
+		Assert.Equal(2, pages.Length);
+		Assert.All(pages.SelectMany(Texts), t => Assert.True(t.y + t.height <= BodyBottom, t.text + " ends at " + (t.y + t.height)));
+		Assert.True(Texts(pages[0]).Max(t => t.y) > BodyBottom - 40);
+		Assert.Equal(96.0, Texts(pages[1])[0].y);
+		Assert.Contains(Texts(pages[1]), t => t.text == "w1500");
 	}
 }

@@ -180,8 +180,9 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// One paragraph: measured (ob), moved to a new page if it does not fit, spaced from the one
-	/// before as qi spaces them, then drawn (tj) when place is set. Answers its widest line.
+	/// One paragraph: measured (ob), moved to a new page if its first line does not fit, spaced from
+	/// the one before as qi spaces them, then drawn (tj) when place is set; in the body its lines go
+	/// on over pages (yp). Answers its widest line.
 	/// </summary>
 	internal static double LayoutParagraph(DocxInfo docxInfo, Paragraph paragraph, double width, bool place, bool breakPages, DocxParagraphBorderList borders)
 	{
@@ -196,7 +197,7 @@ internal partial class Module1
 		{
 			gap += lines.currPrgSpacingBefore - lines.prevPrgSpacingAfter;
 		}
-		if (breakPages && controls.yPos > 0.0 && controls.yPos + gap + lines.prgHeight > controls.pageLogicalHeight)
+		if (breakPages && controls.yPos > 0.0 && controls.yPos + gap + lines.first.lineHeight > controls.pageLogicalHeight)
 		{
 			NewPage(docxInfo);
 			gap = 0.0;
@@ -220,7 +221,9 @@ internal partial class Module1
 			controls.xPos = 0.0;
 			docxInfo.fieldChar.state = 0;
 			controls.TextType = DocxTextType.DOCX_TEXT_PARAGRAPH;
+			docxInfo.breakLines = breakPages;
 			tj(docxInfo, paragraph.GetFirstChild<OpenXmlElement>(), shapes, false, 0, count, borders);
+			docxInfo.breakLines = false;
 			controls.TextType = DocxTextType.DOCX_TEXT_NORMAL;
 		}
 		nh(docxInfo, DocxCurrentPosition.DOCX_CURRENT_POSITION_CONTENT);
@@ -923,6 +926,8 @@ internal partial class Module1
 					CopyLines(saved, docxInfo.docxPrgLinePr);
 					double yPos = docxInfo.controls.yPos;
 					double xPrgPos = docxInfo.controls.xPrgPos;
+					bool breakLines = docxInfo.breakLines;
+					docxInfo.breakLines = false;
 					docxInfo.controls.xPrgPos = style.left + style.marginLeft;
 					docxInfo.controls.yPos = yPos + style.top + style.marginTop;
 					docxPrgShapes.drawShapes = true;
@@ -930,6 +935,7 @@ internal partial class Module1
 					qi(docxInfo, content.GetFirstChild<OpenXmlElement>(), docxPrgShapes, style.width, style, style.nextTextbox, null, 0);
 					docxInfo.controls.yPos = yPos;
 					docxInfo.controls.xPrgPos = xPrgPos;
+					docxInfo.breakLines = breakLines;
 					CopyLines(docxInfo.docxPrgLinePr, saved);
 				}
 			}

@@ -816,7 +816,8 @@ internal partial class Module1
 
 	/// <summary>
 	/// Drawing pass: follows the lines the measuring pass made (a line ends where the next one's
-	/// first character is) and draws each word at its place, after the line's justification.
+	/// first character is) and draws each word at its place, after the line's justification. In the
+	/// body a line that does not fit on the page starts the next page.
 	/// </summary>
 	internal unsafe static void yp(DocxInfo docxInfo, DocxPrgShapes docxPrgShapes)
 	{
@@ -838,6 +839,10 @@ internal partial class Module1
 				while (lines.curr.next != null && lines.nextIndex >= lines.curr.next.firstCharIndex)
 				{
 					lines.curr = lines.curr.next;
+					if (docxInfo.breakLines && controls.yPos + LineTop(lines, lines.curr) + lines.curr.lineHeight > controls.pageLogicalHeight)
+					{
+						NewPageAtLine(docxInfo, lines.curr);
+					}
 					controls.isFirstLine = false;
 					controls.xPos = 0.0;
 				}
@@ -866,6 +871,13 @@ internal partial class Module1
 			}
 		}
 		docxInfo.pieces.Clear();
+	}
+
+	/// <summary>Starts the next page with line of the paragraph being drawn at the top of its body.</summary>
+	internal static void NewPageAtLine(DocxInfo docxInfo, DocxPrgLinePr line)
+	{
+		NewPage(docxInfo);
+		docxInfo.controls.yPos = -LineTop(docxInfo.docxPrgLinePr, line);
 	}
 
 	internal static string[] PieceWords(DocxPiece piece)

@@ -186,4 +186,22 @@ public unsafe class DocxFilterTests
 		Assert.Equal(96.0, Texts(pages[1])[0].y);
 		Assert.Contains(Texts(pages[1]), t => t.text == "w1500");
 	}
+
+	static Table Rows(int count, params OpenXmlElement[] properties)
+	{
+		return new Table(new OpenXmlElement[] { new TableProperties(properties), new TableGrid(new GridColumn { Width = "2000" }, new GridColumn { Width = "2000" }) }
+			.Concat(Enumerable.Range(1, count).Select(i => new TableRow(new TableCell(Para("row" + i)), new TableCell(Para("cell" + i))))));
+	}
+
+	[Fact]
+	public void LongTable_GoesOnRowByRowAcrossPages()
+	{
+		string[][] pages = DrawPages(Document(Enumerable.Range(1, 29).Select(i => (OpenXmlElement) Para("Intro " + i)).Append(Rows(70)).ToArray()));
+		Assert.Equal(2, pages.Length);
+		Assert.All(pages.SelectMany(Texts), t => Assert.True(t.y + t.height <= BodyBottom, t.text + " ends at " + (t.y + t.height)));
+		Assert.Contains(Texts(pages[0]), t => t.text == "row1");
+		Assert.True(Texts(pages[0]).Max(t => t.y) > BodyBottom - 40);
+		Assert.Equal("row", Texts(pages[1])[0].text.Substring(0, 3));
+		Assert.Contains(Texts(pages[1]), t => t.text == "row70");
+	}
 }

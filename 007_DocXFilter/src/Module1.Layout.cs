@@ -244,8 +244,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// A table: rows measured (xp), moved to a new page if it does not fit, then drawn when place is
-	/// set: shading, cell content (vertically aligned) and borders.
+	/// A table: rows measured (xp), then drawn when place is set: shading, cell content (vertically
+	/// aligned) and borders; in the body it goes on over pages row by row.
 	/// </summary>
 	internal static double LayoutTable(DocxInfo docxInfo, Table table, double width, bool place, bool breakPages)
 	{
@@ -259,21 +259,21 @@ internal partial class Module1
 		DocxTableHeight tableHeight = new DocxTableHeight();
 		OpenXmlElement first = table.GetFirstChild<OpenXmlElement>();
 		double height = xp(docxInfo, tableHeight, tblPr, first, 0.0, false, 0, table.ChildElements.Count, 0, -1);
-		if (breakPages && controls.yPos > 0.0 && controls.yPos + height > controls.pageLogicalHeight)
-		{
-			NewPage(docxInfo);
-		}
 		double top = controls.yPos;
 		if (place)
 		{
-			DrawTable(docxInfo, tableHeight, table, top);
+			top = DrawTable(docxInfo, tableHeight, table, top, breakPages);
 		}
 		controls.yPos = top + height;
 		InitParagraphLines(lines, null, width);
 		return tableHeight.tableWidth + tblPr.tableIndent;
 	}
 
-	internal unsafe static void DrawTable(DocxInfo docxInfo, DocxTableHeight tableHeight, Table table, double top)
+	/// <summary>
+	/// Draws the rows from top; with breakPages a row that does not fit below the ones before it
+	/// starts the next page. Answers the table's top as the rows were placed (above a new page's top).
+	/// </summary>
+	internal unsafe static double DrawTable(DocxInfo docxInfo, DocxTableHeight tableHeight, Table table, double top, bool breakPages)
 	{
 		DocxControls controls = docxInfo.controls;
 		DocxSectPr sectPr = docxInfo.curSectPr;
@@ -281,9 +281,16 @@ internal partial class Module1
 		DocxPrgPr prgPrDefault = docxInfo.docxPrgPrDefault;
 		DocxRunPr runPrDefault = docxInfo.docxRunPrDefault;
 		int r = 0;
+		double rowTop = 0.0;
 		foreach (TableRow row in table.Elements<TableRow>())
 		{
 			DocxRowHeight rowHeight = tableHeight.rows[r++];
+			if (breakPages && top + rowTop > 0.0 && top + rowTop + rowHeight.rowHeight > controls.pageLogicalHeight)
+			{
+				NewPage(docxInfo);
+				top = -rowTop;
+			}
+			rowTop += rowHeight.rowHeight;
 			int c = 0;
 			foreach (OpenXmlElement cellElement in row.ChildElements)
 			{
@@ -321,6 +328,7 @@ internal partial class Module1
 			}
 		}
 		controls.xPrgPos = xBase;
+		return top;
 	}
 
 	/// <summary>One cell side as the drawing table takes it (wt): nothing for a missing or nil border.</summary>

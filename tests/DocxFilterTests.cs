@@ -204,4 +204,14 @@ public unsafe class DocxFilterTests
 		Assert.Equal("row", Texts(pages[1])[0].text.Substring(0, 3));
 		Assert.Contains(Texts(pages[1]), t => t.text == "row70");
 	}
+
+	[Fact]
+	public void PageBreaks_StartTheNextPage()
+	{
+		string[][] pages = DrawPages(Document(Para("First"),
+			new Paragraph(new Run(new Text("Before "), new Break { Type = BreakValues.Page }, new Text("after"), new Break(), new Text("below")))));
+		Assert.Equal(2, pages.Length);
+		Assert.Equal(new[] { "First", "Before " }, Texts(pages[0]).Select(t => t.text));
+		Assert.Equal(new[] { ("after", 96.0), ("below", 109.0) }, Texts(pages[1]).Select(t => (t.text, t.y)));
+	}
 }

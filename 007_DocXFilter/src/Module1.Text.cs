@@ -665,9 +665,10 @@ internal partial class Module1
 			{
 				AddPiece(docxInfo, DocxPieceKind.Tab, null, docxRunPr);
 			}
-			else if (element is Break || element is CarriageReturn)
+			else if (IsBreak(element) || element is CarriageReturn)
 			{
-				AddPiece(docxInfo, DocxPieceKind.Break, null, docxRunPr);
+				// A page break is kept as the piece's text: in the body the line after it starts a page (yp).
+				AddPiece(docxInfo, DocxPieceKind.Break, IsBreak(element) && ((Break)element).Type != null && ((Break)element).Type.Value == BreakValues.Page ? "page" : null, docxRunPr);
 			}
 			else if (element is NoBreakHyphen)
 			{
@@ -817,7 +818,7 @@ internal partial class Module1
 	/// <summary>
 	/// Drawing pass: follows the lines the measuring pass made (a line ends where the next one's
 	/// first character is) and draws each word at its place, after the line's justification. In the
-	/// body a line that does not fit on the page starts the next page.
+	/// body a line that does not fit on the page, or follows a page break, starts the next page.
 	/// </summary>
 	internal unsafe static void yp(DocxInfo docxInfo, DocxPrgShapes docxPrgShapes)
 	{
@@ -868,6 +869,10 @@ internal partial class Module1
 				}
 				controls.xPos += width;
 				lines.nextIndex += word.Length;
+				if (docxInfo.breakLines && piece.kind == DocxPieceKind.Break && piece.text != null && line.next != null)
+				{
+					NewPageAtLine(docxInfo, line.next);
+				}
 			}
 		}
 		docxInfo.pieces.Clear();

@@ -209,9 +209,11 @@ public unsafe class DocxFilterTests
 	public void PageBreaks_StartTheNextPage()
 	{
 		string[][] pages = DrawPages(Document(Para("First"),
-			new Paragraph(new Run(new Text("Before "), new Break { Type = BreakValues.Page }, new Text("after"), new Break(), new Text("below")))));
-		Assert.Equal(2, pages.Length);
+			new Paragraph(new Run(new Text("Before "), new Break { Type = BreakValues.Page }, new Text("after"), new Break(), new Text("below"))),
+			Para("Chapter", new PageBreakBefore())));
+		Assert.Equal(3, pages.Length);
 		Assert.Equal(new[] { "First", "Before " }, Texts(pages[0]).Select(t => t.text));
 		Assert.Equal(new[] { ("after", 96.0), ("below", 109.0) }, Texts(pages[1]).Select(t => (t.text, t.y)));
+		Assert.Equal(new[] { ("Chapter", 96.0) }, Texts(pages[2]).Select(t => (t.text, t.y)));
 	}
 }

@@ -132,11 +132,11 @@ internal partial class Module1
 		for (OpenXmlElement element = first; element != null; element = element.NextSibling(), borders.currElement++)
 		{
 			double blockWidth;
+			LayoutBlock(docxInfo, element, width, place, breakPages, out blockWidth, borders);
 			if (breakPages)
 			{
 				docxInfo.parentElementsCount++;
 			}
-			LayoutBlock(docxInfo, element, width, place, breakPages, out blockWidth, borders);
 			maxWidth = Math.Max(maxWidth, blockWidth);
 			if (breakPages && docxInfo.flags.getNextSectPr)
 			{
@@ -190,14 +190,17 @@ internal partial class Module1
 		DocxPrgLinePrLinkList lines = docxInfo.docxPrgLinePr;
 		DocxPrgShapes shapes = new DocxPrgShapes();
 		int count = paragraph.ChildElements.Count;
+		// In the body this is the information pass, where si ends the page before a pageBreakBefore paragraph.
+		docxInfo.flags.isInfo = breakPages;
 		lines.prgHeight = ob(docxInfo, paragraph.GetFirstChild<OpenXmlElement>(), shapes, width, false, 0, count);
+		docxInfo.flags.isInfo = false;
 		bool sameStyle = lines.prevPrgStyle != null && lines.currPrgStyle != null && lines.prevPrgStyle == lines.currPrgStyle;
 		double gap = lines.prevPrgContextualSpacing && sameStyle ? 0.0 : lines.prevPrgSpacingAfter;
 		if (!lines.prevPrgContextualSpacing && !sameStyle && lines.currPrgSpacingBefore > lines.prevPrgSpacingAfter)
 		{
 			gap += lines.currPrgSpacingBefore - lines.prevPrgSpacingAfter;
 		}
-		if (breakPages && controls.yPos > 0.0 && controls.yPos + gap + lines.first.lineHeight > controls.pageLogicalHeight)
+		if (breakPages && (docxInfo.curPageNum > docxInfo.pageSections.Count || controls.yPos > 0.0 && controls.yPos + gap + lines.first.lineHeight > controls.pageLogicalHeight))
 		{
 			NewPage(docxInfo);
 			gap = 0.0;
@@ -232,10 +235,15 @@ internal partial class Module1
 		return widest;
 	}
 
-	/// <summary>Ends the page: the next page of the current section starts at the top of its body.</summary>
+	/// <summary>
+	/// Ends the page: the next page of the current section starts at the top of its body (the page si
+	/// already counted, if it ended the page), with an entry for the page after it in docxPageElements.
+	/// </summary>
 	internal static void NewPage(DocxInfo docxInfo)
 	{
-		docxInfo.curPageNum++;
+		docxInfo.curPageNum = docxInfo.pageSections.Count + 1;
+		Array.Resize(ref docxInfo.docxPageElements, docxInfo.curPageNum + 1);
+		docxInfo.docxPageElements[docxInfo.curPageNum] = new DocxPageElements();
 		docxInfo.pageSections.Add(docxInfo.curSectPr);
 		vn(docxInfo, docxInfo.curPageNum);
 		docxInfo.controls.yStartPos = docxInfo.curSectPr.headerHeight;
@@ -1081,6 +1089,7 @@ internal partial class Module1
 		docxInfo.secFirstPageNum = 2;
 		docxInfo.parentElementsCount = 0;
 		docxInfo.pageSections.Clear();
+		docxInfo.docxPageElements = new DocxPageElements[] { new DocxPageElements() };
 		docxInfo.controls.xPrgPos = 0.0;
 		NewPage(docxInfo);
 		double maxWidth;

@@ -216,4 +216,13 @@ public unsafe class DocxFilterTests
 		Assert.Equal(new[] { ("after", 96.0), ("below", 109.0) }, Texts(pages[1]).Select(t => (t.text, t.y)));
 		Assert.Equal(new[] { ("Chapter", 96.0) }, Texts(pages[2]).Select(t => (t.text, t.y)));
 	}
+
+	[Fact]
+	public void KeepNextHeading_GoesToTheNextPageWithItsParagraph()
+	{
+		// 71 lines of 13 px fill the body; the heading would be the 71st, its paragraph the 72nd.
+		string[][] pages = DrawPages(Document(Enumerable.Range(1, 70).Select(i => Para("Line" + i)).Append(Para("Heading", new KeepNext())).Append(Para("Under")).ToArray()));
+		Assert.Equal("Line70", Texts(pages[0]).Last().text);
+		Assert.Equal(new[] { ("Heading", 96.0), ("Under", 109.0) }, Texts(pages[1]).Select(t => (t.text, t.y)));
+	}
 }

@@ -200,7 +200,21 @@ internal partial class Module1
 		{
 			gap += lines.currPrgSpacingBefore - lines.prevPrgSpacingAfter;
 		}
-		if (breakPages && (docxInfo.curPageNum > docxInfo.pageSections.Count || controls.yPos > 0.0 && controls.yPos + gap + lines.first.lineHeight > controls.pageLogicalHeight))
+		bool keep = false;
+		if (breakPages && docxInfo.keepNext.bKeepNextFlag == 1 && docxInfo.keepNext.nKeepNextCounter == 0 && controls.yPos > 0.0 && paragraph.NextSibling() != null)
+		{
+			// keepNext as sp records it, before the paragraph after this one is read: this one goes to the
+			// next page unless the next block's first line (a table: all of it) fits below it. The next
+			// block is measured, then this paragraph again.
+			double yPos = controls.yPos;
+			double height = lines.prgHeight;
+			double nextWidth;
+			LayoutBlock(docxInfo, paragraph.NextSibling(), width, false, false, out nextWidth);
+			keep = controls.yPos - (lines.first != null ? lines.prgHeight - lines.first.lineHeight : 0.0) + gap + height > controls.pageLogicalHeight;
+			controls.yPos = yPos;
+			lines.prgHeight = ob(docxInfo, paragraph.GetFirstChild<OpenXmlElement>(), shapes, width, false, 0, count);
+		}
+		if (breakPages && (docxInfo.curPageNum > docxInfo.pageSections.Count || keep || controls.yPos > 0.0 && controls.yPos + gap + lines.first.lineHeight > controls.pageLogicalHeight))
 		{
 			NewPage(docxInfo);
 			gap = 0.0;

@@ -225,4 +225,13 @@ public unsafe class DocxFilterTests
 		Assert.Equal("Line70", Texts(pages[0]).Last().text);
 		Assert.Equal(new[] { ("Heading", 96.0), ("Under", 109.0) }, Texts(pages[1]).Select(t => (t.text, t.y)));
 	}
+
+	[Fact]
+	public void CentredTable_IsDrawnInTheMiddleOfTheBody()
+	{
+		// Two columns of 2000 twips (266.67 px) in a body of 601.73 px from x 96: left edge 96 + 167.53,
+		// the first cell's text 7.2 px (the default cell margin) right of it.
+		string[] page = DrawPages(Document(Rows(1, new TableJustification { Val = TableRowAlignmentValues.Center })))[0];
+		Assert.Equal(263.5 + 7.2, Texts(page).Single(t => t.text == "row1").x, 1);
+	}
 }

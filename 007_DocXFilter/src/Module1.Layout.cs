@@ -284,7 +284,7 @@ internal partial class Module1
 		double top = controls.yPos;
 		if (place)
 		{
-			top = DrawTable(docxInfo, tableHeight, table, top, breakPages);
+			top = DrawTable(docxInfo, tableHeight, tblPr, table, top, breakPages);
 		}
 		controls.yPos = top + height;
 		InitParagraphLines(lines, null, width);
@@ -292,14 +292,21 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Draws the rows from top; with breakPages a row that does not fit below the ones before it
-	/// starts the next page. Answers the table's top as the rows were placed (above a new page's top).
+	/// Draws the rows from top, placed across the width after the table's justification (wu); with
+	/// breakPages a row that does not fit below the ones before it starts the next page. Answers the
+	/// table's top as the rows were placed (above a new page's top).
 	/// </summary>
-	internal unsafe static double DrawTable(DocxInfo docxInfo, DocxTableHeight tableHeight, Table table, double top, bool breakPages)
+	internal unsafe static double DrawTable(DocxInfo docxInfo, DocxTableHeight tableHeight, DocxTblPr tblPr, Table table, double top, bool breakPages)
 	{
 		DocxControls controls = docxInfo.controls;
 		DocxSectPr sectPr = docxInfo.curSectPr;
-		double xBase = controls.xPrgPos;
+		double xPrgPos = controls.xPrgPos;
+		JustificationValues justification;
+		docxInfo.docxPrgPr.justification = Enum.TryParse(tblPr.tableJustification, true, out justification) ? justification : JustificationValues.Left;
+		tableHeight.xTableStartPos = xPrgPos;
+		global::TableProperties drawTblPr;
+		wu(docxInfo, &drawTblPr, tblPr, tableHeight);
+		double xBase = controls.xTablePos;
 		DocxPrgPr prgPrDefault = docxInfo.docxPrgPrDefault;
 		DocxRunPr runPrDefault = docxInfo.docxRunPrDefault;
 		int r = 0;
@@ -349,7 +356,7 @@ internal partial class Module1
 				}
 			}
 		}
-		controls.xPrgPos = xBase;
+		controls.xPrgPos = xPrgPos;
 		return top;
 	}
 

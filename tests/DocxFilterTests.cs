@@ -234,4 +234,13 @@ public unsafe class DocxFilterTests
 		string[] page = DrawPages(Document(Rows(1, new TableJustification { Val = TableRowAlignmentValues.Center })))[0];
 		Assert.Equal(263.5 + 7.2, Texts(page).Single(t => t.text == "row1").x, 1);
 	}
+
+	[Fact]
+	public void SmartTag_RunsInsideAreDrawn()
+	{
+		OpenXmlUnknownElement smartTag = new OpenXmlUnknownElement("w", "smartTag", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+		smartTag.Append(new Run(new Text("Tagged ") { Space = SpaceProcessingModeValues.Preserve }));
+		string[] page = DrawPages(Document(new Paragraph(new Run(new Text("Before ") { Space = SpaceProcessingModeValues.Preserve }), smartTag, new Run(new Text("after")))))[0];
+		Assert.Equal(new[] { "Before ", "Tagged ", "after" }, Texts(page).Select(t => t.text));
+	}
 }

@@ -151,7 +151,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Walks siblings starting at element. Runs add to docxPrgShapes. A custom XML run (SDK 2.20 reads smart tags no more) collects its runs
+	/// Walks siblings starting at element. Runs add to docxPrgShapes. A smart tag collects its runs
 	/// into its own shape set, with drawShapes on.
 	/// </summary>
 	internal static int sc(DocxInfo docxInfo, OpenXmlElement element, DocxPrgShapes docxPrgShapes, DocxRunPr docxRunPr)
@@ -163,11 +163,11 @@ internal partial class Module1
 				OpenXmlElement firstChild = element.GetFirstChild<OpenXmlElement>();
 				te(docxInfo, firstChild, docxPrgShapes, docxRunPr);
 			}
-			else if (element is CustomXmlRun)
+			else if (tk(element))
 			{
 				DocxPrgShapes smartTagShapes = new DocxPrgShapes();
 				smartTagShapes.drawShapes = true;
-				OpenXmlElement smartTagChild = element.GetFirstChild<OpenXmlElement>();
+				OpenXmlElement smartTagChild = SmartTagContent(element);
 				sc(docxInfo, smartTagChild, smartTagShapes, docxRunPr);
 			}
 			else if (element is InsertedRun)

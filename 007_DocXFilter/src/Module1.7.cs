@@ -85,7 +85,7 @@ internal static int tj(DocXFilter.DocxInfo docxInfo, DocumentFormat.OpenXml.Open
                 CopyRunProperties(docxInfo.docxRunPr, x);
                 te(docxInfo, zu, docxPrgShapes, docxInfo.docxRunPr);
             }
-            else if (element is DocumentFormat.OpenXml.Wordprocessing.CustomXmlRun) {
+            else if (tk(element)) {
                 // zy is never changed, so this tests getPrgLinePr itself. Each container below
                 // first calls yo when line properties are being gathered and yp otherwise, before
                 // its own content is read. The same choice closes the paragraph after the loop.
@@ -95,7 +95,7 @@ internal static int tj(DocXFilter.DocxInfo docxInfo, DocumentFormat.OpenXml.Open
                 else {
                     yp(docxInfo, docxPrgShapes);
                 }
-                var zt = ((DocumentFormat.OpenXml.OpenXmlElement)(DocumentFormat.OpenXml.Wordprocessing.CustomXmlRun)element).GetFirstChild<DocumentFormat.OpenXml.OpenXmlElement>();
+                var zt = SmartTagContent(element);
                 // Containers are given h and a through mw and mu, while plain runs are given x. h
                 // is passed to mw with docxRunPr right after sp reads the paragraph properties.
                 CopyRunProperties(docxInfo.docxRunPr, h);
@@ -299,8 +299,18 @@ internal static int tj(DocXFilter.DocxInfo docxInfo, DocumentFormat.OpenXml.Open
 [return: MarshalAs(UnmanagedType.U1)]
 internal static bool tk(DocumentFormat.OpenXml.OpenXmlElement u)
 {
-    var a = u is DocumentFormat.OpenXml.Wordprocessing.CustomXmlRun;
+    // A smart tag: SDK 2.20 has no SmartTagRun and reads w:smartTag as an unknown element.
+    var a = u is DocumentFormat.OpenXml.OpenXmlUnknownElement && u.LocalName == "smartTag";
     return (byte)(a ? (byte)1 : 0) != 0;
+}
+
+/// <summary>
+/// The first child of a smart tag. The SDK reads the children of an unknown element as unknown
+/// elements too, so they are read again as a paragraph's children (runs, fields, nested tags).
+/// </summary>
+internal static DocumentFormat.OpenXml.OpenXmlElement SmartTagContent(DocumentFormat.OpenXml.OpenXmlElement smartTag)
+{
+    return new DocumentFormat.OpenXml.Wordprocessing.Paragraph { InnerXml = smartTag.InnerXml }.GetFirstChild<DocumentFormat.OpenXml.OpenXmlElement>();
 }
 
 [return: MarshalAs(UnmanagedType.U1)]

@@ -23,7 +23,16 @@ static class DocxExample
 		METADATA metadata = default(METADATA);
 		PAGEINFO info = default(PAGEINFO);
 		int rc;
-		Console.WriteLine("GetMetadata: " + M.GetMetadata(&metadata, file) + ", title \"" + new string(metadata.Title) + "\", author \"" + new string(metadata.Author) + "\"");
+		try
+		{
+			Console.WriteLine("GetMetadata: " + M.GetMetadata(&metadata, file) + ", title \"" + new string(metadata.Title) + "\", author \"" + new string(metadata.Author) + "\"");
+		}
+		catch (Exception e)
+		{
+			// GetMetadata lets the open's exception reach its caller: the loader reports it and stops.
+			Console.WriteLine("GetMetadata: " + e.GetType().Name + ": " + e.Message);
+			return 1;
+		}
 		fixed (char* name = file)
 		{
 			rc = M.GetDocxPageInfo(name, &info, 96);

@@ -88,12 +88,12 @@ internal partial class Module1
 		double maxWidth;
 		for (int index = childFirst; element != null && index < childLast; index++, element = element.NextSibling())
 		{
-			if (element is Run)
+			if (IsRun(element))
 			{
 				te(docxInfo, element.GetFirstChild<OpenXmlElement>(), docxPrgShapes, docxInfo.docxRunPr);
 				continue;
 			}
-			if (!(element is Paragraph) && !(element is Table) && !(element is SdtBlock))
+			if (!IsParagraph(element) && !IsTable(element) && !IsSdtBlock(element))
 			{
 				continue;
 			}
@@ -158,7 +158,7 @@ internal partial class Module1
 	{
 		maxWidth = 0.0;
 		double startY = docxInfo.controls.yPos;
-		if (element is Paragraph)
+		if (IsParagraph(element))
 		{
 			Paragraph paragraph = (Paragraph)element;
 			if (breakPages && IsPageBreakParagraph(paragraph) == 1)
@@ -168,11 +168,11 @@ internal partial class Module1
 			}
 			maxWidth = LayoutParagraph(docxInfo, paragraph, width, place, breakPages, borders);
 		}
-		else if (element is Table)
+		else if (IsTable(element))
 		{
 			maxWidth = LayoutTable(docxInfo, (Table)element, width, place, breakPages);
 		}
-		else if (element is SdtBlock && ((SdtBlock)element).SdtContentBlock != null)
+		else if (IsSdtBlock(element) && ((SdtBlock)element).SdtContentBlock != null)
 		{
 			LayoutBlocks(docxInfo, ((SdtBlock)element).SdtContentBlock.GetFirstChild<OpenXmlElement>(), width, place, breakPages, out maxWidth);
 		}

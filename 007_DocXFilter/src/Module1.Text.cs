@@ -867,7 +867,7 @@ internal partial class Module1
 						DrawPicture(docxInfo, piece.drawing, x, top + Math.Max(0.0, line.ascent - piece.height), piece.width, piece.height);
 					}
 				}
-				controls.xPos += width;
+				AdvanceXPosition(docxInfo, width);
 				lines.nextIndex += word.Length;
 				if (docxInfo.breakLines && piece.kind == DocxPieceKind.Break && piece.text != null && line.next != null)
 				{

@@ -90,7 +90,7 @@ namespace DocXFilter
         public readonly System.Collections.Generic.List<DocxSectPr> pageSections = new System.Collections.Generic.List<DocxSectPr>();
         /// <summary>Page being drawn (0 while only counting pages).</summary>
         public int renderPage;
-        /// <summary>Set while a paragraph of the body is drawn: a line that does not fit on the page starts the next one (yp).</summary>
+        /// <summary>Set while a paragraph of the body is drawn: a line that does not fit on the page, or follows a page break, starts the next one (yp).</summary>
         public bool breakLines;
     };
 

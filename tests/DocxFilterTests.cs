@@ -2,6 +2,10 @@ extern alias docx;
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Wordprocessing;
 using Xunit;
 using M = docx::Module1;
 using BITMAPHANDLE = docx::_BITMAPHANDLE;
@@ -9,7 +13,8 @@ using PAGEINFO = docx::_PAGEINFO;
 using METADATA = docx::_METADATA;
 
 // The .docx filter on the sample document (examples/DocxSample.cs): the loader's calls, then the rules the
-// layout rests on: measures, numbering labels, border merging and line heights.
+// layout rests on: measures, numbering labels, border merging and line heights; then the page rules on A4
+// documents built here, asserted on the drawing trace of each page.
 [Collection("TOOLKIT_TRACE")]
 public unsafe class DocxFilterTests
 {
@@ -113,5 +118,129 @@ public unsafe class DocxFilterTests
 		Assert.Equal(16.0, M.GetLineHeight(info, prgPr, line), 6);
 		prgPr.spacing.lineRule = DocumentFormat.OpenXml.Wordprocessing.LineSpacingRuleValues.AtLeast;
 		Assert.Equal(24.0, M.GetLineHeight(info, prgPr, line), 6);
+	}
+
+	// A4 at 96 dpi with 1-inch margins: the body runs from y 96 to 1122.53 - 96.
+	const double BodyBottom = 16838 / 15.0 - 96;
+
+	static string Document(params OpenXmlElement[] blocks)
+	{
+		string path = Path.Combine(Path.GetTempPath(), "docx-tests-" + Guid.NewGuid().ToString("N") + ".docx");
+		using (WordprocessingDocument doc = WordprocessingDocument.Create(path, WordprocessingDocumentType.Document))
+			doc.AddMainDocumentPart().Document = new Document(new Body(blocks.Append(new SectionProperties(new PageSize { Width = 11906U, Height = 16838U },
+				new PageMargin { Top = 1440, Bottom = 1440, Left = 1440U, Right = 1440U, Header = 708U, Footer = 708U })).ToArray()));
+		return path;
+	}
+
+	static Paragraph Para(string text, params OpenXmlElement[] properties)
+	{
+		return new Paragraph(new ParagraphProperties(properties), new Run(new Text(text) { Space = SpaceProcessingModeValues.Preserve }));
+	}
+
+	static string Words(string tag, int count)
+	{
+		return string.Join(" ", Enumerable.Range(1, count).Select(i => tag + i));
+	}
+
+	// The loader's calls: GetDocxPageInfo, then DrawDocxPage for each page; answers each page's trace.
+	static string[][] DrawPages(string path)
+	{
+		PAGEINFO info = default(PAGEINFO);
+		string[][] pages;
+		fixed (char* name = path)
+		{
+			Assert.Equal(1, M.GetDocxPageInfo(name, &info, 96));
+			pages = new string[info.nPageCount][];
+			for (int page = 1; page <= info.nPageCount; page++)
+			{
+				string trace = Path.GetTempFileName();
+				Environment.SetEnvironmentVariable("TOOLKIT_TRACE", trace);
+				BITMAPHANDLE bitmap = default(BITMAPHANDLE);
+				M.L_CreateBitmap(&bitmap, (uint) sizeof(BITMAPHANDLE), 0U, (uint) info.nPageWidth, (uint) info.nPageHeight, 24U, 1U, null, 1U, null, 0U);
+				bitmap.XResolution = 96;
+				PAGEINFO drawn = default(PAGEINFO);
+				Assert.Equal(1, M.DrawDocxPage(name, &drawn, &bitmap, page));
+				M.L_FreeBitmap(&bitmap);
+				Environment.SetEnvironmentVariable("TOOLKIT_TRACE", null);
+				pages[page - 1] = File.ReadAllLines(trace);
+				File.Delete(trace);
+			}
+		}
+		return pages;
+	}
+
+	// The words a page's trace draws: text, left, top and height.
+	static (string text, double x, double y, double height)[] Texts(string[] trace)
+	{
+		return trace.Select(l => Regex.Match(l, @"^AddDrawText ""(.*)"" ([\d.]+),([\d.]+) [\d.]+x([\d.]+)")).Where(m => m.Success)
+			.Select(m => (m.Groups[1].Value, double.Parse(m.Groups[2].Value), double.Parse(m.Groups[3].Value), double.Parse(m.Groups[4].Value))).ToArray();
+	}
+
+	[Fact]
+	public void LongParagraph_FillsThePageAndGoesOnAtTheTopOfTheNext()
+	{
+		string[][] pages = DrawPages(Document(Enumerable.Range(1, 9).Select(i => Para("Intro " + i)).Append(Para(Words("w", 1500))).ToArray()));
+		Assert.Equal(2, pages.Length);
+		Assert.All(pages.SelectMany(Texts), t => Assert.True(t.y + t.height <= BodyBottom, t.text + " ends at " + (t.y + t.height)));
+		Assert.True(Texts(pages[0]).Max(t => t.y) > BodyBottom - 40);
+		Assert.Equal(96.0, Texts(pages[1])[0].y);
+		Assert.Contains(Texts(pages[1]), t => t.text == "w1500");
+	}
+
+	static Table Rows(int count, params OpenXmlElement[] properties)
+	{
+		return new Table(new OpenXmlElement[] { new TableProperties(properties), new TableGrid(new GridColumn { Width = "2000" }, new GridColumn { Width = "2000" }) }
+			.Concat(Enumerable.Range(1, count).Select(i => new TableRow(new TableCell(Para("row" + i)), new TableCell(Para("cell" + i))))));
+	}
+
+	[Fact]
+	public void LongTable_GoesOnRowByRowAcrossPages()
+	{
+		string[][] pages = DrawPages(Document(Enumerable.Range(1, 29).Select(i => (OpenXmlElement) Para("Intro " + i)).Append(Rows(70)).ToArray()));
+		Assert.Equal(2, pages.Length);
+		Assert.All(pages.SelectMany(Texts), t => Assert.True(t.y + t.height <= BodyBottom, t.text + " ends at " + (t.y + t.height)));
+		Assert.Contains(Texts(pages[0]), t => t.text == "row1");
+		Assert.True(Texts(pages[0]).Max(t => t.y) > BodyBottom - 40);
+		Assert.Equal("row", Texts(pages[1])[0].text.Substring(0, 3));
+		Assert.Contains(Texts(pages[1]), t => t.text == "row70");
+	}
+
+	[Fact]
+	public void PageBreaks_StartTheNextPage()
+	{
+		string[][] pages = DrawPages(Document(Para("First"),
+			new Paragraph(new Run(new Text("Before "), new Break { Type = BreakValues.Page }, new Text("after"), new Break(), new Text("below"))),
+			Para("Chapter", new PageBreakBefore())));
+		Assert.Equal(3, pages.Length);
+		Assert.Equal(new[] { "First", "Before " }, Texts(pages[0]).Select(t => t.text));
+		Assert.Equal(new[] { ("after", 96.0), ("below", 109.0) }, Texts(pages[1]).Select(t => (t.text, t.y)));
+		Assert.Equal(new[] { ("Chapter", 96.0) }, Texts(pages[2]).Select(t => (t.text, t.y)));
+	}
+
+	[Fact]
+	public void KeepNextHeading_GoesToTheNextPageWithItsParagraph()
+	{
+		// 71 lines of 13 px fill the body; the heading would be the 71st, its paragraph the 72nd.
+		string[][] pages = DrawPages(Document(Enumerable.Range(1, 70).Select(i => Para("Line" + i)).Append(Para("Heading", new KeepNext())).Append(Para("Under")).ToArray()));
+		Assert.Equal("Line70", Texts(pages[0]).Last().text);
+		Assert.Equal(new[] { ("Heading", 96.0), ("Under", 109.0) }, Texts(pages[1]).Select(t => (t.text, t.y)));
+	}
+
+	[Fact]
+	public void CentredTable_IsDrawnInTheMiddleOfTheBody()
+	{
+		// Two columns of 2000 twips (266.67 px) in a body of 601.73 px from x 96: left edge 96 + 167.53,
+		// the first cell's text 7.2 px (the default cell margin) right of it.
+		string[] page = DrawPages(Document(Rows(1, new TableJustification { Val = TableRowAlignmentValues.Center })))[0];
+		Assert.Equal(263.5 + 7.2, Texts(page).Single(t => t.text == "row1").x, 1);
+	}
+
+	[Fact]
+	public void SmartTag_RunsInsideAreDrawn()
+	{
+		OpenXmlUnknownElement smartTag = new OpenXmlUnknownElement("w", "smartTag", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+		smartTag.Append(new Run(new Text("Tagged ") { Space = SpaceProcessingModeValues.Preserve }));
+		string[] page = DrawPages(Document(new Paragraph(new Run(new Text("Before ") { Space = SpaceProcessingModeValues.Preserve }), smartTag, new Run(new Text("after")))))[0];
+		Assert.Equal(new[] { "Before ", "Tagged ", "after" }, Texts(page).Select(t => t.text));
 	}
 }

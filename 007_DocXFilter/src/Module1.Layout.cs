@@ -88,12 +88,12 @@ internal partial class Module1
 		double maxWidth;
 		for (int index = childFirst; element != null && index < childLast; index++, element = element.NextSibling())
 		{
-			if (element is Run)
+			if (IsRun(element))
 			{
 				te(docxInfo, element.GetFirstChild<OpenXmlElement>(), docxPrgShapes, docxInfo.docxRunPr);
 				continue;
 			}
-			if (!(element is Paragraph) && !(element is Table) && !(element is SdtBlock))
+			if (!IsParagraph(element) && !IsTable(element) && !IsSdtBlock(element))
 			{
 				continue;
 			}
@@ -132,11 +132,11 @@ internal partial class Module1
 		for (OpenXmlElement element = first; element != null; element = element.NextSibling(), borders.currElement++)
 		{
 			double blockWidth;
+			LayoutBlock(docxInfo, element, width, place, breakPages, out blockWidth, borders);
 			if (breakPages)
 			{
 				docxInfo.parentElementsCount++;
 			}
-			LayoutBlock(docxInfo, element, width, place, breakPages, out blockWidth, borders);
 			maxWidth = Math.Max(maxWidth, blockWidth);
 			if (breakPages && docxInfo.flags.getNextSectPr)
 			{
@@ -158,7 +158,7 @@ internal partial class Module1
 	{
 		maxWidth = 0.0;
 		double startY = docxInfo.controls.yPos;
-		if (element is Paragraph)
+		if (IsParagraph(element))
 		{
 			Paragraph paragraph = (Paragraph)element;
 			if (breakPages && IsPageBreakParagraph(paragraph) == 1)
@@ -168,11 +168,11 @@ internal partial class Module1
 			}
 			maxWidth = LayoutParagraph(docxInfo, paragraph, width, place, breakPages, borders);
 		}
-		else if (element is Table)
+		else if (IsTable(element))
 		{
 			maxWidth = LayoutTable(docxInfo, (Table)element, width, place, breakPages);
 		}
-		else if (element is SdtBlock && ((SdtBlock)element).SdtContentBlock != null)
+		else if (IsSdtBlock(element) && ((SdtBlock)element).SdtContentBlock != null)
 		{
 			LayoutBlocks(docxInfo, ((SdtBlock)element).SdtContentBlock.GetFirstChild<OpenXmlElement>(), width, place, breakPages, out maxWidth);
 		}
@@ -180,8 +180,9 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// One paragraph: measured (ob), moved to a new page if it does not fit, spaced from the one
-	/// before as qi spaces them, then drawn (tj) when place is set. Answers its widest line.
+	/// One paragraph: measured (ob), moved to a new page if its first line does not fit, spaced from
+	/// the one before as qi spaces them, then drawn (tj) when place is set; in the body its lines go
+	/// on over pages (yp). Answers its widest line.
 	/// </summary>
 	internal static double LayoutParagraph(DocxInfo docxInfo, Paragraph paragraph, double width, bool place, bool breakPages, DocxParagraphBorderList borders)
 	{
@@ -189,14 +190,31 @@ internal partial class Module1
 		DocxPrgLinePrLinkList lines = docxInfo.docxPrgLinePr;
 		DocxPrgShapes shapes = new DocxPrgShapes();
 		int count = paragraph.ChildElements.Count;
+		// In the body this is the information pass, where si ends the page before a pageBreakBefore paragraph.
+		docxInfo.flags.isInfo = breakPages;
 		lines.prgHeight = ob(docxInfo, paragraph.GetFirstChild<OpenXmlElement>(), shapes, width, false, 0, count);
+		docxInfo.flags.isInfo = false;
 		bool sameStyle = lines.prevPrgStyle != null && lines.currPrgStyle != null && lines.prevPrgStyle == lines.currPrgStyle;
 		double gap = lines.prevPrgContextualSpacing && sameStyle ? 0.0 : lines.prevPrgSpacingAfter;
 		if (!lines.prevPrgContextualSpacing && !sameStyle && lines.currPrgSpacingBefore > lines.prevPrgSpacingAfter)
 		{
 			gap += lines.currPrgSpacingBefore - lines.prevPrgSpacingAfter;
 		}
-		if (breakPages && controls.yPos > 0.0 && controls.yPos + gap + lines.prgHeight > controls.pageLogicalHeight)
+		bool keep = false;
+		if (breakPages && docxInfo.keepNext.bKeepNextFlag == 1 && docxInfo.keepNext.nKeepNextCounter == 0 && controls.yPos > 0.0 && paragraph.NextSibling() != null)
+		{
+			// keepNext as sp records it, before the paragraph after this one is read: this one goes to the
+			// next page unless the next block's first line (a table: all of it) fits below it. The next
+			// block is measured, then this paragraph again.
+			double yPos = controls.yPos;
+			double height = lines.prgHeight;
+			double nextWidth;
+			LayoutBlock(docxInfo, paragraph.NextSibling(), width, false, false, out nextWidth);
+			keep = controls.yPos - (lines.first != null ? lines.prgHeight - lines.first.lineHeight : 0.0) + gap + height > controls.pageLogicalHeight;
+			controls.yPos = yPos;
+			lines.prgHeight = ob(docxInfo, paragraph.GetFirstChild<OpenXmlElement>(), shapes, width, false, 0, count);
+		}
+		if (breakPages && (docxInfo.curPageNum > docxInfo.pageSections.Count || keep || controls.yPos > 0.0 && controls.yPos + gap + lines.first.lineHeight > controls.pageLogicalHeight))
 		{
 			NewPage(docxInfo);
 			gap = 0.0;
@@ -220,7 +238,9 @@ internal partial class Module1
 			controls.xPos = 0.0;
 			docxInfo.fieldChar.state = 0;
 			controls.TextType = DocxTextType.DOCX_TEXT_PARAGRAPH;
+			docxInfo.breakLines = breakPages;
 			tj(docxInfo, paragraph.GetFirstChild<OpenXmlElement>(), shapes, false, 0, count, borders);
+			docxInfo.breakLines = false;
 			controls.TextType = DocxTextType.DOCX_TEXT_NORMAL;
 		}
 		nh(docxInfo, DocxCurrentPosition.DOCX_CURRENT_POSITION_CONTENT);
@@ -229,10 +249,15 @@ internal partial class Module1
 		return widest;
 	}
 
-	/// <summary>Ends the page: the next page of the current section starts at the top of its body.</summary>
+	/// <summary>
+	/// Ends the page: the next page of the current section starts at the top of its body (the page si
+	/// already counted, if it ended the page), with an entry for the page after it in docxPageElements.
+	/// </summary>
 	internal static void NewPage(DocxInfo docxInfo)
 	{
-		docxInfo.curPageNum++;
+		docxInfo.curPageNum = docxInfo.pageSections.Count + 1;
+		Array.Resize(ref docxInfo.docxPageElements, docxInfo.curPageNum + 1);
+		docxInfo.docxPageElements[docxInfo.curPageNum] = new DocxPageElements();
 		docxInfo.pageSections.Add(docxInfo.curSectPr);
 		vn(docxInfo, docxInfo.curPageNum);
 		docxInfo.controls.yStartPos = docxInfo.curSectPr.headerHeight;
@@ -241,8 +266,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// A table: rows measured (xp), moved to a new page if it does not fit, then drawn when place is
-	/// set: shading, cell content (vertically aligned) and borders.
+	/// A table: rows measured (xp), then drawn when place is set: shading, cell content (vertically
+	/// aligned) and borders; in the body it goes on over pages row by row.
 	/// </summary>
 	internal static double LayoutTable(DocxInfo docxInfo, Table table, double width, bool place, bool breakPages)
 	{
@@ -256,31 +281,45 @@ internal partial class Module1
 		DocxTableHeight tableHeight = new DocxTableHeight();
 		OpenXmlElement first = table.GetFirstChild<OpenXmlElement>();
 		double height = xp(docxInfo, tableHeight, tblPr, first, 0.0, false, 0, table.ChildElements.Count, 0, -1);
-		if (breakPages && controls.yPos > 0.0 && controls.yPos + height > controls.pageLogicalHeight)
-		{
-			NewPage(docxInfo);
-		}
 		double top = controls.yPos;
 		if (place)
 		{
-			DrawTable(docxInfo, tableHeight, table, top);
+			top = DrawTable(docxInfo, tableHeight, tblPr, table, top, breakPages);
 		}
 		controls.yPos = top + height;
 		InitParagraphLines(lines, null, width);
 		return tableHeight.tableWidth + tblPr.tableIndent;
 	}
 
-	internal unsafe static void DrawTable(DocxInfo docxInfo, DocxTableHeight tableHeight, Table table, double top)
+	/// <summary>
+	/// Draws the rows from top, placed across the width after the table's justification (wu); with
+	/// breakPages a row that does not fit below the ones before it starts the next page. Answers the
+	/// table's top as the rows were placed (above a new page's top).
+	/// </summary>
+	internal unsafe static double DrawTable(DocxInfo docxInfo, DocxTableHeight tableHeight, DocxTblPr tblPr, Table table, double top, bool breakPages)
 	{
 		DocxControls controls = docxInfo.controls;
 		DocxSectPr sectPr = docxInfo.curSectPr;
-		double xBase = controls.xPrgPos;
+		double xPrgPos = controls.xPrgPos;
+		JustificationValues justification;
+		docxInfo.docxPrgPr.justification = Enum.TryParse(tblPr.tableJustification, true, out justification) ? justification : JustificationValues.Left;
+		tableHeight.xTableStartPos = xPrgPos;
+		global::TableProperties drawTblPr;
+		wu(docxInfo, &drawTblPr, tblPr, tableHeight);
+		double xBase = controls.xTablePos;
 		DocxPrgPr prgPrDefault = docxInfo.docxPrgPrDefault;
 		DocxRunPr runPrDefault = docxInfo.docxRunPrDefault;
 		int r = 0;
+		double rowTop = 0.0;
 		foreach (TableRow row in table.Elements<TableRow>())
 		{
 			DocxRowHeight rowHeight = tableHeight.rows[r++];
+			if (breakPages && top + rowTop > 0.0 && top + rowTop + rowHeight.rowHeight > controls.pageLogicalHeight)
+			{
+				NewPage(docxInfo);
+				top = -rowTop;
+			}
+			rowTop += rowHeight.rowHeight;
 			int c = 0;
 			foreach (OpenXmlElement cellElement in row.ChildElements)
 			{
@@ -317,7 +356,8 @@ internal partial class Module1
 				}
 			}
 		}
-		controls.xPrgPos = xBase;
+		controls.xPrgPos = xPrgPos;
+		return top;
 	}
 
 	/// <summary>One cell side as the drawing table takes it (wt): nothing for a missing or nil border.</summary>
@@ -923,6 +963,8 @@ internal partial class Module1
 					CopyLines(saved, docxInfo.docxPrgLinePr);
 					double yPos = docxInfo.controls.yPos;
 					double xPrgPos = docxInfo.controls.xPrgPos;
+					bool breakLines = docxInfo.breakLines;
+					docxInfo.breakLines = false;
 					docxInfo.controls.xPrgPos = style.left + style.marginLeft;
 					docxInfo.controls.yPos = yPos + style.top + style.marginTop;
 					docxPrgShapes.drawShapes = true;
@@ -930,6 +972,7 @@ internal partial class Module1
 					qi(docxInfo, content.GetFirstChild<OpenXmlElement>(), docxPrgShapes, style.width, style, style.nextTextbox, null, 0);
 					docxInfo.controls.yPos = yPos;
 					docxInfo.controls.xPrgPos = xPrgPos;
+					docxInfo.breakLines = breakLines;
 					CopyLines(docxInfo.docxPrgLinePr, saved);
 				}
 			}
@@ -1067,6 +1110,7 @@ internal partial class Module1
 		docxInfo.secFirstPageNum = 2;
 		docxInfo.parentElementsCount = 0;
 		docxInfo.pageSections.Clear();
+		docxInfo.docxPageElements = new DocxPageElements[] { new DocxPageElements() };
 		docxInfo.controls.xPrgPos = 0.0;
 		NewPage(docxInfo);
 		double maxWidth;

@@ -665,9 +665,10 @@ internal partial class Module1
 			{
 				AddPiece(docxInfo, DocxPieceKind.Tab, null, docxRunPr);
 			}
-			else if (element is Break || element is CarriageReturn)
+			else if (IsBreak(element) || element is CarriageReturn)
 			{
-				AddPiece(docxInfo, DocxPieceKind.Break, null, docxRunPr);
+				// A page break is kept as the piece's text: in the body the line after it starts a page (yp).
+				AddPiece(docxInfo, DocxPieceKind.Break, IsBreak(element) && ((Break)element).Type != null && ((Break)element).Type.Value == BreakValues.Page ? "page" : null, docxRunPr);
 			}
 			else if (element is NoBreakHyphen)
 			{
@@ -816,7 +817,8 @@ internal partial class Module1
 
 	/// <summary>
 	/// Drawing pass: follows the lines the measuring pass made (a line ends where the next one's
-	/// first character is) and draws each word at its place, after the line's justification.
+	/// first character is) and draws each word at its place, after the line's justification. In the
+	/// body a line that does not fit on the page, or follows a page break, starts the next page.
 	/// </summary>
 	internal unsafe static void yp(DocxInfo docxInfo, DocxPrgShapes docxPrgShapes)
 	{
@@ -838,6 +840,10 @@ internal partial class Module1
 				while (lines.curr.next != null && lines.nextIndex >= lines.curr.next.firstCharIndex)
 				{
 					lines.curr = lines.curr.next;
+					if (docxInfo.breakLines && controls.yPos + LineTop(lines, lines.curr) + lines.curr.lineHeight > controls.pageLogicalHeight)
+					{
+						NewPageAtLine(docxInfo, lines.curr);
+					}
 					controls.isFirstLine = false;
 					controls.xPos = 0.0;
 				}
@@ -861,11 +867,22 @@ internal partial class Module1
 						DrawPicture(docxInfo, piece.drawing, x, top + Math.Max(0.0, line.ascent - piece.height), piece.width, piece.height);
 					}
 				}
-				controls.xPos += width;
+				AdvanceXPosition(docxInfo, width);
 				lines.nextIndex += word.Length;
+				if (docxInfo.breakLines && piece.kind == DocxPieceKind.Break && piece.text != null && line.next != null)
+				{
+					NewPageAtLine(docxInfo, line.next);
+				}
 			}
 		}
 		docxInfo.pieces.Clear();
+	}
+
+	/// <summary>Starts the next page with line of the paragraph being drawn at the top of its body.</summary>
+	internal static void NewPageAtLine(DocxInfo docxInfo, DocxPrgLinePr line)
+	{
+		NewPage(docxInfo);
+		docxInfo.controls.yPos = -LineTop(docxInfo.docxPrgLinePr, line);
 	}
 
 	internal static string[] PieceWords(DocxPiece piece)

@@ -668,7 +668,7 @@ internal partial class Module1
 			else if (IsBreak(element) || element is CarriageReturn)
 			{
 				// A page break is kept as the piece's text: in the body the line after it starts a page (yp).
-				AddPiece(docxInfo, DocxPieceKind.Break, IsBreak(element) && ((Break)element).Type != null && ((Break)element).Type.Value == BreakValues.Page ? "page" : null, docxRunPr);
+				AddPiece(docxInfo, DocxPieceKind.Break, (element as Break)?.Type?.Value == BreakValues.Page ? "page" : null, docxRunPr);
 			}
 			else if (element is NoBreakHyphen)
 			{

@@ -1735,7 +1735,10 @@ internal partial class Module1
 		}
 		if (CellObject.uCol == myMergedCell.MergeCellsRef.ColLast)
 		{
-			myMergedCell.nRightStyleIndex = (int)((CellType)(Cell)CellObject.Element).StyleIndex.Value;
+			if (((CellType)(Cell)CellObject.Element).StyleIndex != null)
+			{
+				myMergedCell.nRightStyleIndex = (int)((CellType)(Cell)CellObject.Element).StyleIndex.Value;
+			}
 		}
 		if (myMergedCell.bAllEmpty == 1)
 		{
@@ -1976,7 +1979,7 @@ internal partial class Module1
 						}
 					}
 				}
-				result = Convert.ToDouble(strFormula.Substring(num3 + 1, num - num3 - 1)) + result;
+				result = ((num > num3 + 1) ? Convert.ToDouble(strFormula.Substring(num3 + 1, num - num3 - 1)) : 0.0) + result;
 			}
 			num3 = strFormula.IndexOf("-");
 			num = num3 + 1;
@@ -1993,7 +1996,7 @@ internal partial class Module1
 						}
 					}
 				}
-				result -= Convert.ToDouble(strFormula.Substring(num3 + 1, num - num3 - 1));
+				result -= ((num > num3 + 1) ? Convert.ToDouble(strFormula.Substring(num3 + 1, num - num3 - 1)) : 0.0);
 			}
 		}
 		return result;
@@ -2139,7 +2142,7 @@ internal partial class Module1
 
 	internal static void ConvertToMyLogFont(Xlsx Xlsx, Font TempFont, MyLogFont pMyLogFont)
 	{
-		pMyLogFont.lfHeight = -(int)((double)TempFont.FontSize.Val * Xlsx.Options.uYResolution / 1440.0 + 0.5);
+		pMyLogFont.lfHeight = -(int)((double)TempFont.FontSize.Val * Xlsx.Options.uYResolution / 72.0 + 0.5);
 		pMyLogFont.lfWidth = 0;
 		pMyLogFont.lfWeight = ((TempFont.Bold != null && (TempFont.Bold.Val == null || TempFont.Bold.Val.Value)) ? 700 : 400);
 		Int32Value val;

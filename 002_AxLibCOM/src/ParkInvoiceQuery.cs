@@ -35,7 +35,7 @@ namespace AxLibCOM
         {
             // Dates arrive as strings in MMddyyyy form, for example "03152024" for 15 March 2024.
             DateTime value;
-            bool success = DateTime.TryParseExact(docDate, "MMddyyyy", CultureInfo.CurrentCulture,
+            bool success = DateTime.TryParseExact(docDate, "MMddyyyy", CultureInfo.InvariantCulture,
                 DateTimeStyles.None, out value);
 
             // A string that does not match exactly, such as "3152024" or "2024-03-15", is ignored
@@ -55,7 +55,7 @@ namespace AxLibCOM
             DateTime value;
             // Same exact MMddyyyy parse as the document date; a failed parse leaves the posting
             // date unchanged.
-            bool success = DateTime.TryParseExact(postingDate, "MMddyyyy", CultureInfo.CurrentCulture,
+            bool success = DateTime.TryParseExact(postingDate, "MMddyyyy", CultureInfo.InvariantCulture,
                 DateTimeStyles.None, out value);
 
             if (success)

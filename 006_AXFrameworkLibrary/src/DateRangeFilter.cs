@@ -5,7 +5,8 @@ namespace AXFrameworkLibrary
     public class DateRangeFilter
     {
         /// <summary>
-        /// An unset date stays at DateTime.MinValue, which the query still sends as a real bound.
+        /// An unset date stays at DateTime.MinValue. The query skips the range when both dates are unset,
+        /// and sends a single unset date as a real bound.
         /// </summary>
         private DateTime fromDate;
         private DateTime toDate;

@@ -122,9 +122,10 @@ namespace AXFrameworkLibrary
 
             if (_dateRangeFilter != null)
             {
-                // The filter is skipped only when both dates equal MaxValue; unset dates are
-                // MinValue, so they still build a range from year 1.
-                if (_dateRangeFilter.GetFromDate() != DateTime.MaxValue || _dateRangeFilter.GetToDate() != DateTime.MaxValue)
+                // The filter is skipped when both dates equal MaxValue, or both equal MinValue,
+                // the value of unset dates.
+                if ((_dateRangeFilter.GetFromDate() != DateTime.MaxValue || _dateRangeFilter.GetToDate() != DateTime.MaxValue)
+                    && (_dateRangeFilter.GetFromDate() != DateTime.MinValue || _dateRangeFilter.GetToDate() != DateTime.MinValue))
                 {
                     // The fixed pattern in the invariant culture keeps the range string independent of
                     // culture, e.g. "3/5/2020 14:00:00..3/6/2020 00:00:00".

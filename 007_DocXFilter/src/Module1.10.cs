@@ -151,7 +151,7 @@ internal partial class Module1
                     // are never read.
                     int hexvalue = Convert.ToInt32(((string)withBlock1.Val.Value.ToString()), 16);
 
-                    // Each test checks a single bit. These flags are only ever set to true here,
+                    // Each test checks a single bit. The four flags below are only ever set to true here,
                     // never cleared, so earlier values in docxTblLook survive.
                     if ((hexvalue | 32) == hexvalue)
                     {
@@ -173,17 +173,10 @@ internal partial class Module1
                         docxTblLook.lastColumn = true;
                     }
 
-                    // The 0x200 and 0x400 bits switch banding on, so they clear noVBand and
-                    // noHBand rather than set them. A missing bit leaves the old value alone.
-                    if ((hexvalue | 512) == hexvalue)
-                    {
-                        docxTblLook.noVBand = false;
-                    }
-
-                    if ((hexvalue | 1024) == hexvalue)
-                    {
-                        docxTblLook.noHBand = false;
-                    }
+                    // The 0x200 bit is noHBand and the 0x400 bit noVBand, and a missing bit switches
+                    // that banding on: "04A0" bands rows and not columns.
+                    docxTblLook.noHBand = (hexvalue | 512) == hexvalue;
+                    docxTblLook.noVBand = (hexvalue | 1024) == hexvalue;
                 }
             }
             else
@@ -290,6 +283,16 @@ internal partial class Module1
     {
         if (element != null)
         {
+            // Tracked previous row properties are applied first, so the current settings override them.
+            for (OpenXmlElement sibling = element; sibling != null; sibling = sibling.NextSibling())
+            {
+                if (sibling is TableRowPropertiesChange && ((TableRowPropertiesChange)sibling).PreviousTableRowProperties is object)
+                {
+                    OpenXmlElement child_element = ((OpenXmlElement)((TableRowPropertiesChange)sibling).PreviousTableRowProperties).GetFirstChild<OpenXmlElement>();
+                    xe(docxInfo, child_element, docxTblPr);
+                }
+            }
+
             do
             {
                 {
@@ -380,11 +383,8 @@ internal partial class Module1
                         // 最近更改的列格式属性的问题跟踪信息
                         if (withBlock4 is object && ((TableRowPropertiesChange)withBlock4).PreviousTableRowProperties is object)
                         {
-                            // The previous row properties are read into the same docxTblPr in
-                            // document order. They overwrite values taken from earlier siblings
-                            // and are overwritten by later ones.
-                            OpenXmlElement child_element = ((OpenXmlElement)((TableRowPropertiesChange)withBlock4).PreviousTableRowProperties).GetFirstChild<OpenXmlElement>();
-                            xe(docxInfo, child_element, docxTblPr);
+                            // The previous row properties were already read into docxTblPr before
+                            // this loop, so the current settings take precedence over them.
                         }
                     }
                     else if (withBlock4 is WidthAfterTableRow)
@@ -413,9 +413,9 @@ internal partial class Module1
 
     internal static uint xf(DocXFilter.DocxInfo docxInfo, string themeColor)
     {
-        // Requires the main part to have a theme part with theme elements, or this line throws.
+        // Without a theme part with theme elements, nothing is read.
         // Every path returns uint.MaxValue.
-        if (docxInfo.docPart.ThemePart.Theme.ThemeElements.ColorScheme is object)
+        if (docxInfo.docPart.ThemePart?.Theme?.ThemeElements?.ColorScheme is object)
         {
             var colorScheme = docxInfo.docPart.ThemePart.Theme.ThemeElements.ColorScheme;
             if (colorScheme is object && themeColor == ("text2") && colorScheme.Dark2Color is object)

@@ -529,6 +529,7 @@ internal partial class Module1
                         new List<DocumentFormat.OpenXml.Wordprocessing.Level>(abstractNum3.Descendants<DocumentFormat.OpenXml.Wordprocessing.Level>());
                     // With no Level elements, levels stays null, and rv then returns 0 for any num
                     // using this definition.
+                    docxInfo.docxAbstractNumList[i].abstractNumId = abstractNum3.AbstractNumberId.Value;
                     if ((levelList.Count > 0))
                     {
                         docxInfo.docxAbstractNumList[i].levels = new DocXFilter.DocxLevel[nAbstractNum];
@@ -536,7 +537,6 @@ internal partial class Module1
                         {
                             docxInfo.docxAbstractNumList[i].levels[j] = new DocXFilter.DocxLevel();
                         }
-                        docxInfo.docxAbstractNumList[i].abstractNumId = abstractNum3.AbstractNumberId.Value;
                         foreach (DocumentFormat.OpenXml.Wordprocessing.Level level in levelList)
                         {
                             int levelIndex = (int)(level.LevelIndex);
@@ -649,7 +649,7 @@ internal partial class Module1
             if ((docxInfo.docxNumList[i].numId == numId))
             {
                 DocXFilter.DocxAbstractNumbering docxAbstractNum = docxInfo.docxNumList[i].abstractNum;
-                if ((docxAbstractNum.levels != null))
+                if ((docxAbstractNum != null) && (docxAbstractNum.levels != null))
                 {
                     DocXFilter.DocxNumbering docxNum;
                     docxInfo.lastNumList = docxAbstractNum.abstractNumId;

@@ -291,6 +291,10 @@ internal partial class Module1
 						{
 							prev.next = docxTab;
 						}
+						else
+						{
+							tabs.first = docxTab;
+						}
 						if (current != null)
 						{
 							current.prev = docxTab;

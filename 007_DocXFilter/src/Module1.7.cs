@@ -192,7 +192,7 @@ internal static int tj(DocXFilter.DocxInfo docxInfo, DocumentFormat.OpenXml.Open
                 if (b.SpaceBefore is not null) {
                     var @if = b.SpaceBefore;
                     if (@if.SpacingPercent is not null) {
-                        y = @if.SpacingPercent.Val.Value / 1000000d;
+                        y = @if.SpacingPercent.Val.Value / 100000d;
                     }
                 }
             }
@@ -228,7 +228,7 @@ internal static int tj(DocXFilter.DocxInfo docxInfo, DocumentFormat.OpenXml.Open
                                 a.spacing.after = (int)(docxInfo.docxRunPr.fontSize * @as);
                             }
                             if (y != 0d) {
-                                a.spacing.after = (int)(docxInfo.docxRunPr.fontSize * y);
+                                a.spacing.before = (int)(docxInfo.docxRunPr.fontSize * y);
                             }
                             sl(docxInfo, c.GetFirstChild<DocumentFormat.OpenXml.OpenXmlElement>(), docxInfo.docxRunPr, 0);
                         }

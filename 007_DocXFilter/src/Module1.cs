@@ -350,7 +350,7 @@ internal partial class Module1
 		}
 		if (str.Equals("dotted"))
 		{
-			return BorderValues.Dashed;
+			return BorderValues.Dotted;
 		}
 		if (str.Equals("dashDotStroked"))
 		{
@@ -881,6 +881,10 @@ internal partial class Module1
 						return 0;
 					}
 					result = IsPageBreakOnly(((OpenXmlElement)(Run)child).GetFirstChild<OpenXmlElement>());
+					if (result == 0)
+					{
+						return 0;
+					}
 				}
 				child = child.NextSibling();
 			}

@@ -859,6 +859,8 @@ rotateFlipType)
   MemoryStream memoryStream = new MemoryStream();
   string fileName = new string(pszFileName);
   FileStream fileStream = new FileStream(fileName, FileMode.Open, FileAccess.ReadWrite);
+  try
+  {
   BinaryReader reader = new BinaryReader(fileStream);
   reader.BaseStream.Position = 0L;
   // The whole file is read into memory, so Package.Open works on the copy and the file on disk is
@@ -928,6 +930,11 @@ PptxOfficeResource.PrinterRelationshipType).GetEnumerator();
    }
   }
   return nRet;
+  }
+  finally
+  {
+   fileStream.Close();
+  }
  }
 
  /// <summary>

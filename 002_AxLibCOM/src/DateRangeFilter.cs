@@ -27,7 +27,7 @@ namespace AxLibCOM
         void SetFromDate(String fromDate)
         {
             DateTime value;
-            bool success = DateTime.TryParseExact(fromDate, formatDate, CultureInfo.CurrentCulture, 
+            bool success = DateTime.TryParseExact(fromDate, formatDate, CultureInfo.InvariantCulture, 
                 DateTimeStyles.None, out value);
 
             // A string that fails to parse is ignored silently and the earlier from date stays; no
@@ -41,7 +41,7 @@ namespace AxLibCOM
         void SetToDate(String toDate)
         {
             DateTime value;
-            bool success = DateTime.TryParseExact(toDate, formatDate, CultureInfo.CurrentCulture,
+            bool success = DateTime.TryParseExact(toDate, formatDate, CultureInfo.InvariantCulture,
                 DateTimeStyles.None, out value);
 
             // As with the from date, a bad string leaves the to date unchanged; nothing checks it

@@ -243,4 +243,14 @@ public unsafe class DocxFilterTests
 		string[] page = DrawPages(Document(new Paragraph(new Run(new Text("Before ") { Space = SpaceProcessingModeValues.Preserve }), smartTag, new Run(new Text("after")))))[0];
 		Assert.Equal(new[] { "Before ", "Tagged ", "after" }, Texts(page).Select(t => t.text));
 	}
+
+	[Fact]
+	public void TextBeforeAPageBreakRun_AndThemeShadingWithoutATheme_AreDrawn()
+	{
+		Table shaded = new Table(new TableGrid(new GridColumn { Width = "2000" }),
+			new TableRow(new TableCell(new TableCellProperties(new Shading { Val = ShadingPatternValues.Clear, ThemeFill = ThemeColorValues.Text2 }), Para("Shaded"))));
+		string[][] pages = DrawPages(Document(new Paragraph(new Run(new Text("Ends")), new Run(new Break { Type = BreakValues.Page })), shaded));
+		Assert.Equal(new[] { "Ends" }, Texts(pages[0]).Select(t => t.text));
+		Assert.Equal(new[] { "Shaded" }, Texts(pages[1]).Select(t => t.text));
+	}
 }

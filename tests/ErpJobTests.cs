@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using AxLibCOM;
 using Xunit;
 
@@ -101,6 +103,34 @@ public class ErpJobTests : IClassFixture<ErpServerFixture>
 		Assert.Equal("PO-0001 V1001 Acme Supplies PurchaseOrder", order.GetNumber() + " " + order.GetVendorCode() + " " + order.GetVendorName() + " " + order.GetPurchaseType());
 		Assert.Equal(new[] { "BOLT-10 100 25 LOT-0001", "NUT-10 100 10 LOT-0002" },
 			order.GetPOLineItemList().Select(l => l.GetPOItemID() + " " + l.GetQuantity() + " " + l.GetAmount() + " " + l.GetInventTransID()));
+	}
+
+	[Fact]
+	public void PurchaseOrders_DatesReadInTheGregorianCalendar_AndAnEmptyRangeLimitsNothing()
+	{
+		CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+		Thread.CurrentThread.CurrentCulture = new CultureInfo("th-TH");
+		try
+		{
+			foreach (string[] range in new[] { new[] { "03012024", "04302024" }, new[] { "", "" } })
+			{
+				IPurchaseOrderQuery query = session.CreatePurchaseOrderQuery();
+				PurchaseOrderFilter filter = new PurchaseOrderFilter();
+				filter.SetCompanyCode("usmf");
+				filter.SetVendorFilter(Name("Acme", MatchCriterion.MatchStartWith));
+				DateRangeFilter dates = new DateRangeFilter();
+				dates.SetFromDate(range[0]);
+				dates.SetToDate(range[1]);
+				filter.SetDateRangeFilter(dates);
+				filter.SetPurchaseTypeFilter(PurchaseTypeFilter.PurchaseOrder);
+				query.SetPOFilter(filter);
+				Assert.Equal("PO-0001", Assert.Single(Run<IPurchaseOrderResponse>(session, query).GetPurchaseOrderList()).GetNumber());
+			}
+		}
+		finally
+		{
+			Thread.CurrentThread.CurrentCulture = culture;
+		}
 	}
 
 	[Fact]

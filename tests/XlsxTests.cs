@@ -24,8 +24,8 @@ public unsafe class XlsxTests
 
 	const string Ns = "xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"";
 
-	// A one-sheet workbook: the sheet's rows and drawing anchors, in one Calibri 11 style.
-	static string Book(string rows, string anchors = null)
+	// A one-sheet workbook: the sheet's rows, merged ranges and drawing anchors, in one Calibri 11 style.
+	static string Book(string rows, string anchors = null, string merges = "")
 	{
 		string path = Path.Combine(Path.GetTempPath(), "xlsx-tests-" + Guid.NewGuid().ToString("N") + ".xlsx");
 		using (SpreadsheetDocument doc = SpreadsheetDocument.Create(path, DocumentFormat.OpenXml.SpreadsheetDocumentType.Workbook))
@@ -36,7 +36,7 @@ public unsafe class XlsxTests
 			book.AddNewPart<WorkbookStylesPart>("rId2").Stylesheet = new Stylesheet("<styleSheet " + Ns + "><fonts count=\"1\"><font><sz val=\"11\"/><name val=\"Calibri\"/></font></fonts>" +
 				"<fills count=\"1\"><fill><patternFill patternType=\"none\"/></fill></fills><borders count=\"1\"><border/></borders>" +
 				"<cellXfs count=\"1\"><xf numFmtId=\"0\" fontId=\"0\" fillId=\"0\" borderId=\"0\"/></cellXfs></styleSheet>");
-			sheet.Worksheet = new Worksheet("<worksheet " + Ns + " xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\"><sheetData>" + rows + "</sheetData>" +
+			sheet.Worksheet = new Worksheet("<worksheet " + Ns + " xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\"><sheetData>" + rows + "</sheetData>" + merges +
 				(anchors != null ? "<drawing r:id=\"rId1\"/>" : "") + "</worksheet>");
 			if (anchors != null)
 				sheet.AddNewPart<DrawingsPart>("rId1").WorksheetDrawing = new DocumentFormat.OpenXml.Drawing.Spreadsheet.WorksheetDrawing("<xdr:wsDr xmlns:xdr=\"http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing\" " +
@@ -212,5 +212,16 @@ public unsafe class XlsxTests
 		// 120 characters of the stand-in's 7.5 px (half the 15 px font height) from A1: 900 px, past the 816 px of 8.5 inches.
 		string file = Book("<row r=\"1\"><c r=\"A1\" t=\"str\"><v>" + new string('x', 120) + "</v></c></row>");
 		Assert.Contains("GetFileInfo 900x1056 pages 1", Draw(file, Options(1)));
+	}
+
+	[Fact]
+	public void MergedRangeEndingInAnUnstyledCell_IsDrawn_AndTodayPlusOrMinusACellAddsNothing()
+	{
+		string file = Book("<row r=\"1\"><c r=\"A1\" t=\"str\"><v>Merged</v></c><c r=\"B1\" t=\"str\"><v>Covered</v></c></row>",
+			merges: "<mergeCells count=\"1\"><mergeCell ref=\"A1:B1\"/></mergeCells>");
+		string trace = Draw(file, Options(1));
+		Assert.Contains("AddDrawText \"Merged\" 0.0,0.0 128.0x20.0", trace);
+		Assert.DoesNotContain("Covered", trace);
+		Assert.Equal(Math.Floor(DateTime.Now.ToOADate()), Math.Floor(M.GetCellFormulaValue("TODAY()+A3-B3")));
 	}
 }

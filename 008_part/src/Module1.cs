@@ -1854,15 +1854,15 @@ uint* rgb, byte* AlphaVal)
    return 1;
   }
   uint color = *rgb;
-  byte red = (byte) color;
-  byte blue = *(byte*) ((nint) rgb + 2);
+  byte blue = (byte) color;
+  byte red = *(byte*) ((nint) rgb + 2);
   byte green = (byte) ((ushort) color >> 8);
   Alpha alpha = element.GetFirstChild<Alpha>();
   if (alpha != null)
   {
    *AlphaVal = (byte) ((int) (uint) (alpha.Val.Value / 100000.0 * 255.0) & 255);
   }
-  *(int*) rgb = (red << 8 | green) << 8 | blue;
+  *(int*) rgb = (blue << 8 | green) << 8 | red;
   return 1;
  }
 

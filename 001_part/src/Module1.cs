@@ -1961,42 +1961,40 @@ internal partial class Module1
 		double result = 0.0;
 		if (strFormula.Contains("TODAY()"))
 		{
-			int num = 1;
-			DateTime dateTime = DateTime.Now;
-			result = dateTime.ToOADate();
-			int num3 = strFormula.IndexOf("+");
-			num = num3 + 1;
-			if (num3 != -1 && num3 < strFormula.Length - 1)
+			result = DateTime.Now.ToOADate();
+			int signIndex = strFormula.IndexOf("+");
+			int digitsEnd = signIndex + 1;
+			if (signIndex != -1 && signIndex < strFormula.Length - 1)
 			{
-				if (num < strFormula.Length)
+				if (digitsEnd < strFormula.Length)
 				{
-					while (char.IsDigit(strFormula[num]))
+					while (char.IsDigit(strFormula[digitsEnd]))
 					{
-						num++;
-						if (num >= strFormula.Length)
+						digitsEnd++;
+						if (digitsEnd >= strFormula.Length)
 						{
 							break;
 						}
 					}
 				}
-				result = ((num > num3 + 1) ? Convert.ToDouble(strFormula.Substring(num3 + 1, num - num3 - 1)) : 0.0) + result;
+				result = ((digitsEnd > signIndex + 1) ? Convert.ToDouble(strFormula.Substring(signIndex + 1, digitsEnd - signIndex - 1)) : 0.0) + result;
 			}
-			num3 = strFormula.IndexOf("-");
-			num = num3 + 1;
-			if (num3 != -1 && num3 < strFormula.Length - 1)
+			signIndex = strFormula.IndexOf("-");
+			digitsEnd = signIndex + 1;
+			if (signIndex != -1 && signIndex < strFormula.Length - 1)
 			{
-				if (num < strFormula.Length)
+				if (digitsEnd < strFormula.Length)
 				{
-					while (char.IsDigit(strFormula[num]))
+					while (char.IsDigit(strFormula[digitsEnd]))
 					{
-						num++;
-						if (num >= strFormula.Length)
+						digitsEnd++;
+						if (digitsEnd >= strFormula.Length)
 						{
 							break;
 						}
 					}
 				}
-				result -= ((num > num3 + 1) ? Convert.ToDouble(strFormula.Substring(num3 + 1, num - num3 - 1)) : 0.0);
+				result -= ((digitsEnd > signIndex + 1) ? Convert.ToDouble(strFormula.Substring(signIndex + 1, digitsEnd - signIndex - 1)) : 0.0);
 			}
 		}
 		return result;

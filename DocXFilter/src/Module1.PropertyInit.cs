@@ -610,7 +610,7 @@ internal partial class Module1
         OpenXmlElement child2;
         int num;
         var docPart = docxInfo.docPart;
-        firstChild = ((OpenXmlElement)docPart.Document.Body).GetFirstChild<OpenXmlElement>();
+        firstChild = docPart.Document.Body.GetFirstChild<OpenXmlElement>();
         num = 0;
         if (0 < firstElement)
         {

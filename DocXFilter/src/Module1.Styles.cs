@@ -30,7 +30,7 @@ using DocXFilter;
             }
             if ((styleDefinitionsPart != null) && ((StylesPart)styleDefinitionsPart).Styles.StylesPart != null)
             {
-                element2 = ((OpenXmlElement)((StylesPart)styleDefinitionsPart).Styles).FirstChild;
+                element2 = ((StylesPart)styleDefinitionsPart).Styles.FirstChild;
                 if (element2 != null)
                 {
                     do
@@ -156,13 +156,13 @@ using DocXFilter;
             {
                 if (((StylesPart)styleDefinitionsPart).Styles.DocDefaults.ParagraphPropertiesDefault != null)
                 {
-                    element4 = ((OpenXmlElement)((StylesPart)styleDefinitionsPart).Styles.DocDefaults.ParagraphPropertiesDefault).FirstChild;
+                    element4 = ((StylesPart)styleDefinitionsPart).Styles.DocDefaults.ParagraphPropertiesDefault.FirstChild;
                     Module1.sp(docxInfo, element4, docxPrgPr, null, 1);
                 }
 
                 if (((StylesPart)styleDefinitionsPart).Styles.DocDefaults.RunPropertiesDefault != null)
                 {
-                    element3 = ((OpenXmlElement)((StylesPart)styleDefinitionsPart).Styles.DocDefaults.RunPropertiesDefault).FirstChild;
+                    element3 = ((StylesPart)styleDefinitionsPart).Styles.DocDefaults.RunPropertiesDefault.FirstChild;
                     Module1.sl(docxInfo, element3, docxRunPrDefault, 1);
                 }
             }
@@ -270,7 +270,7 @@ using DocXFilter;
 
             if (tableStyleProperties.TableStyleConditionalFormattingTableProperties != null)
             {
-                firstChild = ((OpenXmlElement)tableStyleProperties.TableStyleConditionalFormattingTableProperties).FirstChild;
+                firstChild = tableStyleProperties.TableStyleConditionalFormattingTableProperties.FirstChild;
                 if (useLocal != 0)
                 {
                     Module1.xd(docxInfo, firstChild, docxTableStylePropertites.tblPr, 0);
@@ -283,7 +283,7 @@ using DocXFilter;
 
             if (tableStyleProperties.TableStyleConditionalFormattingTableRowProperties != null)
             {
-                firstChild5 = ((OpenXmlElement)tableStyleProperties.TableStyleConditionalFormattingTableRowProperties).FirstChild;
+                firstChild5 = tableStyleProperties.TableStyleConditionalFormattingTableRowProperties.FirstChild;
                 if (useLocal != 0)
                 {
                     Module1.xe(docxInfo, firstChild5, docxTableStylePropertites.tblPr);
@@ -296,7 +296,7 @@ using DocXFilter;
 
             if (tableStyleProperties.TableStyleConditionalFormattingTableCellProperties != null)
             {
-                firstChild4 = ((OpenXmlElement)tableStyleProperties.TableStyleConditionalFormattingTableCellProperties).FirstChild;
+                firstChild4 = tableStyleProperties.TableStyleConditionalFormattingTableCellProperties.FirstChild;
                 if (useLocal != 0)
                 {
                     Module1.xg(docxInfo, firstChild4, docxTableStylePropertites.tblPr);
@@ -309,7 +309,7 @@ using DocXFilter;
 
             if (tableStyleProperties.StyleParagraphProperties != null)
             {
-                firstChild3 = ((OpenXmlElement)tableStyleProperties.StyleParagraphProperties).FirstChild;
+                firstChild3 = tableStyleProperties.StyleParagraphProperties.FirstChild;
                 if (useLocal != 0)
                 {
                     Module1.sp(docxInfo, firstChild3, docxTableStylePropertites.pPr, null, 1);
@@ -322,7 +322,7 @@ using DocXFilter;
 
             if (tableStyleProperties.RunPropertiesBaseStyle != null)
             {
-                firstChild2 = ((OpenXmlElement)tableStyleProperties.RunPropertiesBaseStyle).FirstChild;
+                firstChild2 = tableStyleProperties.RunPropertiesBaseStyle.FirstChild;
                 if (useLocal != 0)
                 {
                     Module1.sl(docxInfo, firstChild2, docxTableStylePropertites.rPr, 1);

@@ -288,7 +288,7 @@ internal partial class Module1
             {
                 if (sibling is TableRowPropertiesChange && ((TableRowPropertiesChange)sibling).PreviousTableRowProperties is object)
                 {
-                    OpenXmlElement child_element = ((OpenXmlElement)((TableRowPropertiesChange)sibling).PreviousTableRowProperties).GetFirstChild<OpenXmlElement>();
+                    OpenXmlElement child_element = ((TableRowPropertiesChange)sibling).PreviousTableRowProperties.GetFirstChild<OpenXmlElement>();
                     xe(docxInfo, child_element, docxTblPr);
                 }
             }

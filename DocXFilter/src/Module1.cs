@@ -868,7 +868,7 @@ internal partial class Module1
 	{
 		// Paragraph properties are skipped. Any child that is not a run makes the result 0
 		// immediately.
-		OpenXmlElement child = ((OpenXmlElement)paragraph).GetFirstChild<OpenXmlElement>();
+		OpenXmlElement child = paragraph.GetFirstChild<OpenXmlElement>();
 		int result = 0;
 		if ((object)child != null)
 		{
@@ -880,7 +880,7 @@ internal partial class Module1
 					{
 						return 0;
 					}
-					result = IsPageBreakOnly(((OpenXmlElement)(Run)child).GetFirstChild<OpenXmlElement>());
+					result = IsPageBreakOnly(((Run)child).GetFirstChild<OpenXmlElement>());
 					if (result == 0)
 					{
 						return 0;
@@ -896,7 +896,7 @@ internal partial class Module1
 	internal static int IsEmptyParagraph(Paragraph paragraph)
 	{
 		// A paragraph counts as empty when it has no children or only paragraph properties.
-		OpenXmlElement child = ((OpenXmlElement)paragraph).GetFirstChild<OpenXmlElement>();
+		OpenXmlElement child = paragraph.GetFirstChild<OpenXmlElement>();
 		if ((object)child != null)
 		{
 			do

@@ -1171,7 +1171,7 @@ internal partial class Module1
 	{
 		Sheets sheets = Xlsx.XlsxDoc.WorkbookPart.Workbook.Sheets;
 		int num = 1;
-		Sheet sheet = ((OpenXmlElement)sheets).GetFirstChild<Sheet>();
+		Sheet sheet = sheets.GetFirstChild<Sheet>();
 		if (sheet != null)
 		{
 			do
@@ -1184,7 +1184,7 @@ internal partial class Module1
 				{
 					num++;
 				}
-				sheet = (Sheet)((OpenXmlElement)sheet).NextSibling();
+				sheet = (Sheet)sheet.NextSibling();
 			}
 			while (sheet != null);
 		}
@@ -1196,9 +1196,9 @@ internal partial class Module1
 		int num = 0;
 		if (Xlsx.bShowHidden == 1)
 		{
-			return ((OpenXmlElement)Xlsx.XlsxDoc.WorkbookPart.Workbook.Sheets).ChildElements.Count;
+			return Xlsx.XlsxDoc.WorkbookPart.Workbook.Sheets.ChildElements.Count;
 		}
-		Sheet sheet = ((OpenXmlElement)Xlsx.XlsxDoc.WorkbookPart.Workbook.Sheets).GetFirstChild<Sheet>();
+		Sheet sheet = Xlsx.XlsxDoc.WorkbookPart.Workbook.Sheets.GetFirstChild<Sheet>();
 		if (sheet != null)
 		{
 			do
@@ -1207,7 +1207,7 @@ internal partial class Module1
 				{
 					num++;
 				}
-				sheet = (Sheet)((OpenXmlElement)sheet).NextSibling();
+				sheet = (Sheet)sheet.NextSibling();
 			}
 			while (sheet != null);
 		}
@@ -1225,18 +1225,18 @@ internal partial class Module1
 		uint cellsRowLast = 0u;
 		ushort cellsColFirst = 0;
 		ushort cellsColLast = 0;
-		SheetData sheetData = ((OpenXmlElement)MySheet.WrkSheet).GetFirstChild<SheetData>();
+		SheetData sheetData = MySheet.WrkSheet.GetFirstChild<SheetData>();
 		if (sheetData != null)
 		{
-			Row row = ((OpenXmlElement)sheetData).GetFirstChild<Row>();
+			Row row = sheetData.GetFirstChild<Row>();
 			while (row != null)
 			{
 				if (row.Hidden != null && row.Hidden.Value && Xlsx.bShowHidden == 0)
 				{
-					row = (Row)((OpenXmlElement)row).NextSibling();
+					row = (Row)row.NextSibling();
 					continue;
 				}
-				Cell cell = ((OpenXmlElement)row).GetFirstChild<Cell>();
+				Cell cell = row.GetFirstChild<Cell>();
 				if (cellsFound == 0 && cell != null)
 				{
 					cellsColFirst = GetColIndex(cell.CellReference);
@@ -1275,9 +1275,9 @@ internal partial class Module1
 					{
 						MySheet.SortedCells.Add(myXlsxObject);
 					}
-					cell = (Cell)((OpenXmlElement)cell).NextSibling();
+					cell = (Cell)cell.NextSibling();
 				}
-				row = (Row)((OpenXmlElement)row).NextSibling();
+				row = (Row)row.NextSibling();
 			}
 			MySheet.SortedCells.Sort(CompareCells);
 			MySheet.MySheetBounds.CellsBounds.RowFirst = cellsRowFirst;
@@ -1295,7 +1295,7 @@ internal partial class Module1
 		if (MySheet.WrkSheet.WorksheetPart.DrawingsPart != null && MySheet.WrkSheet.WorksheetPart.DrawingsPart.WorksheetDrawing != null)
 		{
 			Xdr.WorksheetDrawing worksheetDrawing = MySheet.WrkSheet.WorksheetPart.DrawingsPart.WorksheetDrawing;
-			Xdr.TwoCellAnchor twoCellAnchor = ((OpenXmlElement)worksheetDrawing).GetFirstChild<Xdr.TwoCellAnchor>();
+			Xdr.TwoCellAnchor twoCellAnchor = worksheetDrawing.GetFirstChild<Xdr.TwoCellAnchor>();
 			int firstShape = 1;
 			while (twoCellAnchor != null)
 			{
@@ -1340,9 +1340,9 @@ internal partial class Module1
 						colLast = anchorColLast;
 					}
 				}
-				twoCellAnchor = ((OpenXmlElement)twoCellAnchor).NextSibling<Xdr.TwoCellAnchor>();
+				twoCellAnchor = twoCellAnchor.NextSibling<Xdr.TwoCellAnchor>();
 			}
-			Xdr.OneCellAnchor oneCellAnchor = ((OpenXmlElement)worksheetDrawing).GetFirstChild<Xdr.OneCellAnchor>();
+			Xdr.OneCellAnchor oneCellAnchor = worksheetDrawing.GetFirstChild<Xdr.OneCellAnchor>();
 			while (oneCellAnchor != null)
 			{
 				ushort anchorRowFirst2 = (ushort)(Convert.ToUInt16(oneCellAnchor.FromMarker.RowId.InnerText) + 1u);
@@ -1386,13 +1386,13 @@ internal partial class Module1
 						colLast = num13;
 					}
 				}
-				oneCellAnchor = ((OpenXmlElement)oneCellAnchor).NextSibling<Xdr.OneCellAnchor>();
+				oneCellAnchor = oneCellAnchor.NextSibling<Xdr.OneCellAnchor>();
 			}
 		}
-		TableParts tableParts = ((OpenXmlElement)MySheet.WrkSheet).GetFirstChild<TableParts>();
+		TableParts tableParts = MySheet.WrkSheet.GetFirstChild<TableParts>();
 		if (tableParts != null)
 		{
-			TablePart tablePart = ((OpenXmlElement)tableParts).GetFirstChild<TablePart>();
+			TablePart tablePart = tableParts.GetFirstChild<TablePart>();
 			while (tablePart != null)
 			{
 				Table table = ((TableDefinitionPart)((OpenXmlPartContainer)MySheet.WrkSheet.WorksheetPart).GetPartById((string)tablePart.Id)).Table;
@@ -1426,7 +1426,7 @@ internal partial class Module1
 				{
 					colLast = colLast3;
 				}
-				tablePart = (TablePart)((OpenXmlElement)tablePart).NextSibling();
+				tablePart = (TablePart)tablePart.NextSibling();
 			}
 			MySheet.SortedTables.Sort(CompareCells);
 		}
@@ -1578,7 +1578,7 @@ internal partial class Module1
 	internal static double GetRowHeight(Xlsx Xlsx, MyWorksheet MySheet, uint uRowIndex)
 	{
 		bool flag = true;
-		Row row = ((OpenXmlElement)((OpenXmlElement)MySheet.WrkSheet).GetFirstChild<SheetData>()).GetFirstChild<Row>();
+		Row row = MySheet.WrkSheet.GetFirstChild<SheetData>().GetFirstChild<Row>();
 		if (row != null)
 		{
 			do
@@ -1588,7 +1588,7 @@ internal partial class Module1
 					double num = ((row.Hidden != null && ((BooleanValue)row.Hidden).Value == flag && Xlsx.bShowHidden != 1) ? 0.0 : ((double)((row.Height != null) ? row.Height : ((DoubleValue)MySheet.dDefRowHeight))));
 					return (int)(Xlsx.Options.uYResolution * num / 72.0 + 0.5);
 				}
-				row = (Row)((OpenXmlElement)row).NextSibling();
+				row = (Row)row.NextSibling();
 			}
 			while (row != null);
 		}
@@ -1633,12 +1633,12 @@ internal partial class Module1
 
 	internal static void GetMergedCells(Xlsx Xlsx, MyWorksheet MySheet)
 	{
-		MergeCells firstChild = ((OpenXmlElement)MySheet.WrkSheet).GetFirstChild<MergeCells>();
+		MergeCells firstChild = MySheet.WrkSheet.GetFirstChild<MergeCells>();
 		if (firstChild == null)
 		{
 			return;
 		}
-		MergeCell firstChild2 = ((OpenXmlElement)firstChild).GetFirstChild<MergeCell>();
+		MergeCell firstChild2 = firstChild.GetFirstChild<MergeCell>();
 		if (firstChild2 != null)
 		{
 			do
@@ -1646,7 +1646,7 @@ internal partial class Module1
 				MyMergedCell myMergedCell = new MyMergedCell();
 				myMergedCell.MergeCellsRef = GetCellBounds(((OpenXmlSimpleType)firstChild2.Reference).InnerText);
 				MySheet.MyMergedCells.Add(myMergedCell);
-				firstChild2 = (MergeCell)((OpenXmlElement)firstChild2).NextSibling();
+				firstChild2 = (MergeCell)firstChild2.NextSibling();
 			}
 			while (firstChild2 != null);
 		}
@@ -1654,7 +1654,7 @@ internal partial class Module1
 
 	internal static byte IsEmptyCell(Cell TempCell)
 	{
-		if (((CellType)TempCell).CellValue == null || ((OpenXmlLeafTextElement)((CellType)TempCell).CellValue).InnerText == null)
+		if (TempCell.CellValue == null || TempCell.CellValue.InnerText == null)
 		{
 			return 1;
 		}
@@ -1663,7 +1663,7 @@ internal partial class Module1
 
 	internal static byte IsInvisibleCell(Xlsx Xlsx, Cell TempCell)
 	{
-		if (((CellType)TempCell).CellValue != null && ((OpenXmlLeafTextElement)((CellType)TempCell).CellValue).InnerText != null)
+		if (TempCell.CellValue != null && TempCell.CellValue.InnerText != null)
 		{
 			return 0;
 		}
@@ -1674,7 +1674,7 @@ internal partial class Module1
 		}
 		if (cellXF.BorderId != null && (cellXF.ApplyBorder == null || cellXF.ApplyBorder.Value))
 		{
-			Border border = (Border)((OpenXmlElement)Xlsx.XlsxDoc.WorkbookPart.WorkbookStylesPart.Stylesheet.Borders).ChildElements[(int)cellXF.BorderId.Value];
+			Border border = (Border)Xlsx.XlsxDoc.WorkbookPart.WorkbookStylesPart.Stylesheet.Borders.ChildElements[(int)cellXF.BorderId.Value];
 			if (border.TopBorder != null && border.TopBorder.Style != null && border.TopBorder.Style.Value != BorderStyleValues.None)
 			{
 				return 0;
@@ -1694,7 +1694,7 @@ internal partial class Module1
 		}
 		if (cellXF.FillId != null && (cellXF.ApplyFill == null || cellXF.ApplyFill.Value))
 		{
-			Fill fill = (Fill)((OpenXmlElement)Xlsx.XlsxDoc.WorkbookPart.WorkbookStylesPart.Stylesheet.Fills).ChildElements[(int)cellXF.FillId.Value];
+			Fill fill = (Fill)Xlsx.XlsxDoc.WorkbookPart.WorkbookStylesPart.Stylesheet.Fills.ChildElements[(int)cellXF.FillId.Value];
 			if (fill.GradientFill != null)
 			{
 				return 0;
@@ -1735,9 +1735,9 @@ internal partial class Module1
 		}
 		if (CellObject.uCol == myMergedCell.MergeCellsRef.ColLast)
 		{
-			if (((CellType)(Cell)CellObject.Element).StyleIndex != null)
+			if (((Cell)CellObject.Element).StyleIndex != null)
 			{
-				myMergedCell.nRightStyleIndex = (int)((CellType)(Cell)CellObject.Element).StyleIndex.Value;
+				myMergedCell.nRightStyleIndex = (int)((Cell)CellObject.Element).StyleIndex.Value;
 			}
 		}
 		if (myMergedCell.bAllEmpty == 1)
@@ -1761,7 +1761,7 @@ internal partial class Module1
 				num3++;
 			}
 			Cell cell = (Cell)CellObject.Element;
-			if (((CellType)cell).CellValue != null && ((OpenXmlLeafTextElement)((CellType)cell).CellValue).InnerText != null)
+			if (cell.CellValue != null && cell.CellValue.InnerText != null)
 			{
 				myMergedCell.bAllEmpty = 0;
 			}
@@ -1792,9 +1792,9 @@ internal partial class Module1
 	internal static CellFormat GetCellXF(Xlsx Xlsx, Cell TempCell)
 	{
 		Stylesheet stylesheet = Xlsx.XlsxDoc.WorkbookPart.WorkbookStylesPart.Stylesheet;
-		if (((CellType)(object)TempCell).StyleIndex != null)
+		if (TempCell.StyleIndex != null)
 		{
-			return (CellFormat)((OpenXmlElement)stylesheet.CellFormats).ChildElements[(int)((CellType)(object)TempCell).StyleIndex.Value];
+			return (CellFormat)stylesheet.CellFormats.ChildElements[(int)TempCell.StyleIndex.Value];
 		}
 		return Xlsx.MySheet.DefaultCellXf;
 	}
@@ -1846,7 +1846,7 @@ internal partial class Module1
 		CellFormat cellXF = GetCellXF(Xlsx, TempCell);
 		if ((cellXF.ApplyNumberFormat == null || cellXF.ApplyNumberFormat.Value) && stylesheet.NumberingFormats != null)
 		{
-			NumberingFormat numberingFormat = (NumberingFormat)((OpenXmlCompositeElement)stylesheet.NumberingFormats).FirstChild;
+			NumberingFormat numberingFormat = (NumberingFormat)stylesheet.NumberingFormats.FirstChild;
 			if (numberingFormat != null)
 			{
 				do
@@ -1855,7 +1855,7 @@ internal partial class Module1
 					{
 						return numberingFormat.FormatCode.Value;
 					}
-					numberingFormat = (NumberingFormat)((OpenXmlElement)numberingFormat).NextSibling();
+					numberingFormat = (NumberingFormat)numberingFormat.NextSibling();
 				}
 				while (numberingFormat != null);
 			}
@@ -2006,12 +2006,12 @@ internal partial class Module1
 		CellFormat cellXF = GetCellXF(Xlsx, cell);
 		if (cell.CellValue != null)
 		{
-			if (cell.DataType != null && ((CellType)cell).DataType.Value == CellValues.SharedString)
+			if (cell.DataType != null && cell.DataType.Value == CellValues.SharedString)
 			{
-				int index = Convert.ToInt32(((OpenXmlLeafTextElement)((CellType)cell).CellValue).Text);
-				return ((SharedStringItem)((OpenXmlElement)Xlsx.XlsxDoc.WorkbookPart.SharedStringTablePart.SharedStringTable).ChildElements[index]).InnerText;
+				int index = Convert.ToInt32(cell.CellValue.Text);
+				return ((SharedStringItem)Xlsx.XlsxDoc.WorkbookPart.SharedStringTablePart.SharedStringTable.ChildElements[index]).InnerText;
 			}
-			return ((OpenXmlLeafTextElement)((CellType)cell).CellValue).InnerText;
+			return cell.CellValue.InnerText;
 		}
 		return "";
 	}
@@ -2024,10 +2024,10 @@ internal partial class Module1
 		CellFormat cellXF = GetCellXF(Xlsx, (Cell)CellObject.Element);
 		if (cellXF.FontId != null)
 		{
-			Font font2 = (Font)((Font)((OpenXmlElement)stylesheet.Fonts).ChildElements[(int)cellXF.FontId.Value]).CloneNode(deep: true);
+			Font font2 = (Font)((Font)stylesheet.Fonts.ChildElements[(int)cellXF.FontId.Value]).CloneNode(deep: true);
 			if (font2.FontSize == null)
 			{
-				Font font3 = (Font)((Font)((OpenXmlElement)stylesheet.Fonts).ChildElements[0]).CloneNode(deep: true);
+				Font font3 = (Font)((Font)stylesheet.Fonts.ChildElements[0]).CloneNode(deep: true);
 				if (font3.FontSize != null)
 				{
 					font2.FontSize = (FontSize)font3.FontSize.CloneNode(deep: true);
@@ -2035,7 +2035,7 @@ internal partial class Module1
 			}
 			if (font2.FontName == null)
 			{
-				Font font4 = (Font)((Font)((OpenXmlElement)stylesheet.Fonts).ChildElements[0]).CloneNode(deep: true);
+				Font font4 = (Font)((Font)stylesheet.Fonts.ChildElements[0]).CloneNode(deep: true);
 				if (font4.FontName != null)
 				{
 					font2.FontName = (FontName)font4.FontName.CloneNode(deep: true);
@@ -2063,13 +2063,13 @@ internal partial class Module1
 						differentialFormat = GetTableDxf(Xlsx, table, TableStyleValues.HeaderRow);
 						if (differentialFormat != null)
 						{
-							font = ((OpenXmlElement)differentialFormat).GetFirstChild<Font>();
+							font = differentialFormat.GetFirstChild<Font>();
 						}
 					}
 					if (differentialFormat == null || font == null)
 					{
 						differentialFormat = GetTableDxf(Xlsx, table, TableStyleValues.WholeTable);
-						font = ((differentialFormat != null) ? ((OpenXmlElement)differentialFormat).GetFirstChild<Font>() : null);
+						font = ((differentialFormat != null) ? differentialFormat.GetFirstChild<Font>() : null);
 					}
 					if (font != null)
 					{
@@ -2098,7 +2098,7 @@ internal partial class Module1
 			}
 			return (Font)font2.CloneNode(deep: true);
 		}
-		Font font5 = (Font)((Font)((OpenXmlCompositeElement)stylesheet.Fonts).FirstChild).CloneNode(deep: true);
+		Font font5 = (Font)((Font)stylesheet.Fonts.FirstChild).CloneNode(deep: true);
 		if (MySheet.SortedTables.Count > 0 && MySheet.SortedTables.Count > 0)
 		{
 			MyXlsxObject myXlsxObject2 = null;
@@ -2121,13 +2121,13 @@ internal partial class Module1
 					differentialFormat = GetTableDxf(Xlsx, table2, TableStyleValues.HeaderRow);
 					if (differentialFormat != null)
 					{
-						font = ((OpenXmlElement)differentialFormat).GetFirstChild<Font>();
+						font = differentialFormat.GetFirstChild<Font>();
 					}
 				}
 				if (differentialFormat == null || font == null)
 				{
 					differentialFormat = GetTableDxf(Xlsx, table2, TableStyleValues.WholeTable);
-					font = ((differentialFormat != null) ? ((OpenXmlElement)differentialFormat).GetFirstChild<Font>() : null);
+					font = ((differentialFormat != null) ? differentialFormat.GetFirstChild<Font>() : null);
 				}
 				if (font != null && font.Color != null)
 				{
@@ -2226,7 +2226,7 @@ internal partial class Module1
 		if (Filling.GradientFill != null)
 		{
 			*(int*)((byte*)pMyXlsxBrush + 4) = 0;
-			*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseXlsxColor(Xlsx, ((OpenXmlElement)Filling.GradientFill).GetFirstChild<GradientStop>().Color);
+			*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseXlsxColor(Xlsx, Filling.GradientFill.GetFirstChild<GradientStop>().Color);
 		}
 		else if (Filling.PatternFill != null)
 		{
@@ -2288,7 +2288,7 @@ internal partial class Module1
 				index = 3;
 				break;
 			}
-			return ParseXlsxColor2(Xlsx, (A.Color2Type)((OpenXmlElement)value.ThemeElements.ColorScheme).ChildElements[index]);
+			return ParseXlsxColor2(Xlsx, (A.Color2Type)value.ThemeElements.ColorScheme.ChildElements[index]);
 		}
 		return Xlsx.MySheet.clBackColor;
 	}
@@ -2434,14 +2434,14 @@ internal partial class Module1
 	internal unsafe static void GetDimensionsByRowCol(Xlsx Xlsx, MyWorksheet MySheet, Xdr.TwoCellAnchor TwoCell, _XLSXRECT* prcDimensions)
 	{
 		L_MemorySet(prcDimensions, 0, 32u);
-		short num = (short)(Convert.ToInt16(((OpenXmlLeafTextElement)TwoCell.FromMarker.RowId).Text) + 1);
-		short num2 = (short)(Convert.ToInt16(((OpenXmlLeafTextElement)TwoCell.FromMarker.ColumnId).Text) + 1);
-		short num3 = (short)(Convert.ToInt16(((OpenXmlLeafTextElement)TwoCell.ToMarker.RowId).Text) + 1);
-		short num4 = (short)(Convert.ToInt16(((OpenXmlLeafTextElement)TwoCell.ToMarker.ColumnId).Text) + 1);
-		double num5 = (int)((uint)(Convert.ToInt32(((OpenXmlLeafTextElement)TwoCell.FromMarker.ColumnOffset).InnerText) * (int)Xlsx.Options.uXResolution) / 914400.0 + 0.5);
-		double num6 = (int)((uint)(Convert.ToInt32(((OpenXmlLeafTextElement)TwoCell.ToMarker.ColumnOffset).InnerText) * (int)Xlsx.Options.uXResolution) / 914400.0 + 0.5);
-		double num7 = (int)((uint)(Convert.ToInt32(((OpenXmlLeafTextElement)TwoCell.FromMarker.RowOffset).InnerText) * (int)Xlsx.Options.uYResolution) / 914400.0 + 0.5);
-		double num8 = (int)((uint)(Convert.ToInt32(((OpenXmlLeafTextElement)TwoCell.ToMarker.RowOffset).InnerText) * (int)Xlsx.Options.uYResolution) / 914400.0 + 0.5);
+		short num = (short)(Convert.ToInt16(TwoCell.FromMarker.RowId.Text) + 1);
+		short num2 = (short)(Convert.ToInt16(TwoCell.FromMarker.ColumnId.Text) + 1);
+		short num3 = (short)(Convert.ToInt16(TwoCell.ToMarker.RowId.Text) + 1);
+		short num4 = (short)(Convert.ToInt16(TwoCell.ToMarker.ColumnId.Text) + 1);
+		double num5 = (int)((uint)(Convert.ToInt32(TwoCell.FromMarker.ColumnOffset.InnerText) * (int)Xlsx.Options.uXResolution) / 914400.0 + 0.5);
+		double num6 = (int)((uint)(Convert.ToInt32(TwoCell.ToMarker.ColumnOffset.InnerText) * (int)Xlsx.Options.uXResolution) / 914400.0 + 0.5);
+		double num7 = (int)((uint)(Convert.ToInt32(TwoCell.FromMarker.RowOffset.InnerText) * (int)Xlsx.Options.uYResolution) / 914400.0 + 0.5);
+		double num8 = (int)((uint)(Convert.ToInt32(TwoCell.ToMarker.RowOffset.InnerText) * (int)Xlsx.Options.uYResolution) / 914400.0 + 0.5);
 		int num9 = (int)MySheet.MySheetBounds.TotalSheetBounds.RowFirst;
 		int num10 = num;
 		if (num9 < num10)
@@ -2495,10 +2495,10 @@ internal partial class Module1
 	internal unsafe static void GetPositionByRowCol(Xlsx Xlsx, MyWorksheet MySheet, Xdr.OneCellAnchor OneCell, _XLSXRECT* prcDimensions)
 	{
 		L_MemorySet(prcDimensions, 0, 32u);
-		short num = (short)(Convert.ToInt16(((OpenXmlLeafTextElement)OneCell.FromMarker.RowId).Text) + 1);
-		short num2 = (short)(Convert.ToInt16(((OpenXmlLeafTextElement)OneCell.FromMarker.ColumnId).Text) + 1);
-		double num3 = (int)((uint)(Convert.ToInt32(((OpenXmlLeafTextElement)OneCell.FromMarker.ColumnOffset).InnerText) * (int)Xlsx.Options.uXResolution) / 914400.0 + 0.5);
-		double num4 = (int)((uint)(Convert.ToInt32(((OpenXmlLeafTextElement)OneCell.FromMarker.RowOffset).InnerText) * (int)Xlsx.Options.uYResolution) / 914400.0 + 0.5);
+		short num = (short)(Convert.ToInt16(OneCell.FromMarker.RowId.Text) + 1);
+		short num2 = (short)(Convert.ToInt16(OneCell.FromMarker.ColumnId.Text) + 1);
+		double num3 = (int)((uint)(Convert.ToInt32(OneCell.FromMarker.ColumnOffset.InnerText) * (int)Xlsx.Options.uXResolution) / 914400.0 + 0.5);
+		double num4 = (int)((uint)(Convert.ToInt32(OneCell.FromMarker.RowOffset.InnerText) * (int)Xlsx.Options.uYResolution) / 914400.0 + 0.5);
 		int num5 = (int)MySheet.MySheetBounds.TotalSheetBounds.RowFirst;
 		int num6 = num;
 		if (num5 < num6)
@@ -2531,37 +2531,37 @@ internal partial class Module1
 		DifferentialFormat result = null;
 		if (SheetTable.TableStyleInfo != null && SheetTable.TableStyleInfo.Name != null)
 		{
-			TableStyle tableStyle = (TableStyle)((OpenXmlCompositeElement)stylesheet.TableStyles).FirstChild;
+			TableStyle tableStyle = (TableStyle)stylesheet.TableStyles.FirstChild;
 			while (tableStyle != null && ((OpenXmlSimpleType)SheetTable.TableStyleInfo.Name).InnerText != ((OpenXmlSimpleType)tableStyle.Name).InnerText)
 			{
-				tableStyle = (TableStyle)((OpenXmlElement)tableStyle).NextSibling();
+				tableStyle = (TableStyle)tableStyle.NextSibling();
 			}
 			if (tableStyle != null)
 			{
-				TableStyleElement tableStyleElement = ((OpenXmlElement)tableStyle).GetFirstChild<TableStyleElement>();
+				TableStyleElement tableStyleElement = tableStyle.GetFirstChild<TableStyleElement>();
 				while (tableStyleElement != null && tableStyleElement.Type.Value != tableStyleValue)
 				{
-					tableStyleElement = (TableStyleElement)((OpenXmlElement)tableStyleElement).NextSibling();
+					tableStyleElement = (TableStyleElement)tableStyleElement.NextSibling();
 				}
 				if (tableStyleElement != null)
 				{
-					result = (DifferentialFormat)((OpenXmlElement)stylesheet.DifferentialFormats).ChildElements[(int)UInt32Value.ToUInt32(tableStyleElement.FormatId)];
+					result = (DifferentialFormat)stylesheet.DifferentialFormats.ChildElements[(int)UInt32Value.ToUInt32(tableStyleElement.FormatId)];
 				}
 				return result;
 			}
 			for (int num = 0; num < PredefinedTableStyles.predefinedStylesheet.Length; num++)
 			{
-				TableStyle tableStyle2 = (TableStyle)((OpenXmlCompositeElement)PredefinedTableStyles.predefinedStylesheet[num].TableStyles).FirstChild;
+				TableStyle tableStyle2 = (TableStyle)PredefinedTableStyles.predefinedStylesheet[num].TableStyles.FirstChild;
 				if (tableStyle2 != null && ((OpenXmlSimpleType)SheetTable.TableStyleInfo.Name).InnerText == ((OpenXmlSimpleType)tableStyle2.Name).InnerText)
 				{
-					TableStyleElement tableStyleElement2 = ((OpenXmlElement)tableStyle2).GetFirstChild<TableStyleElement>();
+					TableStyleElement tableStyleElement2 = tableStyle2.GetFirstChild<TableStyleElement>();
 					while (tableStyleElement2 != null && tableStyleElement2.Type.Value != tableStyleValue)
 					{
-						tableStyleElement2 = (TableStyleElement)((OpenXmlElement)tableStyleElement2).NextSibling();
+						tableStyleElement2 = (TableStyleElement)tableStyleElement2.NextSibling();
 					}
 					if (tableStyleElement2 != null)
 					{
-						result = (DifferentialFormat)((OpenXmlElement)PredefinedTableStyles.predefinedStylesheet[num].DifferentialFormats).ChildElements[(int)UInt32Value.ToUInt32(tableStyleElement2.FormatId)];
+						result = (DifferentialFormat)PredefinedTableStyles.predefinedStylesheet[num].DifferentialFormats.ChildElements[(int)UInt32Value.ToUInt32(tableStyleElement2.FormatId)];
 					}
 					break;
 				}
@@ -2594,17 +2594,17 @@ internal partial class Module1
 				Xdr.OneCellAnchor oneCellAnchor = element as Xdr.OneCellAnchor;
 				if (twoCellAnchor != null)
 				{
-					value = ((OpenXmlElement)twoCellAnchor).GetFirstChild<Xdr.Shape>();
-					value2 = ((OpenXmlElement)twoCellAnchor).GetFirstChild<Xdr.Picture>();
-					value3 = ((OpenXmlElement)twoCellAnchor).GetFirstChild<Xdr.ConnectionShape>();
-					value4 = ((OpenXmlElement)twoCellAnchor).GetFirstChild<Xdr.GroupShape>();
+					value = twoCellAnchor.GetFirstChild<Xdr.Shape>();
+					value2 = twoCellAnchor.GetFirstChild<Xdr.Picture>();
+					value3 = twoCellAnchor.GetFirstChild<Xdr.ConnectionShape>();
+					value4 = twoCellAnchor.GetFirstChild<Xdr.GroupShape>();
 				}
 				else if (oneCellAnchor != null)
 				{
-					value = ((OpenXmlElement)oneCellAnchor).GetFirstChild<Xdr.Shape>();
-					value2 = ((OpenXmlElement)oneCellAnchor).GetFirstChild<Xdr.Picture>();
-					value3 = ((OpenXmlElement)oneCellAnchor).GetFirstChild<Xdr.ConnectionShape>();
-					value4 = ((OpenXmlElement)oneCellAnchor).GetFirstChild<Xdr.GroupShape>();
+					value = oneCellAnchor.GetFirstChild<Xdr.Shape>();
+					value2 = oneCellAnchor.GetFirstChild<Xdr.Picture>();
+					value3 = oneCellAnchor.GetFirstChild<Xdr.ConnectionShape>();
+					value4 = oneCellAnchor.GetFirstChild<Xdr.GroupShape>();
 				}
 				if (value != null)
 				{
@@ -2638,21 +2638,21 @@ internal partial class Module1
 
 	internal unsafe static void DrawingPatternToBrush(Xlsx Xlsx, A.PatternFill PatFill, _MYXLSXBRUSH* pMyXlsxBrush)
 	{
-		*(int*)pMyXlsxBrush = (int)ParseDrawingXlsxColor(Xlsx, ((OpenXmlElement)PatFill).GetFirstChild<A.BackgroundColor>());
+		*(int*)pMyXlsxBrush = (int)ParseDrawingXlsxColor(Xlsx, PatFill.GetFirstChild<A.BackgroundColor>());
 		switch (PatFill.Preset.Value)
 		{
 		case A.PresetPatternValues.LightHorizontal:
 		case A.PresetPatternValues.DarkHorizontal:
 		case A.PresetPatternValues.Trellis:
 			*(int*)((byte*)pMyXlsxBrush + 4) = 2;
-			*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseDrawingXlsxColor(Xlsx, ((OpenXmlElement)PatFill).GetFirstChild<A.ForegroundColor>());
+			*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseDrawingXlsxColor(Xlsx, PatFill.GetFirstChild<A.ForegroundColor>());
 			*(int*)((byte*)pMyXlsxBrush + 12) = 0;
 			break;
 		case A.PresetPatternValues.LightVertical:
 		case A.PresetPatternValues.DarkVertical:
 		case A.PresetPatternValues.DashedVertical:
 			*(int*)((byte*)pMyXlsxBrush + 4) = 2;
-			*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseDrawingXlsxColor(Xlsx, ((OpenXmlElement)PatFill).GetFirstChild<A.ForegroundColor>());
+			*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseDrawingXlsxColor(Xlsx, PatFill.GetFirstChild<A.ForegroundColor>());
 			*(int*)((byte*)pMyXlsxBrush + 12) = 1;
 			break;
 		case A.PresetPatternValues.Cross:
@@ -2660,31 +2660,31 @@ internal partial class Module1
 		case A.PresetPatternValues.LargeGrid:
 		case A.PresetPatternValues.DotGrid:
 			*(int*)((byte*)pMyXlsxBrush + 4) = 2;
-			*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseDrawingXlsxColor(Xlsx, ((OpenXmlElement)PatFill).GetFirstChild<A.ForegroundColor>());
+			*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseDrawingXlsxColor(Xlsx, PatFill.GetFirstChild<A.ForegroundColor>());
 			*(int*)((byte*)pMyXlsxBrush + 12) = 4;
 			break;
 		case A.PresetPatternValues.LightDownwardDiagonal:
 		case A.PresetPatternValues.DarkDownwardDiagonal:
 		case A.PresetPatternValues.DashedDownwardDiagonal:
 			*(int*)((byte*)pMyXlsxBrush + 4) = 2;
-			*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseDrawingXlsxColor(Xlsx, ((OpenXmlElement)PatFill).GetFirstChild<A.ForegroundColor>());
+			*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseDrawingXlsxColor(Xlsx, PatFill.GetFirstChild<A.ForegroundColor>());
 			*(int*)((byte*)pMyXlsxBrush + 12) = 3;
 			break;
 		case A.PresetPatternValues.LightUpwardDiagonal:
 		case A.PresetPatternValues.DarkUpwardDiagonal:
 		case A.PresetPatternValues.DashedUpwardDiagonal:
 			*(int*)((byte*)pMyXlsxBrush + 4) = 2;
-			*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseDrawingXlsxColor(Xlsx, ((OpenXmlElement)PatFill).GetFirstChild<A.ForegroundColor>());
+			*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseDrawingXlsxColor(Xlsx, PatFill.GetFirstChild<A.ForegroundColor>());
 			*(int*)((byte*)pMyXlsxBrush + 12) = 2;
 			break;
 		case A.PresetPatternValues.DiagonalCross:
 			*(int*)((byte*)pMyXlsxBrush + 4) = 2;
-			*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseDrawingXlsxColor(Xlsx, ((OpenXmlElement)PatFill).GetFirstChild<A.ForegroundColor>());
+			*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseDrawingXlsxColor(Xlsx, PatFill.GetFirstChild<A.ForegroundColor>());
 			*(int*)((byte*)pMyXlsxBrush + 12) = 5;
 			break;
 		default:
 			*(int*)((byte*)pMyXlsxBrush + 4) = 2;
-			*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseDrawingXlsxColor(Xlsx, ((OpenXmlElement)PatFill).GetFirstChild<A.ForegroundColor>());
+			*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseDrawingXlsxColor(Xlsx, PatFill.GetFirstChild<A.ForegroundColor>());
 			*(int*)((byte*)pMyXlsxBrush + 12) = 0;
 			break;
 		}
@@ -2712,7 +2712,7 @@ internal partial class Module1
 		else if (PatFill.PatternType.Value == PatternValues.Solid)
 		{
 			*(int*)((byte*)pMyXlsxBrush + 4) = 0;
-			*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseXlsxColor(Xlsx, ((OpenXmlElement)PatFill).GetFirstChild<ForegroundColor>());
+			*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseXlsxColor(Xlsx, PatFill.GetFirstChild<ForegroundColor>());
 		}
 		else if (PatFill.PatternType.Value == PatternValues.None)
 		{
@@ -2721,14 +2721,14 @@ internal partial class Module1
 		}
 		else
 		{
-			*(int*)pMyXlsxBrush = (int)ParseXlsxColor(Xlsx, ((OpenXmlElement)PatFill).GetFirstChild<BackgroundColor>());
+			*(int*)pMyXlsxBrush = (int)ParseXlsxColor(Xlsx, PatFill.GetFirstChild<BackgroundColor>());
 			switch (PatFill.PatternType.Value)
 			{
 			case PatternValues.MediumGray:
 			case PatternValues.DarkGrid:
 			case PatternValues.LightGrid:
 				*(int*)((byte*)pMyXlsxBrush + 4) = 2;
-				*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseXlsxColor(Xlsx, ((OpenXmlElement)PatFill).GetFirstChild<ForegroundColor>());
+				*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseXlsxColor(Xlsx, PatFill.GetFirstChild<ForegroundColor>());
 				*(int*)((byte*)pMyXlsxBrush + 12) = 4;
 				break;
 			case PatternValues.DarkGray:
@@ -2737,32 +2737,32 @@ internal partial class Module1
 			case PatternValues.LightVertical:
 			case PatternValues.Gray0625:
 				*(int*)((byte*)pMyXlsxBrush + 4) = 2;
-				*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseXlsxColor(Xlsx, ((OpenXmlElement)PatFill).GetFirstChild<ForegroundColor>());
+				*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseXlsxColor(Xlsx, PatFill.GetFirstChild<ForegroundColor>());
 				*(int*)((byte*)pMyXlsxBrush + 12) = 1;
 				break;
 			case PatternValues.DarkHorizontal:
 			case PatternValues.DarkTrellis:
 			case PatternValues.LightHorizontal:
 				*(int*)((byte*)pMyXlsxBrush + 4) = 2;
-				*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseXlsxColor(Xlsx, ((OpenXmlElement)PatFill).GetFirstChild<ForegroundColor>());
+				*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseXlsxColor(Xlsx, PatFill.GetFirstChild<ForegroundColor>());
 				*(int*)((byte*)pMyXlsxBrush + 12) = 0;
 				break;
 			case PatternValues.DarkDown:
 			case PatternValues.LightDown:
 				*(int*)((byte*)pMyXlsxBrush + 4) = 2;
-				*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseXlsxColor(Xlsx, ((OpenXmlElement)PatFill).GetFirstChild<ForegroundColor>());
+				*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseXlsxColor(Xlsx, PatFill.GetFirstChild<ForegroundColor>());
 				*(int*)((byte*)pMyXlsxBrush + 12) = 3;
 				break;
 			case PatternValues.DarkUp:
 			case PatternValues.LightUp:
 			case PatternValues.Gray125:
 				*(int*)((byte*)pMyXlsxBrush + 4) = 2;
-				*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseXlsxColor(Xlsx, ((OpenXmlElement)PatFill).GetFirstChild<ForegroundColor>());
+				*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseXlsxColor(Xlsx, PatFill.GetFirstChild<ForegroundColor>());
 				*(int*)((byte*)pMyXlsxBrush + 12) = 2;
 				break;
 			case PatternValues.LightTrellis:
 				*(int*)((byte*)pMyXlsxBrush + 4) = 2;
-				*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseXlsxColor(Xlsx, ((OpenXmlElement)PatFill).GetFirstChild<ForegroundColor>());
+				*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseXlsxColor(Xlsx, PatFill.GetFirstChild<ForegroundColor>());
 				*(int*)((byte*)pMyXlsxBrush + 12) = 5;
 				break;
 			default:
@@ -2773,13 +2773,13 @@ internal partial class Module1
 
 	internal unsafe static void ShapeFillToBrush(Xlsx Xlsx, OpenXmlCompositeElement Sp, _MYXLSXBRUSH* pMyXlsxBrush)
 	{
-		Xdr.ShapeProperties firstChild = ((OpenXmlElement)Sp).GetFirstChild<Xdr.ShapeProperties>();
-		A.SolidFill solidFill = ((OpenXmlElement)firstChild).GetFirstChild<A.SolidFill>();
-		A.GradientFill gradientFill = ((OpenXmlElement)firstChild).GetFirstChild<A.GradientFill>();
-		A.PatternFill patternFill = ((OpenXmlElement)firstChild).GetFirstChild<A.PatternFill>();
-		A.NoFill noFill = ((OpenXmlElement)firstChild).GetFirstChild<A.NoFill>();
-		Xdr.ShapeStyle firstChild2 = ((OpenXmlElement)Sp).GetFirstChild<Xdr.ShapeStyle>();
-		A.PresetGeometry presetGeometry = ((OpenXmlElement)firstChild).GetFirstChild<A.PresetGeometry>();
+		Xdr.ShapeProperties firstChild = Sp.GetFirstChild<Xdr.ShapeProperties>();
+		A.SolidFill solidFill = firstChild.GetFirstChild<A.SolidFill>();
+		A.GradientFill gradientFill = firstChild.GetFirstChild<A.GradientFill>();
+		A.PatternFill patternFill = firstChild.GetFirstChild<A.PatternFill>();
+		A.NoFill noFill = firstChild.GetFirstChild<A.NoFill>();
+		Xdr.ShapeStyle firstChild2 = Sp.GetFirstChild<Xdr.ShapeStyle>();
+		A.PresetGeometry presetGeometry = firstChild.GetFirstChild<A.PresetGeometry>();
 		if (noFill != null)
 		{
 			*(int*)((byte*)pMyXlsxBrush + 4) = 1;
@@ -2896,7 +2896,7 @@ internal partial class Module1
 
 	internal unsafe static void ParseGradientFill(Xlsx Xlsx, A.GradientFill GradFilling, _MYXLSXBRUSH* pMyXlsxBrush)
 	{
-		A.GradientStop firstChild = ((OpenXmlElement)GradFilling.GradientStopList).GetFirstChild<A.GradientStop>();
+		A.GradientStop firstChild = GradFilling.GradientStopList.GetFirstChild<A.GradientStop>();
 		if (firstChild != null)
 		{
 			*(int*)((byte*)pMyXlsxBrush + 4) = 0;
@@ -3158,9 +3158,9 @@ internal partial class Module1
 	{
 		int num2 = 1;
 		int num3 = 0;
-		A.LuminanceEffect luminanceEffect = ((OpenXmlElement)Pict.BlipFill.Blip).GetFirstChild<A.LuminanceEffect>();
-		A.Grayscale grayscale = ((OpenXmlElement)Pict.BlipFill.Blip).GetFirstChild<A.Grayscale>();
-		A.BiLevel biLevel = ((OpenXmlElement)Pict.BlipFill.Blip).GetFirstChild<A.BiLevel>();
+		A.LuminanceEffect luminanceEffect = Pict.BlipFill.Blip.GetFirstChild<A.LuminanceEffect>();
+		A.Grayscale grayscale = Pict.BlipFill.Blip.GetFirstChild<A.Grayscale>();
+		A.BiLevel biLevel = Pict.BlipFill.Blip.GetFirstChild<A.BiLevel>();
 		int num = 0;
 		int num4 = 0;
 		if (luminanceEffect != null)

@@ -13,64 +13,48 @@ internal partial class Module1
 		{
 			do
 			{
-				bool flag = !(xmlElement is DocumentFormat.OpenXml.Wordprocessing.GridSpan);
-				if (flag)
+				if (!(xmlElement is DocumentFormat.OpenXml.Wordprocessing.GridSpan))
 				{
-					bool flag2 = !(xmlElement is DocumentFormat.OpenXml.Wordprocessing.HorizontalMerge);
-					if (flag2)
+					if (!(xmlElement is DocumentFormat.OpenXml.Wordprocessing.HorizontalMerge))
 					{
-						bool flag3 = !(xmlElement is DocumentFormat.OpenXml.Wordprocessing.NoWrap);
-						if (flag3)
+						if (!(xmlElement is DocumentFormat.OpenXml.Wordprocessing.NoWrap))
 						{
-							bool flag4 = !(xmlElement is DocumentFormat.OpenXml.Wordprocessing.TableCellBorders);
-							if (flag4)
+							if (!(xmlElement is DocumentFormat.OpenXml.Wordprocessing.TableCellBorders))
 							{
-								bool flag5 = !(xmlElement is DocumentFormat.OpenXml.Wordprocessing.TableCellFitText);
-								if (flag5)
+								if (!(xmlElement is DocumentFormat.OpenXml.Wordprocessing.TableCellFitText))
 								{
-									bool flag6 = !(xmlElement is DocumentFormat.OpenXml.Wordprocessing.TableCellMargin);
-									if (flag6)
+									if (!(xmlElement is DocumentFormat.OpenXml.Wordprocessing.TableCellMargin))
 									{
-										bool flag7 = !(xmlElement is DocumentFormat.OpenXml.Wordprocessing.ConditionalFormatStyle);
-										if (flag7)
+										if (!(xmlElement is DocumentFormat.OpenXml.Wordprocessing.ConditionalFormatStyle))
 										{
-											bool flag8 = !(xmlElement is DocumentFormat.OpenXml.Wordprocessing.TableCellVerticalAlignment);
-											if (flag8)
+											if (!(xmlElement is DocumentFormat.OpenXml.Wordprocessing.TableCellVerticalAlignment))
 											{
-												bool flag9 = !(xmlElement is DocumentFormat.OpenXml.Wordprocessing.TableCellWidth);
-												if (flag9)
+												if (!(xmlElement is DocumentFormat.OpenXml.Wordprocessing.TableCellWidth))
 												{
-													bool flag10 = !(xmlElement is DocumentFormat.OpenXml.Wordprocessing.TextDirection);
-													if (flag10)
+													if (!(xmlElement is DocumentFormat.OpenXml.Wordprocessing.TextDirection))
 													{
-														bool flag11 = !(xmlElement is DocumentFormat.OpenXml.Wordprocessing.VerticalMerge);
-														if (flag11)
+														if (!(xmlElement is DocumentFormat.OpenXml.Wordprocessing.VerticalMerge))
 														{
-															bool flag12 = !(xmlElement is DocumentFormat.OpenXml.Wordprocessing.Shading);
-															if (!flag12)
+															if (xmlElement is DocumentFormat.OpenXml.Wordprocessing.Shading)
 															{
 																DocumentFormat.OpenXml.Wordprocessing.Shading shading = xmlElement as DocumentFormat.OpenXml.Wordprocessing.Shading;
-																bool flag19 = shading.Fill != null;
-																if (flag19)
+																if (shading.Fill != null)
 																{
 																	// Only lowercase "auto" is tested here for both fill
 																	// and colour. When both are auto, the pattern
 																	// decides: solid passes one fallback to lb, other
 																	// patterns except clear and nil pass another, and
 																	// clear or nil set no shading.
-																	bool flag20 = shading.Fill.Value.Equals("auto") && shading.Color != null && shading.Color.Value.Equals("auto");
-																	if (flag20)
+																	if (shading.Fill.Value.Equals("auto") && shading.Color != null && shading.Color.Value.Equals("auto"))
 																	{
-																		bool flag21 = shading.Val == DocumentFormat.OpenXml.Wordprocessing.ShadingPatternValues.Solid;
-																		if (flag21)
+																		if (shading.Val == DocumentFormat.OpenXml.Wordprocessing.ShadingPatternValues.Solid)
 																		{
 																			docxTblPr.cell.shadingBackgroundColor = Module1.ParseHexColor(shading.Fill.Value, 4278190080U);
 																			docxTblPr.cell.haveShading = true;
 																		}
 																		else
 																		{
-																			bool flag22 = shading.Val != DocumentFormat.OpenXml.Wordprocessing.ShadingPatternValues.Clear && shading.Val != DocumentFormat.OpenXml.Wordprocessing.ShadingPatternValues.Nil;
-																			if (flag22)
+																			if (shading.Val != DocumentFormat.OpenXml.Wordprocessing.ShadingPatternValues.Clear && shading.Val != DocumentFormat.OpenXml.Wordprocessing.ShadingPatternValues.Nil)
 																			{
 																				docxTblPr.cell.shadingBackgroundColor = Module1.ParseHexColor(shading.Fill.Value, 4292993505U);
 																				docxTblPr.cell.haveShading = true;
@@ -82,29 +66,25 @@ internal partial class Module1
 																		// When the fill is not auto, it sets shading with a
 																		// third fallback value. A fill of "auto" or "Auto"
 																		// paired with a non-auto colour sets nothing.
-																		bool flag23 = !shading.Fill.Value.Equals("auto") && !shading.Fill.Value.Equals("Auto");
-																		if (flag23)
+																		if (!shading.Fill.Value.Equals("auto") && !shading.Fill.Value.Equals("Auto"))
 																		{
 																			docxTblPr.cell.shadingBackgroundColor = Module1.ParseHexColor(shading.Fill.Value, 4294967295U);
 																			docxTblPr.cell.haveShading = true;
 																		}
 																	}
 																}
-																bool flag24 = shading.Color != null;
-																if (flag24)
+																if (shading.Color != null)
 																{
 																	// The pattern colour is stored only for an explicit
 																	// colour, and haveShading is not changed by it.
-																	bool flag25 = !shading.Color.Value.Equals("auto") && !shading.Color.Value.Equals("Auto");
-																	if (flag25)
+																	if (!shading.Color.Value.Equals("auto") && !shading.Color.Value.Equals("Auto"))
 																	{
 																		docxTblPr.cell.shadingPatternColor = Module1.ParseHexColor(shading.Color.Value, 4294967295U);
 																	}
 																}
 																// Only the "text2" theme fill is read, and it is
 																// stored as a text colour rather than a background.
-																bool flag26 = shading.ThemeFill != null && shading.ThemeFill.InnerText.Equals("text2");
-																if (flag26)
+																if (shading.ThemeFill != null && shading.ThemeFill.InnerText.Equals("text2"))
 																{
 																	docxTblPr.cell.shadingTextColor = Module1.xf(docxInfo, shading.ThemeFill.InnerText);
 																	docxTblPr.cell.haveShadingText = true;
@@ -118,8 +98,7 @@ internal partial class Module1
 															// absent.
 															docxTblPr.cell.bVerMerge = true;
 															DocumentFormat.OpenXml.Wordprocessing.VerticalMerge verticalMerge = xmlElement as DocumentFormat.OpenXml.Wordprocessing.VerticalMerge;
-															bool flag27 = verticalMerge.Val != null;
-															if (flag27)
+															if (verticalMerge.Val != null)
 															{
 																docxTblPr.cell.verMergedCell = verticalMerge.Val.Value;
 															}
@@ -128,8 +107,7 @@ internal partial class Module1
 													else
 													{
 														DocumentFormat.OpenXml.Wordprocessing.TextDirection textDirection = xmlElement as DocumentFormat.OpenXml.Wordprocessing.TextDirection;
-														bool flag28 = textDirection.Val != null;
-														if (flag28)
+														if (textDirection.Val != null)
 														{
 															docxTblPr.cell.textDirection = textDirection.Val.Value;
 														}
@@ -138,8 +116,7 @@ internal partial class Module1
 												else
 												{
 													DocumentFormat.OpenXml.Wordprocessing.TableCellWidth tableCellWidth = xmlElement as DocumentFormat.OpenXml.Wordprocessing.TableCellWidth;
-													bool flag29 = tableCellWidth.Type != null && tableCellWidth.Width != null;
-													if (flag29)
+													if (tableCellWidth.Type != null && tableCellWidth.Width != null)
 													{
 														docxTblPr.cell.width = Module1.TableWidthToPixels(docxInfo, tableCellWidth.Type.Value, Module1.ParseRoundedInt(tableCellWidth.Width.Value));
 													}
@@ -148,8 +125,7 @@ internal partial class Module1
 											else
 											{
 												DocumentFormat.OpenXml.Wordprocessing.TableCellVerticalAlignment tableCellVerticalAlignment = xmlElement as DocumentFormat.OpenXml.Wordprocessing.TableCellVerticalAlignment;
-												bool flag30 = tableCellVerticalAlignment.Val != null;
-												if (flag30)
+												if (tableCellVerticalAlignment.Val != null)
 												{
 													docxTblPr.cell.align = tableCellVerticalAlignment.Val.Value;
 												}
@@ -173,8 +149,7 @@ internal partial class Module1
 									DocumentFormat.OpenXml.Wordprocessing.TableCellFitText tableCellFitText = xmlElement as DocumentFormat.OpenXml.Wordprocessing.TableCellFitText;
 									// An element with no Val counts as on; only an explicit Off
 									// clears the flag. NoWrap below follows the same rule.
-									bool flag31 = tableCellFitText.Val != null && object.Equals(tableCellFitText.Val.Value, DocumentFormat.OpenXml.Wordprocessing.OnOffOnlyValues.Off);
-									if (flag31)
+									if (tableCellFitText.Val != null && object.Equals(tableCellFitText.Val.Value, DocumentFormat.OpenXml.Wordprocessing.OnOffOnlyValues.Off))
 									{
 										docxTblPr.cell.isFitText = false;
 									}
@@ -193,8 +168,7 @@ internal partial class Module1
 						else
 						{
 							DocumentFormat.OpenXml.Wordprocessing.NoWrap noWrap = xmlElement as DocumentFormat.OpenXml.Wordprocessing.NoWrap;
-							bool flag32 = noWrap.Val != null && object.Equals(noWrap.Val.Value, DocumentFormat.OpenXml.Wordprocessing.OnOffOnlyValues.Off);
-							if (flag32)
+							if (noWrap.Val != null && object.Equals(noWrap.Val.Value, DocumentFormat.OpenXml.Wordprocessing.OnOffOnlyValues.Off))
 							{
 								docxTblPr.cell.noWrap = false;
 							}
@@ -207,8 +181,7 @@ internal partial class Module1
 					else
 					{
 						DocumentFormat.OpenXml.Wordprocessing.HorizontalMerge horizontalMerge = xmlElement as DocumentFormat.OpenXml.Wordprocessing.HorizontalMerge;
-						bool flag33 = horizontalMerge.Val != null;
-						if (flag33)
+						if (horizontalMerge.Val != null)
 						{
 							docxTblPr.cell.horMergedCell = horizontalMerge.Val.Value;
 						}
@@ -217,8 +190,7 @@ internal partial class Module1
 				else
 				{
 					DocumentFormat.OpenXml.Wordprocessing.GridSpan gridSpan = xmlElement as DocumentFormat.OpenXml.Wordprocessing.GridSpan;
-					bool flag34 = gridSpan.Val != null;
-					if (flag34)
+					if (gridSpan.Val != null)
 					{
 						// The span value is cast straight to int.
 						docxTblPr.cell.gridSpan = (int)gridSpan.Val.Value;
@@ -242,15 +214,13 @@ internal partial class Module1
 		{
 			do
 			{
-				bool flag = xmlElement is DocumentFormat.OpenXml.Wordprocessing.TableCell;
-				if (flag)
+				if (xmlElement is DocumentFormat.OpenXml.Wordprocessing.TableCell)
 				{
 					num++;
 				}
 				else
 				{
-					bool flag2 = xmlElement is DocumentFormat.OpenXml.Wordprocessing.SdtCell;
-					if (flag2)
+					if (xmlElement is DocumentFormat.OpenXml.Wordprocessing.SdtCell)
 					{
 						num++;
 					}
@@ -283,14 +253,12 @@ internal partial class Module1
 			docxTblPr.tableBorder.insideVer.CopyTo(docxTableHeight.rows[row].cells[cell].borders.right);
 		}
 		DocXFilter.DocxTableStylePropertitesList docxTableStylePropertitesList = docxTblPr.tblStylePr;
-		bool flag = docxTableStylePropertitesList != null;
-		if (flag)
+		if (docxTableStylePropertitesList != null)
 		{
 			// Vertical bands need the cell's band flag, a band entry in the style, tableLook not
 			// suppressing vertical bands, and the cell's cnfStyle allowing it. Horizontal bands
 			// check row.cnfStyle instead.
-			bool flag2 = docxTableHeight.rows[row].cells[cell].cellFlags.band1Ver && docxTableStylePropertitesList.band1Vert != null && !docxTblPr.tableLook.noVBand && docxTblPr.cell.cnfStyle.band1Vert;
-			if (flag2)
+			if (docxTableHeight.rows[row].cells[cell].cellFlags.band1Ver && docxTableStylePropertitesList.band1Vert != null && !docxTblPr.tableLook.noVBand && docxTblPr.cell.cnfStyle.band1Vert)
 			{
 				// Every wd call below works on the same docxTblPr, so the order is vertical bands,
 				// horizontal bands, first and last column, first and last row, then corners.
@@ -301,8 +269,7 @@ internal partial class Module1
 			if (band2Ver)
 			{
 				docxTableStylePropertitesList = docxTblPr.tblStylePr;
-				bool flag3 = docxTableStylePropertitesList.band2Vert != null && !docxTblPr.tableLook.noVBand && docxTblPr.cell.cnfStyle.band2Vert;
-				if (flag3)
+				if (docxTableStylePropertitesList.band2Vert != null && !docxTblPr.tableLook.noVBand && docxTblPr.cell.cnfStyle.band2Vert)
 				{
 					Module1.wd(docxInfo, docxTableStylePropertitesList.band2Vert, 0, docxInfo.docxPrgPrDefault, docxInfo.docxRunPrDefault, docxTblPr);
 				}
@@ -311,8 +278,7 @@ internal partial class Module1
 			if (band1Hor)
 			{
 				docxTableStylePropertitesList = docxTblPr.tblStylePr;
-				bool flag4 = docxTableStylePropertitesList.band1Horz != null && !docxTblPr.tableLook.noHBand && docxTblPr.row.cnfStyle.band1Horz;
-				if (flag4)
+				if (docxTableStylePropertitesList.band1Horz != null && !docxTblPr.tableLook.noHBand && docxTblPr.row.cnfStyle.band1Horz)
 				{
 					Module1.wd(docxInfo, docxTableStylePropertitesList.band1Horz, 0, docxInfo.docxPrgPrDefault, docxInfo.docxRunPrDefault, docxTblPr);
 				}
@@ -321,8 +287,7 @@ internal partial class Module1
 			if (band2Hor)
 			{
 				docxTableStylePropertitesList = docxTblPr.tblStylePr;
-				bool flag5 = docxTableStylePropertitesList.band2Horz != null && !docxTblPr.tableLook.noHBand && docxTblPr.row.cnfStyle.band2Horz;
-				if (flag5)
+				if (docxTableStylePropertitesList.band2Horz != null && !docxTblPr.tableLook.noHBand && docxTblPr.row.cnfStyle.band2Horz)
 				{
 					Module1.wd(docxInfo, docxTableStylePropertitesList.band2Horz, 0, docxInfo.docxPrgPrDefault, docxInfo.docxRunPrDefault, docxTblPr);
 				}
@@ -331,8 +296,7 @@ internal partial class Module1
 			if (firstCol)
 			{
 				docxTableStylePropertitesList = docxTblPr.tblStylePr;
-				bool flag6 = docxTableStylePropertitesList.firstCol != null && docxTblPr.tableLook.firstColumn;
-				if (flag6)
+				if (docxTableStylePropertitesList.firstCol != null && docxTblPr.tableLook.firstColumn)
 				{
 					Module1.wd(docxInfo, docxTableStylePropertitesList.firstCol, 0, docxInfo.docxPrgPrDefault, docxInfo.docxRunPrDefault, docxTblPr);
 				}
@@ -341,8 +305,7 @@ internal partial class Module1
 			if (lastCol)
 			{
 				docxTableStylePropertitesList = docxTblPr.tblStylePr;
-				bool flag7 = docxTableStylePropertitesList.lastCol != null && docxTblPr.tableLook.lastColumn;
-				if (flag7)
+				if (docxTableStylePropertitesList.lastCol != null && docxTblPr.tableLook.lastColumn)
 				{
 					Module1.wd(docxInfo, docxTableStylePropertitesList.lastCol, 0, docxInfo.docxPrgPrDefault, docxInfo.docxRunPrDefault, docxTblPr);
 				}
@@ -351,8 +314,7 @@ internal partial class Module1
 			if (firstRow)
 			{
 				docxTableStylePropertitesList = docxTblPr.tblStylePr;
-				bool flag8 = docxTableStylePropertitesList.firstRow != null && docxTblPr.tableLook.firstRow;
-				if (flag8)
+				if (docxTableStylePropertitesList.firstRow != null && docxTblPr.tableLook.firstRow)
 				{
 					Module1.wd(docxInfo, docxTableStylePropertitesList.firstRow, 0, docxInfo.docxPrgPrDefault, docxInfo.docxRunPrDefault, docxTblPr);
 				}
@@ -361,8 +323,7 @@ internal partial class Module1
 			if (lastRow)
 			{
 				docxTableStylePropertitesList = docxTblPr.tblStylePr;
-				bool flag9 = docxTableStylePropertitesList.lastRow != null && docxTblPr.tableLook.lastRow;
-				if (flag9)
+				if (docxTableStylePropertitesList.lastRow != null && docxTblPr.tableLook.lastRow)
 				{
 					Module1.wd(docxInfo, docxTableStylePropertitesList.lastRow, 0, docxInfo.docxPrgPrDefault, docxInfo.docxRunPrDefault, docxTblPr);
 				}
@@ -372,8 +333,7 @@ internal partial class Module1
 			if (neCell)
 			{
 				docxTableStylePropertitesList = docxTblPr.tblStylePr;
-				bool flag10 = docxTableStylePropertitesList.neCell != null;
-				if (flag10)
+				if (docxTableStylePropertitesList.neCell != null)
 				{
 					Module1.wd(docxInfo, docxTableStylePropertitesList.neCell, 0, docxInfo.docxPrgPrDefault, docxInfo.docxRunPrDefault, docxTblPr);
 				}
@@ -382,8 +342,7 @@ internal partial class Module1
 			if (nwCell)
 			{
 				docxTableStylePropertitesList = docxTblPr.tblStylePr;
-				bool flag11 = docxTableStylePropertitesList.nwCell != null;
-				if (flag11)
+				if (docxTableStylePropertitesList.nwCell != null)
 				{
 					Module1.wd(docxInfo, docxTableStylePropertitesList.nwCell, 0, docxInfo.docxPrgPrDefault, docxInfo.docxRunPrDefault, docxTblPr);
 				}
@@ -392,8 +351,7 @@ internal partial class Module1
 			if (seCell)
 			{
 				docxTableStylePropertitesList = docxTblPr.tblStylePr;
-				bool flag12 = docxTableStylePropertitesList.seCell != null;
-				if (flag12)
+				if (docxTableStylePropertitesList.seCell != null)
 				{
 					Module1.wd(docxInfo, docxTableStylePropertitesList.seCell, 0, docxInfo.docxPrgPrDefault, docxInfo.docxRunPrDefault, docxTblPr);
 				}
@@ -402,8 +360,7 @@ internal partial class Module1
 			if (swCell)
 			{
 				docxTableStylePropertitesList = docxTblPr.tblStylePr;
-				bool flag13 = docxTableStylePropertitesList.swCell != null;
-				if (flag13)
+				if (docxTableStylePropertitesList.swCell != null)
 				{
 					Module1.wd(docxInfo, docxTableStylePropertitesList.swCell, 0, docxInfo.docxPrgPrDefault, docxInfo.docxRunPrDefault, docxTblPr);
 				}
@@ -420,8 +377,7 @@ internal partial class Module1
 	{
 		for (DocXFilter.DocxStyle docxStyle = docxInfo.docxStyles.first; docxStyle != null; docxStyle = docxStyle.next)
 		{
-			bool flag = docxStyle.styleId.Equals(styleId);
-			if (flag)
+			if (docxStyle.styleId.Equals(styleId))
 			{
 				return docxStyle;
 			}
@@ -438,20 +394,17 @@ internal partial class Module1
 	{
 		int num = childFirst;
 		int num2 = 0;
-		bool flag = childFirst >= childLast;
-		if (!flag)
+		if (childFirst < childLast)
 		{
 			while (child != null)
 			{
-				bool flag2 = child is DocumentFormat.OpenXml.Wordprocessing.TableRow;
-				if (flag2)
+				if (child is DocumentFormat.OpenXml.Wordprocessing.TableRow)
 				{
 					num2++;
 				}
 				child = child.NextSibling();
 				num++;
-				bool flag3 = num >= childLast;
-				if (flag3)
+				if (num >= childLast)
 				{
 					break;
 				}
@@ -545,14 +498,12 @@ internal partial class Module1
 		DocXFilter.DocxFlags docxFlags = docxInfo.flags;
 		bool isRender = docxFlags.isRender;
 		docxFlags.isRender = false;
-		bool flag = parent != null;
-		if (flag)
+		if (parent != null)
 		{
 			// This runs only when nothing under parent.Parent holds a tblGrid. A throwaway sizing
 			// pass then supplies the column widths, so parent.Parent must be non-null whenever
 			// parent is.
-			bool flag2 = new System.Collections.Generic.List<DocumentFormat.OpenXml.Wordprocessing.TableGrid>(parent.Parent.Descendants<DocumentFormat.OpenXml.Wordprocessing.TableGrid>()).Count == 0;
-			if (flag2)
+			if (new System.Collections.Generic.List<DocumentFormat.OpenXml.Wordprocessing.TableGrid>(parent.Parent.Descendants<DocumentFormat.OpenXml.Wordprocessing.TableGrid>()).Count == 0)
 			{
 				DocXFilter.DocxTblPr docxTblPr2 = new DocXFilter.DocxTblPr();
 				DocXFilter.DocxTableHeight docxTableHeight2 = new DocXFilter.DocxTableHeight();
@@ -568,8 +519,7 @@ internal partial class Module1
 						// gridColumn is indexed by cell position in the row, not by grid column,
 						// so a spanned cell widens the wrong column. gridColumn must hold at least
 						// as many entries as the widest row has cells.
-						bool flag3 = docxTblPr.gridColumn[j] < docxCellHeight.cellMaxContentWidth;
-						if (flag3)
+						if (docxTblPr.gridColumn[j] < docxCellHeight.cellMaxContentWidth)
 						{
 							docxTblPr.gridColumn[j] = docxCellHeight.cellMaxContentWidth;
 						}
@@ -585,8 +535,7 @@ internal partial class Module1
 		docxInfo.flags.isRender = isRender;
 		// A rowlast equal to rowsCount is also treated as "to the end". Example: rowsCount 4 with
 		// rowlast 4 becomes 3.
-		bool flag4 = rowlast == -1 || rowlast == docxTableHeight.rowsCount;
-		if (flag4)
+		if (rowlast == -1 || rowlast == docxTableHeight.rowsCount)
 		{
 			rowlast = docxTableHeight.rowsCount - 1;
 		}
@@ -612,8 +561,7 @@ internal partial class Module1
 		docxTableHeight.tableWidth = docxTblPr.tableWidth;
 		// With no declared width, the width is the sum of the cell widths of rowFirst only. It is
 		// stored on both objects so later calls see a non-zero width.
-		bool flag5 = docxTblPr.tableWidth == 0.0;
-		if (flag5)
+		if (docxTblPr.tableWidth == 0.0)
 		{
 			double num2 = 0.0;
 			DocXFilter.DocxRowHeight docxRowHeight2 = docxTableHeight.rows[rowFirst];
@@ -627,8 +575,7 @@ internal partial class Module1
 			docxTblPr.tableWidth = num2;
 		}
 		DocXFilter.DocxFlags docxFlags2 = docxInfo.flags;
-		bool flag6 = docxFlags2.isLoad || docxFlags2.getDocxObjects;
-		if (flag6)
+		if (docxFlags2.isLoad || docxFlags2.getDocxObjects)
 		{
 			Module1.CopyRunProperties(docxInfo.docxRunPr, docxInfo.docxRunPrDefault);
 			Module1.CopyParagraphProperties(docxInfo.docxPrgPr, docxInfo.docxPrgPrDefault);
@@ -715,106 +662,91 @@ internal partial class Module1
 		}
 		else
 		{
-			bool flag2 = colorValue == DocumentFormat.OpenXml.Wordprocessing.HighlightColorValues.Blue;
-			if (flag2)
+			if (colorValue == DocumentFormat.OpenXml.Wordprocessing.HighlightColorValues.Blue)
 			{
 				result = 4294901760U;
 			}
 			else
 			{
-				bool flag3 = colorValue == DocumentFormat.OpenXml.Wordprocessing.HighlightColorValues.Cyan;
-				if (flag3)
+				if (colorValue == DocumentFormat.OpenXml.Wordprocessing.HighlightColorValues.Cyan)
 				{
 					result = 4294967040U;
 				}
 				else
 				{
-					bool flag4 = colorValue == DocumentFormat.OpenXml.Wordprocessing.HighlightColorValues.Green;
-					if (flag4)
+					if (colorValue == DocumentFormat.OpenXml.Wordprocessing.HighlightColorValues.Green)
 					{
 						result = 4278255360U;
 					}
 					else
 					{
-						bool flag5 = colorValue == DocumentFormat.OpenXml.Wordprocessing.HighlightColorValues.Magenta;
-						if (flag5)
+						if (colorValue == DocumentFormat.OpenXml.Wordprocessing.HighlightColorValues.Magenta)
 						{
 							result = 4294902015U;
 						}
 						else
 						{
-							bool flag6 = colorValue == DocumentFormat.OpenXml.Wordprocessing.HighlightColorValues.Red;
-							if (flag6)
+							if (colorValue == DocumentFormat.OpenXml.Wordprocessing.HighlightColorValues.Red)
 							{
 								result = 4278190335U;
 							}
 							else
 							{
-								bool flag7 = colorValue == DocumentFormat.OpenXml.Wordprocessing.HighlightColorValues.Yellow;
-								if (flag7)
+								if (colorValue == DocumentFormat.OpenXml.Wordprocessing.HighlightColorValues.Yellow)
 								{
 									result = 4278255615U;
 								}
 								else
 								{
-									bool flag8 = colorValue == DocumentFormat.OpenXml.Wordprocessing.HighlightColorValues.White;
-									if (flag8)
+									if (colorValue == DocumentFormat.OpenXml.Wordprocessing.HighlightColorValues.White)
 									{
 										result = 4294967295U;
 									}
 									else
 									{
-										bool flag9 = colorValue == DocumentFormat.OpenXml.Wordprocessing.HighlightColorValues.DarkBlue;
-										if (flag9)
+										if (colorValue == DocumentFormat.OpenXml.Wordprocessing.HighlightColorValues.DarkBlue)
 										{
 											result = 4287299584U;
 										}
 										else
 										{
-											bool flag10 = colorValue == DocumentFormat.OpenXml.Wordprocessing.HighlightColorValues.DarkCyan;
-											if (flag10)
+											if (colorValue == DocumentFormat.OpenXml.Wordprocessing.HighlightColorValues.DarkCyan)
 											{
 												result = 4287335168U;
 											}
 											else
 											{
-												bool flag11 = colorValue == DocumentFormat.OpenXml.Wordprocessing.HighlightColorValues.DarkGreen;
-												if (flag11)
+												if (colorValue == DocumentFormat.OpenXml.Wordprocessing.HighlightColorValues.DarkGreen)
 												{
 													result = 4278215680U;
 												}
 												else
 												{
-													bool flag12 = colorValue == DocumentFormat.OpenXml.Wordprocessing.HighlightColorValues.DarkMagenta;
-													if (flag12)
+													if (colorValue == DocumentFormat.OpenXml.Wordprocessing.HighlightColorValues.DarkMagenta)
 													{
 														result = 4286578816U;
 													}
 													else
 													{
-														bool flag13 = colorValue == DocumentFormat.OpenXml.Wordprocessing.HighlightColorValues.DarkRed;
-														if (flag13)
+														if (colorValue == DocumentFormat.OpenXml.Wordprocessing.HighlightColorValues.DarkRed)
 														{
 															result = 4278190219U;
 														}
 														else
 														{
-															bool flag14 = colorValue == DocumentFormat.OpenXml.Wordprocessing.HighlightColorValues.DarkYellow;
-															if (flag14)
+															if (colorValue == DocumentFormat.OpenXml.Wordprocessing.HighlightColorValues.DarkYellow)
 															{
 																result = 4278222976U;
 															}
 															else
 															{
-																bool flag15 = colorValue == DocumentFormat.OpenXml.Wordprocessing.HighlightColorValues.DarkGray;
-																if (flag15)
+																if (colorValue == DocumentFormat.OpenXml.Wordprocessing.HighlightColorValues.DarkGray)
 																{
 																	result = 4289309097U;
 																}
 																else
 																{
-																	bool flag16 = colorValue == DocumentFormat.OpenXml.Wordprocessing.HighlightColorValues.LightGray;
-																	if (flag16)
+																	if (colorValue == DocumentFormat.OpenXml.Wordprocessing.HighlightColorValues.LightGray)
 																	{
 																		result = 4292072403U;
 																	}
@@ -854,106 +786,91 @@ internal partial class Module1
 		}
 		else
 		{
-			bool flag2 = colorValue.Equals("Silver") || colorValue.Equals("silver");
-			if (flag2)
+			if (colorValue.Equals("Silver") || colorValue.Equals("silver"))
 			{
 				result = 4290822336U;
 			}
 			else
 			{
-				bool flag3 = colorValue.Equals("Gray") || colorValue.Equals("gray");
-				if (flag3)
+				if (colorValue.Equals("Gray") || colorValue.Equals("gray"))
 				{
 					result = 4286611584U;
 				}
 				else
 				{
-					bool flag4 = colorValue.Equals("White") || colorValue.Equals("white");
-					if (flag4)
+					if (colorValue.Equals("White") || colorValue.Equals("white"))
 					{
 						result = 4294967295U;
 					}
 					else
 					{
-						bool flag5 = colorValue.Equals("Maroon") || colorValue.Equals("maroon");
-						if (flag5)
+						if (colorValue.Equals("Maroon") || colorValue.Equals("maroon"))
 						{
 							result = 4278190208U;
 						}
 						else
 						{
-							bool flag6 = colorValue.Equals("Red") || colorValue.Equals("red");
-							if (flag6)
+							if (colorValue.Equals("Red") || colorValue.Equals("red"))
 							{
 								result = 4278190335U;
 							}
 							else
 							{
-								bool flag7 = colorValue.Equals("Purple") || colorValue.Equals("purple");
-								if (flag7)
+								if (colorValue.Equals("Purple") || colorValue.Equals("purple"))
 								{
 									result = 4286578816U;
 								}
 								else
 								{
-									bool flag8 = colorValue.Equals("Fuchsia") || colorValue.Equals("fuchsia");
-									if (flag8)
+									if (colorValue.Equals("Fuchsia") || colorValue.Equals("fuchsia"))
 									{
 										result = 4294902015U;
 									}
 									else
 									{
-										bool flag9 = colorValue.Equals("Green") || colorValue.Equals("green");
-										if (flag9)
+										if (colorValue.Equals("Green") || colorValue.Equals("green"))
 										{
 											result = 4278222848U;
 										}
 										else
 										{
-											bool flag10 = colorValue.Equals("Lime") || colorValue.Equals("lime");
-											if (flag10)
+											if (colorValue.Equals("Lime") || colorValue.Equals("lime"))
 											{
 												result = 4278255360U;
 											}
 											else
 											{
-												bool flag11 = colorValue.Equals("Olive") || colorValue.Equals("olive");
-												if (flag11)
+												if (colorValue.Equals("Olive") || colorValue.Equals("olive"))
 												{
 													result = 4278222976U;
 												}
 												else
 												{
-													bool flag12 = colorValue.Equals("Yellow") || colorValue.Equals("yellow");
-													if (flag12)
+													if (colorValue.Equals("Yellow") || colorValue.Equals("yellow"))
 													{
 														result = 4278255615U;
 													}
 													else
 													{
-														bool flag13 = colorValue.Equals("Navy") || colorValue.Equals("navy");
-														if (flag13)
+														if (colorValue.Equals("Navy") || colorValue.Equals("navy"))
 														{
 															result = 4286578688U;
 														}
 														else
 														{
-															bool flag14 = colorValue.Equals("Blue") || colorValue.Equals("blue");
-															if (flag14)
+															if (colorValue.Equals("Blue") || colorValue.Equals("blue"))
 															{
 																result = 4294901760U;
 															}
 															else
 															{
-																bool flag15 = colorValue.Equals("Teal") || colorValue.Equals("teal");
-																if (flag15)
+																if (colorValue.Equals("Teal") || colorValue.Equals("teal"))
 																{
 																	result = 4286611456U;
 																}
 																else
 																{
-																	bool flag16 = colorValue.Equals("Aqua") || colorValue.Equals("aqua");
-																	if (flag16)
+																	if (colorValue.Equals("Aqua") || colorValue.Equals("aqua"))
 																	{
 																		result = 4294967040U;
 																	}
@@ -997,8 +914,7 @@ internal partial class Module1
 			// The byte distance is halved because each char is 2 bytes, then 1 is added. Example:
 			// a space at char index 4 gives 5, and with textLen 5 the result is -1.
 			int num = (int)(((long)ptr - (long)((ulong)pszText)) / 2L) + 1;
-			bool flag2 = num - textLen == 0;
-			if (flag2)
+			if (num - textLen == 0)
 			{
 				result = -1;
 			}
@@ -1030,8 +946,7 @@ internal partial class Module1
 			while ((pszText[num] & 65280) == 0)
 			{
 				num++;
-				bool flag2 = num >= 10;
-				if (flag2)
+				if (num >= 10)
 				{
 					return 1;
 				}

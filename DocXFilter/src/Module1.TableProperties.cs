@@ -27,103 +27,103 @@ internal partial class Module1
                 {
                     // Every element tested below derives from BorderType. For any other sibling
                     // this is null, but no branch matches, so it is never dereferenced.
-                    var withBlock = element as BorderType;
+                    var border = element as BorderType;
                     if (element is TopBorder)
                     {
-                        if (withBlock.Val != null)
-                            tableBorder.top.value = withBlock.Val.Value;
-                        if (withBlock.Color != null)
-                            tableBorder.top.color = ParseHexColor(withBlock.Color.Value, 4278190080U);
+                        if (border.Val != null)
+                            tableBorder.top.value = border.Val.Value;
+                        if (border.Color != null)
+                            tableBorder.top.color = ParseHexColor(border.Color.Value, 4278190080U);
                         // Size and Space are unsigned. Values above int.MaxValue wrap to negative
                         // in an unchecked cast.
-                        if (withBlock.Size != null)
-                            tableBorder.top.size = (int)withBlock.Size.Value;
-                        if (withBlock.Space != null)
-                            tableBorder.top.space = (int)withBlock.Space.Value;
+                        if (border.Size != null)
+                            tableBorder.top.size = (int)border.Size.Value;
+                        if (border.Space != null)
+                            tableBorder.top.space = (int)border.Space.Value;
                         tableBorder.top.haveBorder = true;
                     }
                     else if (element is BottomBorder)
                     {
-                        if (withBlock.Val != null)
-                            tableBorder.bottom.value = withBlock.Val.Value;
-                        if (withBlock.Color != null)
-                            tableBorder.bottom.color = ParseHexColor(withBlock.Color.Value, 4278190080U);
-                        if (withBlock.Size != null)
-                            tableBorder.bottom.size = (int)withBlock.Size.Value;
-                        if (withBlock.Space != null)
-                            tableBorder.bottom.space = (int)withBlock.Space.Value;
+                        if (border.Val != null)
+                            tableBorder.bottom.value = border.Val.Value;
+                        if (border.Color != null)
+                            tableBorder.bottom.color = ParseHexColor(border.Color.Value, 4278190080U);
+                        if (border.Size != null)
+                            tableBorder.bottom.size = (int)border.Size.Value;
+                        if (border.Space != null)
+                            tableBorder.bottom.space = (int)border.Space.Value;
                         tableBorder.bottom.haveBorder = true;
                     }
                     else if (element is LeftBorder)
                     {
-                        if (withBlock.Val != null)
-                            tableBorder.left.value = withBlock.Val.Value;
-                        if (withBlock.Color != null)
-                            tableBorder.left.color = ParseHexColor(withBlock.Color.Value, 4278190080U);
-                        if (withBlock.Size != null)
-                            tableBorder.left.size = (int)withBlock.Size.Value;
-                        if (withBlock.Space != null)
-                            tableBorder.left.space = (int)withBlock.Space.Value;
+                        if (border.Val != null)
+                            tableBorder.left.value = border.Val.Value;
+                        if (border.Color != null)
+                            tableBorder.left.color = ParseHexColor(border.Color.Value, 4278190080U);
+                        if (border.Size != null)
+                            tableBorder.left.size = (int)border.Size.Value;
+                        if (border.Space != null)
+                            tableBorder.left.space = (int)border.Space.Value;
                         tableBorder.left.haveBorder = true;
                     }
                     else if (element is StartBorder)
                     {
-                        if (withBlock.Val != null)
-                            tableBorder.left.value = withBlock.Val.Value;
-                        if (withBlock.Color != null)
-                            tableBorder.left.color = ParseHexColor(withBlock.Color.Value, 4278190080U);
-                        if (withBlock.Size != null)
-                            tableBorder.left.size = (int)withBlock.Size.Value;
-                        if (withBlock.Space != null)
-                            tableBorder.left.space = (int)withBlock.Space.Value;
+                        if (border.Val != null)
+                            tableBorder.left.value = border.Val.Value;
+                        if (border.Color != null)
+                            tableBorder.left.color = ParseHexColor(border.Color.Value, 4278190080U);
+                        if (border.Size != null)
+                            tableBorder.left.size = (int)border.Size.Value;
+                        if (border.Space != null)
+                            tableBorder.left.space = (int)border.Space.Value;
                         tableBorder.left.haveBorder = true;
                     }
                     else if (element is RightBorder)
                     {
-                        if (withBlock.Val != null)
-                            tableBorder.right.value = withBlock.Val.Value;
-                        if (withBlock.Color != null)
-                            tableBorder.right.color = ParseHexColor(withBlock.Color.Value, 4278190080U);
-                        if (withBlock.Size != null)
-                            tableBorder.right.size = (int)withBlock.Size.Value;
-                        if (withBlock.Space != null)
-                            tableBorder.right.space = (int)withBlock.Space.Value;
+                        if (border.Val != null)
+                            tableBorder.right.value = border.Val.Value;
+                        if (border.Color != null)
+                            tableBorder.right.color = ParseHexColor(border.Color.Value, 4278190080U);
+                        if (border.Size != null)
+                            tableBorder.right.size = (int)border.Size.Value;
+                        if (border.Space != null)
+                            tableBorder.right.space = (int)border.Space.Value;
                         tableBorder.right.haveBorder = true;
                     }
                     else if (element is EndBorder)
                     {
-                        if (withBlock.Val != null)
-                            tableBorder.right.value = withBlock.Val.Value;
-                        if (withBlock.Color != null)
-                            tableBorder.right.color = ParseHexColor(withBlock.Color.Value, 4278190080U);
-                        if (withBlock.Size != null)
-                            tableBorder.right.size = (int)withBlock.Size.Value;
-                        if (withBlock.Space != null)
-                            tableBorder.right.space = (int)withBlock.Space.Value;
+                        if (border.Val != null)
+                            tableBorder.right.value = border.Val.Value;
+                        if (border.Color != null)
+                            tableBorder.right.color = ParseHexColor(border.Color.Value, 4278190080U);
+                        if (border.Size != null)
+                            tableBorder.right.size = (int)border.Size.Value;
+                        if (border.Space != null)
+                            tableBorder.right.space = (int)border.Space.Value;
                         tableBorder.right.haveBorder = true;
                     }
                     else if (element is InsideHorizontalBorder)
                     {
-                        if (withBlock.Val != null)
-                            tableBorder.insideHor.value = withBlock.Val.Value;
-                        if (withBlock.Color != null)
-                            tableBorder.insideHor.color = ParseHexColor(withBlock.Color.Value, 4278190080U);
-                        if (withBlock.Size != null)
-                            tableBorder.insideHor.size = (int)withBlock.Size.Value;
-                        if (withBlock.Space != null)
-                            tableBorder.insideHor.space = (int)withBlock.Space.Value;
+                        if (border.Val != null)
+                            tableBorder.insideHor.value = border.Val.Value;
+                        if (border.Color != null)
+                            tableBorder.insideHor.color = ParseHexColor(border.Color.Value, 4278190080U);
+                        if (border.Size != null)
+                            tableBorder.insideHor.size = (int)border.Size.Value;
+                        if (border.Space != null)
+                            tableBorder.insideHor.space = (int)border.Space.Value;
                         tableBorder.insideHor.haveBorder = true;
                     }
                     else if (element is InsideVerticalBorder)
                     {
-                        if (withBlock.Val != null)
-                            tableBorder.insideVer.value = withBlock.Val.Value;
-                        if (withBlock.Color != null)
-                            tableBorder.insideVer.color = ParseHexColor(withBlock.Color.Value, 4278190080U);
-                        if (withBlock.Size != null)
-                            tableBorder.insideVer.size = (int)withBlock.Size.Value;
-                        if (withBlock.Space != null)
-                            tableBorder.insideVer.space = (int)withBlock.Space.Value;
+                        if (border.Val != null)
+                            tableBorder.insideVer.value = border.Val.Value;
+                        if (border.Color != null)
+                            tableBorder.insideVer.color = ParseHexColor(border.Color.Value, 4278190080U);
+                        if (border.Size != null)
+                            tableBorder.insideVer.size = (int)border.Size.Value;
+                        if (border.Space != null)
+                            tableBorder.insideVer.space = (int)border.Space.Value;
                         tableBorder.insideVer.haveBorder = true;
                     }
                 }
@@ -141,15 +141,15 @@ internal partial class Module1
         {
             // The element must be a non-null TableLook. Any other type throws at this cast, and
             // null throws at the Val access.
-            var withBlock1 = (TableLook)element;
-            if (withBlock1.Val != null)
+            var tableLook = (TableLook)element;
+            if (tableLook.Val != null)
             {
-                if (withBlock1.Val.Value is object)
+                if (tableLook.Val.Value is object)
                 {
                     // Val is read as hexadecimal, so "04A0" gives 0x4A0 = 1184, which has bits
                     // 0x20, 0x80 and 0x400 set. When Val is present, the separate attributes below
                     // are never read.
-                    int hexvalue = Convert.ToInt32(((string)withBlock1.Val.Value.ToString()), 16);
+                    int hexvalue = Convert.ToInt32(((string)tableLook.Val.Value.ToString()), 16);
 
                     // Each test checks a single bit. The four flags below are only ever set to true here,
                     // never cleared, so earlier values in docxTblLook survive.
@@ -181,34 +181,34 @@ internal partial class Module1
             }
             else
             {
-                if (withBlock1.FirstRow is object)
+                if (tableLook.FirstRow is object)
                 {
-                    docxTblLook.firstRow = OnOffValue.ToBoolean(withBlock1.FirstRow);
+                    docxTblLook.firstRow = OnOffValue.ToBoolean(tableLook.FirstRow);
                 }
 
-                if (withBlock1.LastRow is object)
+                if (tableLook.LastRow is object)
                 {
-                    docxTblLook.lastRow = OnOffValue.ToBoolean(withBlock1.LastRow);
+                    docxTblLook.lastRow = OnOffValue.ToBoolean(tableLook.LastRow);
                 }
 
-                if (withBlock1.FirstColumn is object)
+                if (tableLook.FirstColumn is object)
                 {
-                    docxTblLook.firstColumn = OnOffValue.ToBoolean(withBlock1.FirstColumn);
+                    docxTblLook.firstColumn = OnOffValue.ToBoolean(tableLook.FirstColumn);
                 }
 
-                if (withBlock1.LastColumn is object)
+                if (tableLook.LastColumn is object)
                 {
-                    docxTblLook.lastColumn = OnOffValue.ToBoolean(withBlock1.LastColumn);
+                    docxTblLook.lastColumn = OnOffValue.ToBoolean(tableLook.LastColumn);
                 }
 
-                if (withBlock1.NoVerticalBand is object)
+                if (tableLook.NoVerticalBand is object)
                 {
-                    docxTblLook.noVBand = OnOffValue.ToBoolean(withBlock1.NoVerticalBand);
+                    docxTblLook.noVBand = OnOffValue.ToBoolean(tableLook.NoVerticalBand);
                 }
 
-                if (withBlock1.NoHorizontalBand is object)
+                if (tableLook.NoHorizontalBand is object)
                 {
-                    docxTblLook.noHBand = OnOffValue.ToBoolean(withBlock1.NoHorizontalBand);
+                    docxTblLook.noHBand = OnOffValue.ToBoolean(tableLook.NoHorizontalBand);
                 }
             }
         }
@@ -225,19 +225,19 @@ internal partial class Module1
         bool isByDefault = true;
         bool hasTableStyle = false;
         {
-            var withBlock2 = element;
-            if (withBlock2 is object)
+            var sibling = element;
+            if (sibling is object)
             {
                 do
                 {
-                    if (withBlock2 is TableStyle)
+                    if (sibling is TableStyle)
                     {
                         hasTableStyle = true;
                         break;
                     }
-                    withBlock2 = withBlock2.NextSibling();
+                    sibling = sibling.NextSibling();
                 }
-                while (withBlock2 is object);
+                while (sibling is object);
             }
         }
 
@@ -251,10 +251,10 @@ internal partial class Module1
                 do
                 {
                     {
-                        var withBlock3 = docxStyle;
+                        var style = docxStyle;
                         // The loop does not stop at the first match, so the last default table
                         // style in list order wins.
-                        if ((withBlock3.styleType == StyleValues.Table) && (withBlock3.defaultStyle == isByDefault))
+                        if ((style.styleType == StyleValues.Table) && (style.defaultStyle == isByDefault))
                         {
                             default_style = docxStyle;
                         }
@@ -296,12 +296,12 @@ internal partial class Module1
             do
             {
                 {
-                    var withBlock4 = element;
-                    if (withBlock4 is CantSplit)
+                    var rowProperty = element;
+                    if (rowProperty is CantSplit)
                     {
                         // Only an explicit Off clears the flag. A cantSplit with no Val counts as
                         // on.
-                        if (((CantSplit)withBlock4).Val != null && object.Equals(((CantSplit)withBlock4).Val.Value, OnOffOnlyValues.Off))
+                        if (((CantSplit)rowProperty).Val != null && object.Equals(((CantSplit)rowProperty).Val.Value, OnOffOnlyValues.Off))
                         {
                             docxTblPr.row.isCantSplit = false;
                         }
@@ -310,95 +310,95 @@ internal partial class Module1
                             docxTblPr.row.isCantSplit = true;
                         }
                     }
-                    else if (withBlock4 is GridAfter)
+                    else if (rowProperty is GridAfter)
                     {
-                        if (withBlock4 is object && ((GridAfter)withBlock4).Val != null)
+                        if (rowProperty is object && ((GridAfter)rowProperty).Val != null)
                         {
-                            docxTblPr.row.gridAfter = (int)((GridAfter)withBlock4).Val.Value;
+                            docxTblPr.row.gridAfter = (int)((GridAfter)rowProperty).Val.Value;
                         }
                     }
-                    else if (withBlock4 is GridBefore)
+                    else if (rowProperty is GridBefore)
                     {
-                        if (withBlock4 is object && ((GridBefore)withBlock4).Val != null)
+                        if (rowProperty is object && ((GridBefore)rowProperty).Val != null)
                         {
-                            docxTblPr.row.gridBefore = (int)((GridBefore)withBlock4).Val.Value;
+                            docxTblPr.row.gridBefore = (int)((GridBefore)rowProperty).Val.Value;
                         }
                     }
-                    else if (withBlock4 is Hidden)
+                    else if (rowProperty is Hidden)
                     {
-                        if (withBlock4 is object && ((Hidden)withBlock4).Val != null)
+                        if (rowProperty is object && ((Hidden)rowProperty).Val != null)
                         {
-                            docxTblPr.row.isHidden = OnOffValue.ToBoolean((OnOffValue)((Hidden)withBlock4).Val.Value);
+                            docxTblPr.row.isHidden = OnOffValue.ToBoolean((OnOffValue)((Hidden)rowProperty).Val.Value);
                         }
                     }
-                    else if (withBlock4 is TableJustification)
+                    else if (rowProperty is TableJustification)
                     {
-                        if (withBlock4 is object && ((TableJustification)withBlock4).Val is object)
+                        if (rowProperty is object && ((TableJustification)rowProperty).Val is object)
                         {
-                            docxTblPr.row.align = ((TableJustification)withBlock4).Val.Value;
+                            docxTblPr.row.align = ((TableJustification)rowProperty).Val.Value;
                         }
                     }
-                    else if (withBlock4 is TableCellSpacing)
+                    else if (rowProperty is TableCellSpacing)
                     {
                         // Spacing is set only when both type and width are present. Otherwise the
                         // earlier value is kept.
-                        if (withBlock4 is object && ((TableCellSpacing)withBlock4).Type is object && ((TableCellSpacing)withBlock4).Width is object)
+                        if (rowProperty is object && ((TableCellSpacing)rowProperty).Type is object && ((TableCellSpacing)rowProperty).Width is object)
                         {
-                            docxTblPr.row.cellSpacing = TableWidthToPixels(docxInfo, ((TableCellSpacing)withBlock4).Type.Value, ParseRoundedInt(((TableCellSpacing)withBlock4).Width.Value));
+                            docxTblPr.row.cellSpacing = TableWidthToPixels(docxInfo, ((TableCellSpacing)rowProperty).Type.Value, ParseRoundedInt(((TableCellSpacing)rowProperty).Width.Value));
                         }
                     }
-                    else if (withBlock4 is ConditionalFormatStyle)
+                    else if (rowProperty is ConditionalFormatStyle)
                     {
                         // OOXML返回的行表格样式的类型，该类型和单独单元格已经定义的列格式标记共同确定了如何对这一单独行设置格式的条件。
-                        if (withBlock4 is object)
+                        if (rowProperty is object)
                         {
                             // The current element itself is handed on, not its children.
                             sj(docxInfo, element, docxTblPr.row.cnfStyle);
                         }
                     }
-                    else if (withBlock4 is TableRowHeight)
+                    else if (rowProperty is TableRowHeight)
                     {
                         // A zero or missing Val leaves the earlier height value as it was.
-                        if (withBlock4 is object && ((TableRowHeight)withBlock4).Val is object && (((TableRowHeight)withBlock4).Val) > 0)
+                        if (rowProperty is object && ((TableRowHeight)rowProperty).Val is object && (((TableRowHeight)rowProperty).Val) > 0)
                         {
-                            int rowHeight = (int)((TableRowHeight)withBlock4).Val.Value;
+                            int rowHeight = (int)((TableRowHeight)rowProperty).Val.Value;
                             // The height is in twips, 1440 per inch, scaled to pageDPI. For
                             // example, 720 twips at 96 DPI gives 96 * 0.5 = 48. The division is
                             // done in double, so nothing is truncated.
                             docxTblPr.row.height.value = docxInfo.pageDPI * (rowHeight / 1440d);
                         }
 
-                        if (withBlock4 is object && ((TableRowHeight)withBlock4).HeightType is object)
+                        if (rowProperty is object && ((TableRowHeight)rowProperty).HeightType is object)
                         {
                             // atLeast：行高属性的值表示最小的大小。exact：行高属性的值表示确切的大小。auto：行高属性的值不应考虑并且应该自动确定。
-                            docxTblPr.row.height.rule = ((TableRowHeight)withBlock4).HeightType.Value;
+                            docxTblPr.row.height.rule = ((TableRowHeight)rowProperty).HeightType.Value;
                         }
-                        else if (((TableRowHeight)withBlock4).Val is object && (((TableRowHeight)withBlock4).Val) > 0)
+                        else if (((TableRowHeight)rowProperty).Val is object && (((TableRowHeight)rowProperty).Val) > 0)
                         {
                             docxTblPr.row.height.rule = HeightRuleValues.Exact;
                         }
                     }
-                    else if (withBlock4 is TableRowPropertiesChange)
+                    else if (rowProperty is TableRowPropertiesChange)
                     {
                         // 最近更改的列格式属性的问题跟踪信息
-                        if (withBlock4 is object && ((TableRowPropertiesChange)withBlock4).PreviousTableRowProperties is object)
+                        if (rowProperty is object && ((TableRowPropertiesChange)rowProperty).PreviousTableRowProperties is object)
                         {
                             // The previous row properties were already read into docxTblPr before
                             // this loop, so the current settings take precedence over them.
                         }
                     }
-                    else if (withBlock4 is WidthAfterTableRow)
+                    else if (rowProperty is WidthAfterTableRow)
                     {
-                        if (withBlock4 is object && ((WidthAfterTableRow)withBlock4).Type is object && ((WidthAfterTableRow)withBlock4).Width is object)
+                        if (rowProperty is object && ((WidthAfterTableRow)rowProperty).Type is object && ((WidthAfterTableRow)rowProperty).Width is object)
                         {
-                            docxTblPr.row.widthAfter = TableWidthToPixels(docxInfo, ((WidthAfterTableRow)withBlock4).Type.Value, ParseRoundedInt(((WidthAfterTableRow)withBlock4).Width.Value));
+                            docxTblPr.row.widthAfter = TableWidthToPixels(docxInfo, ((WidthAfterTableRow)rowProperty).Type.Value, ParseRoundedInt(((WidthAfterTableRow)rowProperty).Width.Value));
                         }
                     }
-                    else if (withBlock4 is WidthBeforeTableRow)
+                    else if (rowProperty is WidthBeforeTableRow)
                     {
-                        if (withBlock4 is object && ((WidthBeforeTableRow)withBlock4).Type is object && ((WidthBeforeTableRow)withBlock4).Width is object)
+                        if (rowProperty is object && ((WidthBeforeTableRow)rowProperty).Type is object && ((WidthBeforeTableRow)rowProperty).Width is object)
                         {
-                            docxTblPr.row.widthBefore = TableWidthToPixels(docxInfo, ((WidthBeforeTableRow)withBlock4).Type.Value, ParseRoundedInt(((WidthBeforeTableRow)withBlock4).Width.Value));
+                            docxTblPr.row.widthBefore = TableWidthToPixels(docxInfo, ((WidthBeforeTableRow)rowProperty).Type.Value, ParseRoundedInt(((WidthBeforeTableRow)rowProperty).Width.Value));
                         }
                     }
                 }

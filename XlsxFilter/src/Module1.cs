@@ -1633,22 +1633,22 @@ internal partial class Module1
 
 	internal static void GetMergedCells(Xlsx Xlsx, MyWorksheet MySheet)
 	{
-		MergeCells firstChild = MySheet.WrkSheet.GetFirstChild<MergeCells>();
-		if (firstChild == null)
+		MergeCells mergeCells = MySheet.WrkSheet.GetFirstChild<MergeCells>();
+		if (mergeCells == null)
 		{
 			return;
 		}
-		MergeCell firstChild2 = firstChild.GetFirstChild<MergeCell>();
-		if (firstChild2 != null)
+		MergeCell mergeCell = mergeCells.GetFirstChild<MergeCell>();
+		if (mergeCell != null)
 		{
 			do
 			{
 				MyMergedCell myMergedCell = new MyMergedCell();
-				myMergedCell.MergeCellsRef = GetCellBounds(((OpenXmlSimpleType)firstChild2.Reference).InnerText);
+				myMergedCell.MergeCellsRef = GetCellBounds(((OpenXmlSimpleType)mergeCell.Reference).InnerText);
 				MySheet.MyMergedCells.Add(myMergedCell);
-				firstChild2 = (MergeCell)firstChild2.NextSibling();
+				mergeCell = (MergeCell)mergeCell.NextSibling();
 			}
-			while (firstChild2 != null);
+			while (mergeCell != null);
 		}
 	}
 
@@ -1717,14 +1717,14 @@ internal partial class Module1
 	internal static void UpdateMergeCellDimensions(Xlsx Xlsx, MyWorksheet MySheet, MyXlsxObject CellObject)
 	{
 		MyMergedCell myMergedCell = null;
-		for (int num = 0; num < MySheet.MyMergedCells.Count; num++)
+		for (int index = 0; index < MySheet.MyMergedCells.Count; index++)
 		{
-			MyCellBounds mergeCellsRef = MySheet.MyMergedCells[num].MergeCellsRef;
+			MyCellBounds mergeCellsRef = MySheet.MyMergedCells[index].MergeCellsRef;
 			uint uRow = CellObject.uRow;
 			ushort uCol = CellObject.uCol;
 			if (uRow >= mergeCellsRef.RowFirst && uRow <= mergeCellsRef.RowLast && uCol >= mergeCellsRef.ColFirst && uCol <= mergeCellsRef.ColLast)
 			{
-				myMergedCell = MySheet.MyMergedCells[num];
+				myMergedCell = MySheet.MyMergedCells[index];
 				break;
 			}
 		}
@@ -1742,23 +1742,23 @@ internal partial class Module1
 		}
 		if (myMergedCell.bAllEmpty == 1)
 		{
-			int num2 = (int)myMergedCell.MergeCellsRef.RowFirst;
-			while (num2 <= (int)myMergedCell.MergeCellsRef.RowLast)
+			int row = (int)myMergedCell.MergeCellsRef.RowFirst;
+			while (row <= (int)myMergedCell.MergeCellsRef.RowLast)
 			{
-				if ((int)CellObject.uRow != num2)
+				if ((int)CellObject.uRow != row)
 				{
-					CellObject.fHeight = (float)((double)(float)GetRowHeight(Xlsx, MySheet, (uint)num2) + (double)CellObject.fHeight);
+					CellObject.fHeight = (float)((double)(float)GetRowHeight(Xlsx, MySheet, (uint)row) + (double)CellObject.fHeight);
 				}
-				num2++;
+				row++;
 			}
-			int num3 = myMergedCell.MergeCellsRef.ColFirst;
-			while (num3 <= myMergedCell.MergeCellsRef.ColLast)
+			int col = myMergedCell.MergeCellsRef.ColFirst;
+			while (col <= myMergedCell.MergeCellsRef.ColLast)
 			{
-				if (CellObject.uCol != num3)
+				if (CellObject.uCol != col)
 				{
-					CellObject.fWidth = (float)((double)(float)GetColumnWidth(Xlsx, MySheet, (uint)num3) + (double)CellObject.fWidth);
+					CellObject.fWidth = (float)((double)(float)GetColumnWidth(Xlsx, MySheet, (uint)col) + (double)CellObject.fWidth);
 				}
-				num3++;
+				col++;
 			}
 			Cell cell = (Cell)CellObject.Element;
 			if (cell.CellValue != null && cell.CellValue.InnerText != null)

@@ -1644,7 +1644,7 @@ internal partial class Module1
 			do
 			{
 				MyMergedCell myMergedCell = new MyMergedCell();
-				myMergedCell.MergeCellsRef = GetCellBounds(((OpenXmlSimpleType)mergeCell.Reference).InnerText);
+				myMergedCell.MergeCellsRef = GetCellBounds(mergeCell.Reference.InnerText);
 				MySheet.MyMergedCells.Add(myMergedCell);
 				mergeCell = (MergeCell)mergeCell.NextSibling();
 			}
@@ -2532,7 +2532,7 @@ internal partial class Module1
 		if (SheetTable.TableStyleInfo != null && SheetTable.TableStyleInfo.Name != null)
 		{
 			TableStyle tableStyle = (TableStyle)stylesheet.TableStyles.FirstChild;
-			while (tableStyle != null && ((OpenXmlSimpleType)SheetTable.TableStyleInfo.Name).InnerText != ((OpenXmlSimpleType)tableStyle.Name).InnerText)
+			while (tableStyle != null && SheetTable.TableStyleInfo.Name.InnerText != tableStyle.Name.InnerText)
 			{
 				tableStyle = (TableStyle)tableStyle.NextSibling();
 			}
@@ -2552,7 +2552,7 @@ internal partial class Module1
 			for (int num = 0; num < PredefinedTableStyles.predefinedStylesheet.Length; num++)
 			{
 				TableStyle tableStyle2 = (TableStyle)PredefinedTableStyles.predefinedStylesheet[num].TableStyles.FirstChild;
-				if (tableStyle2 != null && ((OpenXmlSimpleType)SheetTable.TableStyleInfo.Name).InnerText == ((OpenXmlSimpleType)tableStyle2.Name).InnerText)
+				if (tableStyle2 != null && SheetTable.TableStyleInfo.Name.InnerText == tableStyle2.Name.InnerText)
 				{
 					TableStyleElement tableStyleElement2 = tableStyle2.GetFirstChild<TableStyleElement>();
 					while (tableStyleElement2 != null && tableStyleElement2.Type.Value != tableStyleValue)
@@ -2819,7 +2819,7 @@ internal partial class Module1
 		}
 		else if (SolidFilling.RgbColorModelHex != null)
 		{
-			uint num = (uint)int.Parse(((OpenXmlSimpleType)SolidFilling.RgbColorModelHex.Val).InnerText, NumberStyles.AllowHexSpecifier);
+			uint num = (uint)int.Parse(SolidFilling.RgbColorModelHex.Val.InnerText, NumberStyles.AllowHexSpecifier);
 			*(int*)((byte*)pMyXlsxBrush + 8) = (int)((((byte)num | 0xFFFFFF00u) << 8 | (byte)((ushort)num >> 8)) << 8 | (byte)(num >> 16));
 		}
 		else if (SolidFilling.RgbColorModelPercentage != null)
@@ -2849,7 +2849,7 @@ internal partial class Module1
 		}
 		else if (FillRef.RgbColorModelHex != null)
 		{
-			*(int*)((byte*)pMyXlsxBrush + 8) = int.Parse(((OpenXmlSimpleType)((A.StyleMatrixReferenceType)FillRef).RgbColorModelHex.Val).InnerText, NumberStyles.AllowHexSpecifier);
+			*(int*)((byte*)pMyXlsxBrush + 8) = int.Parse(((A.StyleMatrixReferenceType)FillRef).RgbColorModelHex.Val.InnerText, NumberStyles.AllowHexSpecifier);
 		}
 		else if (FillRef.RgbColorModelPercentage != null)
 		{
@@ -2877,7 +2877,7 @@ internal partial class Module1
 		}
 		if (LineRef.RgbColorModelHex != null)
 		{
-			return (uint)int.Parse(((OpenXmlSimpleType)((A.StyleMatrixReferenceType)LineRef).RgbColorModelHex.Val).InnerText, NumberStyles.AllowHexSpecifier);
+			return (uint)int.Parse(((A.StyleMatrixReferenceType)LineRef).RgbColorModelHex.Val.InnerText, NumberStyles.AllowHexSpecifier);
 		}
 		if (LineRef.RgbColorModelPercentage != null)
 		{
@@ -2910,7 +2910,7 @@ internal partial class Module1
 			}
 			else if (firstChild.RgbColorModelHex != null)
 			{
-				*(int*)((byte*)pMyXlsxBrush + 8) = int.Parse(((OpenXmlSimpleType)firstChild.RgbColorModelHex.Val).InnerText, NumberStyles.AllowHexSpecifier);
+				*(int*)((byte*)pMyXlsxBrush + 8) = int.Parse(firstChild.RgbColorModelHex.Val.InnerText, NumberStyles.AllowHexSpecifier);
 			}
 			else if (firstChild.RgbColorModelPercentage != null)
 			{
@@ -3085,7 +3085,7 @@ internal partial class Module1
 		}
 		if (Clr2Type.RgbColorModelHex != null)
 		{
-			uint num = (uint)int.Parse(((OpenXmlSimpleType)Clr2Type.RgbColorModelHex.Val).InnerText, NumberStyles.AllowHexSpecifier);
+			uint num = (uint)int.Parse(Clr2Type.RgbColorModelHex.Val.InnerText, NumberStyles.AllowHexSpecifier);
 			return (((byte)num | 0xFFFFFF00u) << 8 | (byte)((ushort)num >> 8)) << 8 | (byte)(num >> 16);
 		}
 		if (Clr2Type.RgbColorModelPercentage != null)
@@ -3094,9 +3094,9 @@ internal partial class Module1
 		}
 		if (Clr2Type.SystemColor != null)
 		{
-			uint num2 = ((byte)(int.Parse(((OpenXmlSimpleType)Clr2Type.SystemColor.LastColor).InnerText, NumberStyles.AllowHexSpecifier) >> 16) | 0xFFFFFF00u) << 8;
-			uint num3 = ((byte)((ushort)int.Parse(((OpenXmlSimpleType)Clr2Type.SystemColor.LastColor).InnerText, NumberStyles.AllowHexSpecifier) >> 8) | num2) << 8;
-			return (byte)int.Parse(((OpenXmlSimpleType)Clr2Type.SystemColor.LastColor).InnerText, NumberStyles.AllowHexSpecifier) | num3;
+			uint num2 = ((byte)(int.Parse(Clr2Type.SystemColor.LastColor.InnerText, NumberStyles.AllowHexSpecifier) >> 16) | 0xFFFFFF00u) << 8;
+			uint num3 = ((byte)((ushort)int.Parse(Clr2Type.SystemColor.LastColor.InnerText, NumberStyles.AllowHexSpecifier) >> 8) | num2) << 8;
+			return (byte)int.Parse(Clr2Type.SystemColor.LastColor.InnerText, NumberStyles.AllowHexSpecifier) | num3;
 		}
 		return 4278190080u;
 	}

@@ -1201,14 +1201,14 @@ bPaintDC)
  internal unsafe static void GetShapeDimensions(Pptx Pptx, _PPTXRECT2* 
 rcDimensions, ShapeProperties SpProperties)
  {
-  *(double*)((checked((nint) unchecked((long) rcDimensions + 8L)))) = (long) 
+  rcDimensions->Top = (long) 
 SpProperties.Transform2D.Offset.Y * 
 (int) Pptx.Options.uYResolution / 914400.0;
-  *(double*) rcDimensions = (long) SpProperties.Transform2D.Offset.X * (int) Pptx.Options.uXResolution / 914400.0;
-  *(double*) (checked((nint) unchecked((long) rcDimensions + 16L))) = (long) 
+  rcDimensions->Left = (long) SpProperties.Transform2D.Offset.X * (int) Pptx.Options.uXResolution / 914400.0;
+  rcDimensions->Width = (long) 
 SpProperties.Transform2D.Extents.Cx * 
 (int) Pptx.Options.uXResolution / 914400.0;
-  *(double*) (checked((nint) unchecked((long) rcDimensions + 24L))) = (long) 
+  rcDimensions->Height = (long) 
 SpProperties.Transform2D.Extents.Cy * 
 (int) Pptx.Options.uYResolution / 914400.0;
  }
@@ -1223,16 +1223,13 @@ SpProperties.Transform2D.Extents.Cy *
 rcDimensions, PptxManagedRect GrpSpDimensions, PptxManagedRect 
 GrpSpChDimensions)
  {
-  *(double*)((checked((nint) unchecked((long) rcDimensions + 8L)))) = (*
-(double*)((checked((nint) unchecked((long) rcDimensions + 8L)))) - 
+  rcDimensions->Top = (rcDimensions->Top - 
 GrpSpChDimensions.Top) / GrpSpChDimensions.Height * GrpSpDimensions.Height + GrpSpDimensions.Top;
-  *(double*) rcDimensions = (*(double*) rcDimensions - GrpSpChDimensions.Left) / 
+  rcDimensions->Left = (rcDimensions->Left - GrpSpChDimensions.Left) / 
 GrpSpChDimensions.Width * GrpSpDimensions.Width + GrpSpDimensions.Left;
-  *(double*) (checked((nint) unchecked((long) rcDimensions + 16L))) = *(double*) 
-(checked((nint) unchecked((long) rcDimensions + 16L))) / GrpSpChDimensions.Width * 
+  rcDimensions->Width = rcDimensions->Width / GrpSpChDimensions.Width * 
 GrpSpDimensions.Width;
-  *(double*) (checked((nint) unchecked((long) rcDimensions + 24L))) = *(double*) 
-(checked((nint) unchecked((long) rcDimensions + 24L))) / GrpSpChDimensions.Height * 
+  rcDimensions->Height = rcDimensions->Height / GrpSpChDimensions.Height * 
 GrpSpDimensions.Height;
  }
 
@@ -1296,7 +1293,7 @@ TransformGroup.ChildExtents.GetAttribute("cy", "").Value) * (int) Pptx.Options.u
  }
 
  /// <summary>
- /// Sets the shape rectangle at offsets 40 (left), 48 (top), 56 (width) and 64 (height) from the
+ /// Sets the shape rectangle (rc.Left, rc.Top, rc.Width and rc.Height) from the
  /// matching placeholder in the layout or master. Fixed fractions of the slide are used when no
  /// size was found there.
  /// </summary>
@@ -1314,18 +1311,18 @@ _MYSHAPE* pMyShape)
     placeholder = PptxSlide.Placeholders.PhTitle;
     if (placeholder != null && placeholder.bSizeFound != 0)
     {
-     *(double*)((checked((nint) unchecked((long) pMyShape + 40L)))) = placeholder.Left;
-     *(double*)((checked((nint) unchecked((long) pMyShape + 48L)))) = placeholder.Top;
-     *(double*)((checked((nint) unchecked((long) pMyShape + 56L)))) = placeholder.Width;
-     *(double*)((checked((nint) unchecked((long) pMyShape + 64L)))) = placeholder.Height;
+     pMyShape->rc.Left = placeholder.Left;
+     pMyShape->rc.Top = placeholder.Top;
+     pMyShape->rc.Width = placeholder.Width;
+     pMyShape->rc.Height = placeholder.Height;
     }
     else
     {
-     *(double*)((checked((nint) unchecked((long) pMyShape + 40L)))) = (double) PptxSlide.nWidth * 0.054;
-     *(double*)((checked((nint) unchecked((long) pMyShape + 56L)))) = (double) PptxSlide.nWidth * 0.892;
-     *(double*)((checked((nint) unchecked((long) pMyShape + 48L)))) = (double) 
+     pMyShape->rc.Left = (double) PptxSlide.nWidth * 0.054;
+     pMyShape->rc.Width = (double) PptxSlide.nWidth * 0.892;
+     pMyShape->rc.Top = (double) 
 PptxSlide.nHeight * 0.041;
-     *(double*)((checked((nint) unchecked((long) pMyShape + 64L)))) = (double) 
+     pMyShape->rc.Height = (double) 
 PptxSlide.nHeight * 0.172;
     }
     break;
@@ -1334,18 +1331,18 @@ PptxSlide.nHeight * 0.172;
     placeholder = PptxSlide.Placeholders.PhBody;
     if (placeholder != null && placeholder.bSizeFound != 0)
     {
-     *(double*)((checked((nint) unchecked((long) pMyShape + 40L)))) = placeholder.Left;
-     *(double*)((checked((nint) unchecked((long) pMyShape + 48L)))) = placeholder.Top;
-     *(double*)((checked((nint) unchecked((long) pMyShape + 56L)))) = placeholder.Width;
-     *(double*)((checked((nint) unchecked((long) pMyShape + 64L)))) = placeholder.Height;
+     pMyShape->rc.Left = placeholder.Left;
+     pMyShape->rc.Top = placeholder.Top;
+     pMyShape->rc.Width = placeholder.Width;
+     pMyShape->rc.Height = placeholder.Height;
     }
     else
     {
-     *(double*)((checked((nint) unchecked((long) pMyShape + 40L)))) = (double) PptxSlide.nWidth * 0.054;
-     *(double*)((checked((nint) unchecked((long) pMyShape + 56L)))) = (double) PptxSlide.nWidth * 0.892;
-     *(double*)((checked((nint) unchecked((long) pMyShape + 48L)))) = (double) 
+     pMyShape->rc.Left = (double) PptxSlide.nWidth * 0.054;
+     pMyShape->rc.Width = (double) PptxSlide.nWidth * 0.892;
+     pMyShape->rc.Top = (double) 
 PptxSlide.nHeight * 0.241;
-     *(double*)((checked((nint) unchecked((long) pMyShape + 64L)))) = (double) 
+     pMyShape->rc.Height = (double) 
 PptxSlide.nHeight * 0.68;
     }
     break;
@@ -1354,18 +1351,18 @@ PptxSlide.nHeight * 0.68;
     placeholder = PptxSlide.Placeholders.PhCenterTitle;
     if (placeholder != null && placeholder.bSizeFound != 0)
     {
-     *(double*)((checked((nint) unchecked((long) pMyShape + 40L)))) = placeholder.Left;
-     *(double*)((checked((nint) unchecked((long) pMyShape + 48L)))) = placeholder.Top;
-     *(double*)((checked((nint) unchecked((long) pMyShape + 56L)))) = placeholder.Width;
-     *(double*)((checked((nint) unchecked((long) pMyShape + 64L)))) = placeholder.Height;
+     pMyShape->rc.Left = placeholder.Left;
+     pMyShape->rc.Top = placeholder.Top;
+     pMyShape->rc.Width = placeholder.Width;
+     pMyShape->rc.Height = placeholder.Height;
     }
     else
     {
-     *(double*)((checked((nint) unchecked((long) pMyShape + 40L)))) = (double) PptxSlide.nWidth * 0.075;
-     *(double*)((checked((nint) unchecked((long) pMyShape + 56L)))) = (double) PptxSlide.nWidth * 0.85;
-     *(double*)((checked((nint) unchecked((long) pMyShape + 48L)))) = (double) 
+     pMyShape->rc.Left = (double) PptxSlide.nWidth * 0.075;
+     pMyShape->rc.Width = (double) PptxSlide.nWidth * 0.85;
+     pMyShape->rc.Top = (double) 
 PptxSlide.nHeight * 0.31;
-     *(double*)((checked((nint) unchecked((long) pMyShape + 64L)))) = (double) 
+     pMyShape->rc.Height = (double) 
 PptxSlide.nHeight * 0.22;
     }
     break;
@@ -1374,28 +1371,28 @@ PptxSlide.nHeight * 0.22;
     placeholder = PptxSlide.Placeholders.PhSubTitle;
     if (placeholder != null && placeholder.bSizeFound != 0)
     {
-     *(double*)((checked((nint) unchecked((long) pMyShape + 40L)))) = placeholder.Left;
-     *(double*)((checked((nint) unchecked((long) pMyShape + 48L)))) = placeholder.Top;
-     *(double*)((checked((nint) unchecked((long) pMyShape + 56L)))) = placeholder.Width;
-     *(double*)((checked((nint) unchecked((long) pMyShape + 64L)))) = placeholder.Height;
+     pMyShape->rc.Left = placeholder.Left;
+     pMyShape->rc.Top = placeholder.Top;
+     pMyShape->rc.Width = placeholder.Width;
+     pMyShape->rc.Height = placeholder.Height;
     }
     else
     {
-     *(double*)((checked((nint) unchecked((long) pMyShape + 40L)))) = (double) PptxSlide.nWidth * 0.15;
-     *(double*)((checked((nint) unchecked((long) pMyShape + 56L)))) = (double) PptxSlide.nWidth * 0.7;
-     *(double*)((checked((nint) unchecked((long) pMyShape + 48L)))) = (double) 
+     pMyShape->rc.Left = (double) PptxSlide.nWidth * 0.15;
+     pMyShape->rc.Width = (double) PptxSlide.nWidth * 0.7;
+     pMyShape->rc.Top = (double) 
 PptxSlide.nHeight * 0.56;
-     *(double*)((checked((nint) unchecked((long) pMyShape + 64L)))) = (double) 
+     pMyShape->rc.Height = (double) 
 PptxSlide.nHeight * 0.26;
     }
     break;
    case PlaceholderValues.DateAndTime:
     PptxSlide = Pptx.MyPptxSlide;
-    *(double*)((checked((nint) unchecked((long) pMyShape + 40L)))) = (double) PptxSlide.nWidth * 0.05;
-    *(double*)((checked((nint) unchecked((long) pMyShape + 56L)))) = 87.0;
-    *(double*)((checked((nint) unchecked((long) pMyShape + 48L)))) = (double) 
+    pMyShape->rc.Left = (double) PptxSlide.nWidth * 0.05;
+    pMyShape->rc.Width = 87.0;
+    pMyShape->rc.Top = (double) 
 PptxSlide.nHeight * 0.926;
-    *(double*)((checked((nint) unchecked((long) pMyShape + 64L)))) = 40.0;
+    pMyShape->rc.Height = 40.0;
     break;
    case PlaceholderValues.SlideNumber:
     // A quarter-size slide number gets a wider box near the centre. Any other size uses a narrow
@@ -1404,30 +1401,30 @@ PptxSlide.nHeight * 0.926;
 Size == PlaceholderSizeValues.Quarter)
     {
      PptxSlide = Pptx.MyPptxSlide;
-     *(double*)((checked((nint) unchecked((long) pMyShape + 40L)))) = (double) PptxSlide.nWidth * 0.48;
-     *(double*)((checked((nint) unchecked((long) pMyShape + 56L)))) = (double) PptxSlide.nWidth * 0.32;
-     *(double*)((checked((nint) unchecked((long) pMyShape + 48L)))) = (double) 
+     pMyShape->rc.Left = (double) PptxSlide.nWidth * 0.48;
+     pMyShape->rc.Width = (double) PptxSlide.nWidth * 0.32;
+     pMyShape->rc.Top = (double) 
 PptxSlide.nHeight * 0.926;
-     *(double*)((checked((nint) unchecked((long) pMyShape + 64L)))) = (double) 
+     pMyShape->rc.Height = (double) 
 PptxSlide.nHeight * 0.05;
     }
     else
     {
      PptxSlide = Pptx.MyPptxSlide;
-     *(double*)((checked((nint) unchecked((long) pMyShape + 40L)))) = (double) PptxSlide.nWidth * 0.916;
-     *(double*)((checked((nint) unchecked((long) pMyShape + 56L)))) = 35.0;
-     *(double*)((checked((nint) unchecked((long) pMyShape + 48L)))) = (double) 
+     pMyShape->rc.Left = (double) PptxSlide.nWidth * 0.916;
+     pMyShape->rc.Width = 35.0;
+     pMyShape->rc.Top = (double) 
 PptxSlide.nHeight * 0.926;
-     *(double*)((checked((nint) unchecked((long) pMyShape + 64L)))) = 40.0;
+     pMyShape->rc.Height = 40.0;
     }
     break;
    case PlaceholderValues.Footer:
     PptxSlide = Pptx.MyPptxSlide;
-    *(double*)((checked((nint) unchecked((long) pMyShape + 40L)))) = (double) PptxSlide.nWidth * 0.442;
-    *(double*)((checked((nint) unchecked((long) pMyShape + 56L)))) = 110.0;
-    *(double*)((checked((nint) unchecked((long) pMyShape + 48L)))) = (double) 
+    pMyShape->rc.Left = (double) PptxSlide.nWidth * 0.442;
+    pMyShape->rc.Width = 110.0;
+    pMyShape->rc.Top = (double) 
 PptxSlide.nHeight * 0.926;
-    *(double*)((checked((nint) unchecked((long) pMyShape + 64L)))) = 40.0;
+    pMyShape->rc.Height = 40.0;
     break;
    }
    return;
@@ -1452,19 +1449,19 @@ CurrentPlaceholder.Index != null && (uint) Pptx.MyPptxSlide.Placeholders.phOther
   // Untyped placeholders with no found size fall back to the body-sized box.
   if (placeholder != null && placeholder.bSizeFound != 0)
   {
-   *(double*)((checked((nint) unchecked((long) pMyShape + 40L)))) = placeholder.Left;
-   *(double*)((checked((nint) unchecked((long) pMyShape + 48L)))) = placeholder.Top;
-   *(double*)((checked((nint) unchecked((long) pMyShape + 56L)))) = placeholder.Width;
-   *(double*)((checked((nint) unchecked((long) pMyShape + 64L)))) = placeholder.Height;
+   pMyShape->rc.Left = placeholder.Left;
+   pMyShape->rc.Top = placeholder.Top;
+   pMyShape->rc.Width = placeholder.Width;
+   pMyShape->rc.Height = placeholder.Height;
   }
   else
   {
    PptxSlide = Pptx.MyPptxSlide;
-   *(double*)((checked((nint) unchecked((long) pMyShape + 40L)))) = (double) PptxSlide.nWidth * 0.054;
-   *(double*)((checked((nint) unchecked((long) pMyShape + 56L)))) = (double) PptxSlide.nWidth * 0.892;
-   *(double*)((checked((nint) unchecked((long) pMyShape + 48L)))) = (double) 
+   pMyShape->rc.Left = (double) PptxSlide.nWidth * 0.054;
+   pMyShape->rc.Width = (double) PptxSlide.nWidth * 0.892;
+   pMyShape->rc.Top = (double) 
 PptxSlide.nHeight * 0.241;
-   *(double*)((checked((nint) unchecked((long) pMyShape + 64L)))) = (double) 
+   pMyShape->rc.Height = (double) 
 PptxSlide.nHeight * 0.68;
   }
  }
@@ -1589,8 +1586,8 @@ Abs(dNormalized - 270.0) > 0.0001)
  }
 
  /// <summary>
- /// Scales a point from the custom geometry path's own width onto the shape's pixel left (offset
- /// 40) and width (offset 56). Example: x 50 on a path 100 wide, for a shape at left 10 and width
+ /// Scales a point from the custom geometry path's own width onto the shape's pixel left (rc.Left)
+ /// and width (rc.Width). Example: x 50 on a path 100 wide, for a shape at left 10 and width
  /// 200, gives 50 / 100 * 200 + 10 = 110. A zero path width gives an unbounded result before the
  /// cast.
  /// </summary>
@@ -1598,19 +1595,17 @@ Abs(dNormalized - 270.0) > 0.0001)
 pObject, int nPathWidth)
  {
   return (int) ((double)(float) xValue / (double) (float) nPathWidth * 
-*(double*)((checked((nint) unchecked((long) pObject + 56L)))) + *
-(double*)((checked((nint) unchecked((long) pObject + 40L)))));
+pObject->rc.Width + pObject->rc.Left);
  }
 
  /// <summary>
- /// Same mapping on the vertical axis, using top at offset 48 and height at offset 64.
+ /// Same mapping on the vertical axis, using rc.Top and rc.Height.
  /// </summary>
  internal unsafe static int MapPathYCoordinate(int yValue, _MYSHAPE* pObject, int 
 nPathHeight)
  {
   return (int) ((double)(float) yValue / (double) (float) nPathHeight * 
-*(double*)((checked((nint) unchecked((long) pObject + 64L)))) + *
-(double*)((checked((nint) unchecked((long) pObject + 48L)))));
+pObject->rc.Height + pObject->rc.Top);
  }
 
  /// <summary>
@@ -1641,12 +1636,11 @@ grpSpPr, _MYPPTXBRUSH* pMyPptxBrush)
   NoFill noFill = grpSpPr.GetFirstChild<NoFill>();
   ShapeStyle shapeStyle = grpSpPr.GetFirstChild<ShapeStyle>();
   PresetGeometry presetGeometry = grpSpPr.GetFirstChild<PresetGeometry>();
-  // Brush fields: +0 background colour, +4 style (1 is written for no fill, 2 for a pattern, 0
-  // otherwise), +8 colour, +12 hatch index, +16 set when colour came from a style reference, +20
-  // set for a gradient.
+  // Brush fields: clBackColor, nStyle (1 is written for no fill, 2 for a pattern, 0 otherwise),
+  // clColor, nHatch, bFromStyle (set when the colour came from a style reference), bGradient.
   if (noFill != null)
   {
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 4L)))) = 1;
+   pMyPptxBrush->nStyle = 1;
   }
   else if (solidFilling != null)
   {
@@ -1667,8 +1661,8 @@ presetGeometry != null && (ShapeTypeValues) presetGeometry.Preset != ShapeTypeVa
   }
   else
   {
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 8L)))) = 16777215;
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 4L)))) = 0;
+   pMyPptxBrush->clColor = 16777215;
+   pMyPptxBrush->nStyle = 0;
   }
  }
 
@@ -1695,7 +1689,7 @@ Sp, _MYPPTXBRUSH* pMyPptxBrush, GroupShapeProperties grpSpPr)
   }
   else if (noFill != null)
   {
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 4L)))) = 1;
+   pMyPptxBrush->nStyle = 1;
   }
   else if (solidFilling != null)
   {
@@ -1716,13 +1710,13 @@ Sp, _MYPPTXBRUSH* pMyPptxBrush, GroupShapeProperties grpSpPr)
   }
   else
   {
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 4L)))) = 1;
+   pMyPptxBrush->nStyle = 1;
   }
  }
 
  /// <summary>
  /// As for connection shapes, but a shape with no preset geometry may still take its fill from the
- /// style, and the style flag at +16 is set in that case.
+ /// style, and bFromStyle is set in that case.
  /// </summary>
  internal unsafe static void ShapeFillToBrush(Pptx Pptx, Shape Sp, _MYPPTXBRUSH* 
 pMyPptxBrush, GroupShapeProperties grpSpPr)
@@ -1741,7 +1735,7 @@ pMyPptxBrush, GroupShapeProperties grpSpPr)
   }
   else if (noFill != null)
   {
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 4L)))) = 1;
+   pMyPptxBrush->nStyle = 1;
   }
   else if (solidFilling != null)
   {
@@ -1759,11 +1753,11 @@ pMyPptxBrush, GroupShapeProperties grpSpPr)
 && (presetGeometry == null || (ShapeTypeValues) presetGeometry.Preset != ShapeTypeValues.Arc))
   {
    Module1.ParseFillReference(Pptx, shapeStyle.FillReference, pMyPptxBrush);
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 16L)))) = 1;
+   pMyPptxBrush->bFromStyle = 1;
   }
   else
   {
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 4L)))) = 1;
+   pMyPptxBrush->nStyle = 1;
   }
  }
 
@@ -1774,7 +1768,7 @@ pMyPptxBrush, GroupShapeProperties grpSpPr)
  internal unsafe static void ParseFillReference(Pptx Pptx, FillReference FillRef, 
 _MYPPTXBRUSH* pMyPptxBrush)
  {
-  *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 4L)))) = 0;
+  pMyPptxBrush->nStyle = 0;
   if (FillRef.Index != null)
   {
    if ((uint) FillRef.Index != 0U && (uint) FillRef.Index != 1000U)
@@ -1798,45 +1792,45 @@ ThemePart.Theme.ThemeElements.FormatScheme.FillStyleList.GetFirstChild<OpenXmlEl
      }
      if (fillStyle is GradientFill)
      {
-      *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 20L)))) = 1;
+      pMyPptxBrush->bGradient = 1;
      }
     }
    }
    else
    {
-    *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 4L)))) = 1;
+    pMyPptxBrush->nStyle = 1;
    }
   }
   // The reference's own colour always overrides, whatever style entry was chosen.
   if (FillRef.HslColor != null)
   {
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 8L)))) = (int) 
+   pMyPptxBrush->clColor = 
 Module1.FromHSLA(FillRef.HslColor.HueValue.Value, FillRef.
 HslColor.SatValue.Value, FillRef.HslColor.LumValue.Value, 1.0);
   }
   else if (FillRef.PresetColor != null)
   {
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 8L)))) = (int) 
+   pMyPptxBrush->clColor = 
 Module1.RgbFromPreset(FillRef.PresetColor);
   }
   else if (FillRef.RgbColorModelHex != null)
   {
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 8L)))) = int.Parse(
+   pMyPptxBrush->clColor = (uint) int.Parse(
 FillRef.RgbColorModelHex.Val.InnerText, NumberStyles.AllowHexSpecifier);
   }
   else if (FillRef.RgbColorModelPercentage != null)
   {
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 8L)))) = (int) 
+   pMyPptxBrush->clColor = 
 Module1.RgbFromSCRGB(FillRef.RgbColorModelPercentage);
   }
   else if (FillRef.SchemeColor != null)
   {
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 8L)))) = (int) 
+   pMyPptxBrush->clColor = 
 Module1.ParseSchemeColor(Pptx, FillRef.SchemeColor, FillRef.SchemeColor);
   }
   else if (FillRef.SystemColor != null)
   {
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 8L)))) = (int) 
+   pMyPptxBrush->clColor = 
 Module1.GetSysColor(Convert.ToInt32((object) FillRef.SystemColor.Val));
   }
  }
@@ -1868,123 +1862,123 @@ uint* rgb, byte* AlphaVal)
 
  /// <summary>
  /// Only the first gradient stop's colour is used, so the gradient is represented by that single
- /// colour plus the gradient flag at +20. An empty stop list sets no fill.
+ /// colour plus the bGradient flag. An empty stop list sets no fill.
  /// </summary>
  internal unsafe static void ParseGradientFill(Pptx Pptx, GradientFill 
 GradFilling, _MYPPTXBRUSH* pMyPptxBrush)
  {
-  *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 20L)))) = 1;
+  pMyPptxBrush->bGradient = 1;
   GradientStop gradientStop = GradFilling.GradientStopList.GetFirstChild<GradientStop>();
   if (gradientStop != null)
   {
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 4L)))) = 0;
+   pMyPptxBrush->nStyle = 0;
    if (gradientStop.HslColor != null)
    {
-    *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 8L)))) = (int) 
+    pMyPptxBrush->clColor = 
 Module1.FromHSLA(gradientStop.HslColor.HueValue.Value, gradientStop.
 HslColor.SatValue.Value, gradientStop.HslColor.LumValue.Value, 1.0);
     return;
    }
    if (gradientStop.PresetColor != null)
    {
-    *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 8L)))) = (int) 
+    pMyPptxBrush->clColor = 
 Module1.RgbFromPreset(gradientStop.PresetColor);
     return;
    }
    if (gradientStop.RgbColorModelHex != null)
    {
     uint value = (uint) int.Parse(gradientStop.RgbColorModelHex.Val.InnerText, NumberStyles.AllowHexSpecifier);
-    *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 8L)))) = ((byte) ((ushort) value >> 8) | 
-(byte) value << 8) << 8 | (byte) (value >> 16);
+    pMyPptxBrush->clColor = (uint) (((byte) ((ushort) value >> 8) | 
+(byte) value << 8) << 8 | (byte) (value >> 16));
     return;
    }
    if (gradientStop.RgbColorModelPercentage != null)
    {
-    *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 8L)))) = (int) 
+    pMyPptxBrush->clColor = 
 Module1.RgbFromSCRGB(gradientStop.RgbColorModelPercentage);
     return;
    }
    if (gradientStop.SchemeColor != null)
    {
-    *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 8L)))) = (int) 
+    pMyPptxBrush->clColor = 
 Module1.ParseSchemeColor(Pptx, gradientStop.SchemeColor, gradientStop.SchemeColor);
     return;
    }
    if (gradientStop.SystemColor != null)
    {
-    *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 8L)))) = (int) 
+    pMyPptxBrush->clColor = 
 Module1.GetSysColor(Convert.ToInt32((object) gradientStop.SystemColor.Val));
    }
   }
   else
   {
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 4L)))) = 1;
+   pMyPptxBrush->nStyle = 1;
   }
  }
 
  /// <summary>
  /// Maps preset patterns onto six hatch indices, 0 to 5. Patterns not listed fall back to index 0.
- /// The background colour always goes to +0 and the foreground to +8.
+ /// The background colour always goes to clBackColor and the foreground to clColor.
  /// </summary>
  internal unsafe static void DrawingPatternToBrush(Pptx Pptx, PatternFill 
 PatFill, _MYPPTXBRUSH* pMyPptxBrush)
  {
-  *(int*) pMyPptxBrush = (int) Module1.ParseDrawingPptxColor
+  pMyPptxBrush->clBackColor = Module1.ParseDrawingPptxColor
 (Pptx, PatFill.GetFirstChild<BackgroundColor>());
   switch ((PresetPatternValues) PatFill.Preset)
   {
   case PresetPatternValues.LightHorizontal:
   case PresetPatternValues.DarkHorizontal:
   case PresetPatternValues.Trellis:
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 4L)))) = 2;
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 8L)))) = (int) 
+   pMyPptxBrush->nStyle = 2;
+   pMyPptxBrush->clColor = 
 Module1.ParseDrawingPptxColor(Pptx, PatFill.GetFirstChild<ForegroundColor>());
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 12L)))) = 0;
+   pMyPptxBrush->nHatch = 0;
    break;
   case PresetPatternValues.LightVertical:
   case PresetPatternValues.DarkVertical:
   case PresetPatternValues.DashedVertical:
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 4L)))) = 2;
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 8L)))) = (int) 
+   pMyPptxBrush->nStyle = 2;
+   pMyPptxBrush->clColor = 
 Module1.ParseDrawingPptxColor(Pptx, PatFill.GetFirstChild<ForegroundColor>());
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 12L)))) = 1;
+   pMyPptxBrush->nHatch = 1;
    break;
   case PresetPatternValues.Cross:
   case PresetPatternValues.SmallGrid:
   case PresetPatternValues.LargeGrid:
   case PresetPatternValues.DotGrid:
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 4L)))) = 2;
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 8L)))) = (int) 
+   pMyPptxBrush->nStyle = 2;
+   pMyPptxBrush->clColor = 
 Module1.ParseDrawingPptxColor(Pptx, PatFill.GetFirstChild<ForegroundColor>());
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 12L)))) = 4;
+   pMyPptxBrush->nHatch = 4;
    break;
   case PresetPatternValues.LightDownwardDiagonal:
   case PresetPatternValues.DarkDownwardDiagonal:
   case PresetPatternValues.DashedDownwardDiagonal:
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 4L)))) = 2;
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 8L)))) = (int) 
+   pMyPptxBrush->nStyle = 2;
+   pMyPptxBrush->clColor = 
 Module1.ParseDrawingPptxColor(Pptx, PatFill.GetFirstChild<ForegroundColor>());
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 12L)))) = 3;
+   pMyPptxBrush->nHatch = 3;
    break;
   case PresetPatternValues.LightUpwardDiagonal:
   case PresetPatternValues.DarkUpwardDiagonal:
   case PresetPatternValues.DashedUpwardDiagonal:
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 4L)))) = 2;
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 8L)))) = (int) 
+   pMyPptxBrush->nStyle = 2;
+   pMyPptxBrush->clColor = 
 Module1.ParseDrawingPptxColor(Pptx, PatFill.GetFirstChild<ForegroundColor>());
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 12L)))) = 2;
+   pMyPptxBrush->nHatch = 2;
    break;
   case PresetPatternValues.DiagonalCross:
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 4L)))) = 2;
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 8L)))) = (int) 
+   pMyPptxBrush->nStyle = 2;
+   pMyPptxBrush->clColor = 
 Module1.ParseDrawingPptxColor(Pptx, PatFill.GetFirstChild<ForegroundColor>());
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 12L)))) = 5;
+   pMyPptxBrush->nHatch = 5;
    break;
   default:
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 4L)))) = 2;
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 8L)))) = (int) 
+   pMyPptxBrush->nStyle = 2;
+   pMyPptxBrush->clColor = 
 Module1.ParseDrawingPptxColor(Pptx, PatFill.GetFirstChild<ForegroundColor>());
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 12L)))) = 0;
+   pMyPptxBrush->nHatch = 0;
    break;
   }
  }
@@ -2028,17 +2022,17 @@ HslColor.SatValue.Value, ClrType.HslColor.LumValue.Value, 1.0);
 
  /// <summary>
  /// Sets a solid brush from the first colour child found, in the same precedence as
- /// ParseDrawingPptxColor. If no colour child is present, +8 keeps whatever it held before.
+ /// ParseDrawingPptxColor. If no colour child is present, clColor keeps whatever it held before.
  /// </summary>
  internal unsafe static void ParseSolidFill(Pptx Pptx, OpenXmlCompositeElement 
 SolidFilling, _MYPPTXBRUSH* pMyPptxBrush)
  {
-  *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 4L)))) = 0;
+  pMyPptxBrush->nStyle = 0;
   HslColor hslColor = SolidFilling.GetFirstChild<HslColor>();
  
   if (hslColor != null)
   {
-   *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 8L)))) = (int) 
+   pMyPptxBrush->clColor = 
 Module1.FromHSLA(hslColor.HueValue.Value, hslColor.SatValue.Value, hslColor.LumValue.Value, 1.0);
   }
   else
@@ -2046,7 +2040,7 @@ Module1.FromHSLA(hslColor.HueValue.Value, hslColor.SatValue.Value, hslColor.LumV
    PresetColor presetColor = SolidFilling.GetFirstChild<PresetColor>();
    if (presetColor != null)
    {
-    *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 8L)))) = (int) 
+    pMyPptxBrush->clColor = 
 Module1.RgbFromPreset(presetColor);
    }
    else
@@ -2055,8 +2049,8 @@ Module1.RgbFromPreset(presetColor);
     if (rgbColorModelHex != null)
     {
      uint value = (uint) int.Parse(rgbColorModelHex.Val.InnerText, NumberStyles.AllowHexSpecifier);
-     *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 8L)))) = ((byte) 
-((ushort) value >> 8) | (byte) value << 8) << 8 | (byte) (value >> 16);
+     pMyPptxBrush->clColor = (uint) (((byte) 
+((ushort) value >> 8) | (byte) value << 8) << 8 | (byte) (value >> 16));
     }
     else
     {
@@ -2064,16 +2058,16 @@ Module1.RgbFromPreset(presetColor);
 GetFirstChild<RgbColorModelPercentage>();
      if (rgbColorModelPercentage != null)
      {
-      *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 8L)))) 
-= (int) Module1.RgbFromSCRGB(rgbColorModelPercentage);
+      pMyPptxBrush->clColor 
+= Module1.RgbFromSCRGB(rgbColorModelPercentage);
      }
      else
      {
       SchemeColor schemeColor = SolidFilling.GetFirstChild<SchemeColor>();
       if (schemeColor != null)
       {
-       *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 8L)))) 
-= (int) Module1.ParseSchemeColor(Pptx, schemeColor, schemeColor);
+       pMyPptxBrush->clColor 
+= Module1.ParseSchemeColor(Pptx, schemeColor, schemeColor);
       }
       else
       {
@@ -2081,8 +2075,8 @@ GetFirstChild<RgbColorModelPercentage>();
        if (systemColor != null)
        {
         int value2 = Convert.ToInt32((object) systemColor.Val.Value);
-        *(int*)((checked((nint) unchecked((long) pMyPptxBrush + 8L)))) 
-= (int) Module1.GetSysColor(value2);
+        pMyPptxBrush->clColor 
+= Module1.GetSysColor(value2);
        }
       }
      }

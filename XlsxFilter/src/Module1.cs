@@ -1101,13 +1101,13 @@ internal partial class Module1
 	{
 		if (pSrcOptions != null)
 		{
-			DestOptions.dPageHeight = *(double*)((byte*)pSrcOptions + 16);
-			DestOptions.dPageWidth = *(double*)((byte*)pSrcOptions + 8);
-			DestOptions.uFlags = (uint)(*(int*)((byte*)pSrcOptions + 36));
-			DestOptions.uPageNumber = (uint)(*(int*)((byte*)pSrcOptions + 24));
-			DestOptions.uXResolution = (uint)(*(int*)((byte*)pSrcOptions + 28));
-			DestOptions.uYResolution = (uint)(*(int*)((byte*)pSrcOptions + 32));
-			DestOptions.uSizeMode = (RASTERIZEDOC_SIZEMODE)(*(int*)((byte*)pSrcOptions + 40));
+			DestOptions.dPageHeight = pSrcOptions->dPageHeight;
+			DestOptions.dPageWidth = pSrcOptions->dPageWidth;
+			DestOptions.uFlags = (uint)pSrcOptions->uFlags;
+			DestOptions.uPageNumber = (uint)pSrcOptions->uPageNumber;
+			DestOptions.uXResolution = (uint)pSrcOptions->uXResolution;
+			DestOptions.uYResolution = (uint)pSrcOptions->uYResolution;
+			DestOptions.uSizeMode = (RASTERIZEDOC_SIZEMODE)pSrcOptions->uSizeMode;
 			return;
 		}
 		DestOptions.dPageHeight = 8.5;
@@ -1598,10 +1598,10 @@ internal partial class Module1
 	internal unsafe static void ConvertToLogFont(Xlsx Xlsx, Font TempFont, tagLOGFONTW* pLogFont)
 	{
 		L_MemorySet(pLogFont, 0, 92u);
-		*(int*)pLogFont = -(int)((double)TempFont.FontSize.Val * Xlsx.Options.uYResolution / 72.0 + 0.5);
-		*(int*)((byte*)pLogFont + 4) = 0;
+		pLogFont->lfHeight = -(int)((double)TempFont.FontSize.Val * Xlsx.Options.uYResolution / 72.0 + 0.5);
+		pLogFont->lfWidth = 0;
 		int num = ((TempFont.Bold != null) ? 700 : 400);
-		*(int*)((byte*)pLogFont + 16) = (int)num;
+		pLogFont->lfWeight = (int)num;
 		Int32Value val;
 		if (TempFont.FontCharSet != null)
 		{
@@ -1611,11 +1611,11 @@ internal partial class Module1
 		{
 			val = 1;
 		}
-		*(byte*)((byte*)pLogFont + 23) = (byte)(int)val;
-		*(byte*)((byte*)pLogFont + 20) = ((TempFont.Italic == null) ? ((byte)0) : ((byte)1));
-		*(byte*)((byte*)pLogFont + 22) = ((TempFont.Strike == null) ? ((byte)0) : ((byte)1));
-		*(byte*)((byte*)pLogFont + 21) = ((TempFont.Underline == null) ? ((byte)0) : ((byte)1));
-		*(byte*)((byte*)pLogFont + 27) = (byte)((TempFont.FontFamilyNumbering != null) ? ((int)TempFont.FontFamilyNumbering.Val) : 0);
+		pLogFont->lfCharSet = (byte)(int)val;
+		pLogFont->lfItalic = ((TempFont.Italic == null) ? ((byte)0) : ((byte)1));
+		pLogFont->lfStrikeOut = ((TempFont.Strike == null) ? ((byte)0) : ((byte)1));
+		pLogFont->lfUnderline = ((TempFont.Underline == null) ? ((byte)0) : ((byte)1));
+		pLogFont->lfPitchAndFamily = (byte)((TempFont.FontFamilyNumbering != null) ? ((int)TempFont.FontFamilyNumbering.Val) : 0);
 		int length = Math.Min(TempFont.FontName.Val.Value.Length, 31);
 		string value = TempFont.FontName.Val.Value;
 		int num2 = 0;
@@ -1923,10 +1923,10 @@ internal partial class Module1
 		MyWorksheet mySheet = Xlsx.MySheet;
 		int result = -mySheet.xMappingOffset;
 		int num = -mySheet.yMappingOffset;
-		int num2 = *(int*)pPoint;
+		int num2 = pPoint->x;
 		if (num2 >= result && num2 <= mySheet.nPageWidth + result)
 		{
-			int num3 = *(int*)((byte*)pPoint + 4);
+			int num3 = pPoint->y;
 			if (num3 >= num && num3 <= mySheet.nPageHeight + num)
 			{
 				return 1;
@@ -1941,7 +1941,7 @@ internal partial class Module1
 		int num = -mySheet.xMappingOffset;
 		int num2 = -mySheet.yMappingOffset;
 		int result;
-		if (*(int*)pTopLeft < mySheet.nPageWidth + num && *(int*)pBottomRight > num && *(int*)((byte*)pTopLeft + 4) < mySheet.nPageHeight + num2 && *(int*)((byte*)pBottomRight + 4) > num2)
+		if (pTopLeft->x < mySheet.nPageWidth + num && pBottomRight->x > num && pTopLeft->y < mySheet.nPageHeight + num2 && pBottomRight->y > num2)
 		{
 			result = 1;
 		}
@@ -2163,14 +2163,14 @@ internal partial class Module1
 	internal unsafe static void MyLogFontToLogFont(Xlsx Xlsx, MyLogFont pMyLogFont, tagLOGFONTW* pLogFont)
 	{
 		L_MemorySet(pLogFont, 0, 92u);
-		*(int*)pLogFont = pMyLogFont.lfHeight;
-		*(int*)((byte*)pLogFont + 4) = pMyLogFont.lfWidth;
-		*(int*)((byte*)pLogFont + 16) = pMyLogFont.lfWeight;
-		*(byte*)((byte*)pLogFont + 23) = pMyLogFont.lfCharSet;
-		*(byte*)((byte*)pLogFont + 20) = pMyLogFont.lfItalic;
-		*(byte*)((byte*)pLogFont + 22) = pMyLogFont.lfStrikeOut;
-		*(byte*)((byte*)pLogFont + 21) = pMyLogFont.lfUnderline;
-		*(byte*)((byte*)pLogFont + 27) = pMyLogFont.lfPitchAndFamily;
+		pLogFont->lfHeight = pMyLogFont.lfHeight;
+		pLogFont->lfWidth = pMyLogFont.lfWidth;
+		pLogFont->lfWeight = pMyLogFont.lfWeight;
+		pLogFont->lfCharSet = pMyLogFont.lfCharSet;
+		pLogFont->lfItalic = pMyLogFont.lfItalic;
+		pLogFont->lfStrikeOut = pMyLogFont.lfStrikeOut;
+		pLogFont->lfUnderline = pMyLogFont.lfUnderline;
+		pLogFont->lfPitchAndFamily = pMyLogFont.lfPitchAndFamily;
 		int length = Math.Min(pMyLogFont.lfFaceName.Length, 31);
 		string lfFaceName = pMyLogFont.lfFaceName;
 		int num = 0;
@@ -2225,8 +2225,8 @@ internal partial class Module1
 	{
 		if (Filling.GradientFill != null)
 		{
-			*(int*)((byte*)pMyXlsxBrush + 4) = 0;
-			*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseXlsxColor(Xlsx, Filling.GradientFill.GetFirstChild<GradientStop>().Color);
+			pMyXlsxBrush->nStyle = 0;
+			pMyXlsxBrush->clrColor = ParseXlsxColor(Xlsx, Filling.GradientFill.GetFirstChild<GradientStop>().Color);
 		}
 		else if (Filling.PatternFill != null)
 		{
@@ -2411,7 +2411,7 @@ internal partial class Module1
 		{
 			do
 			{
-				*(double*)((byte*)prcDimensions + 8) = GetRowHeight(Xlsx, MySheet, (uint)num) + *(double*)((byte*)prcDimensions + 8);
+				prcDimensions->y = GetRowHeight(Xlsx, MySheet, (uint)num) + prcDimensions->y;
 				num++;
 			}
 			while (num < nRowIndex);
@@ -2422,13 +2422,13 @@ internal partial class Module1
 		{
 			do
 			{
-				*(double*)prcDimensions = GetColumnWidth(Xlsx, MySheet, (uint)num) + *(double*)prcDimensions;
+				prcDimensions->x = GetColumnWidth(Xlsx, MySheet, (uint)num) + prcDimensions->x;
 				num++;
 			}
 			while (num < num2);
 		}
-		*(double*)((byte*)prcDimensions + 24) = GetRowHeight(Xlsx, MySheet, (uint)nRowIndex);
-		*(double*)((byte*)prcDimensions + 16) = GetColumnWidth(Xlsx, MySheet, (uint)nColIndex);
+		prcDimensions->height = GetRowHeight(Xlsx, MySheet, (uint)nRowIndex);
+		prcDimensions->width = GetColumnWidth(Xlsx, MySheet, (uint)nColIndex);
 	}
 
 	internal unsafe static void GetDimensionsByRowCol(Xlsx Xlsx, MyWorksheet MySheet, Xdr.TwoCellAnchor TwoCell, _XLSXRECT* prcDimensions)
@@ -2448,7 +2448,7 @@ internal partial class Module1
 		{
 			do
 			{
-				*(double*)((byte*)prcDimensions + 8) = GetRowHeight(Xlsx, MySheet, (uint)num9) + *(double*)((byte*)prcDimensions + 8);
+				prcDimensions->y = GetRowHeight(Xlsx, MySheet, (uint)num9) + prcDimensions->y;
 				num9++;
 			}
 			while (num9 < num10);
@@ -2459,7 +2459,7 @@ internal partial class Module1
 		{
 			do
 			{
-				*(double*)prcDimensions = GetColumnWidth(Xlsx, MySheet, (uint)num9) + *(double*)prcDimensions;
+				prcDimensions->x = GetColumnWidth(Xlsx, MySheet, (uint)num9) + prcDimensions->x;
 				num9++;
 			}
 			while (num9 < num11);
@@ -2470,7 +2470,7 @@ internal partial class Module1
 		{
 			do
 			{
-				*(double*)((byte*)prcDimensions + 24) = GetRowHeight(Xlsx, MySheet, (uint)num9) + *(double*)((byte*)prcDimensions + 24);
+				prcDimensions->height = GetRowHeight(Xlsx, MySheet, (uint)num9) + prcDimensions->height;
 				num9++;
 			}
 			while (num9 <= num12);
@@ -2481,15 +2481,15 @@ internal partial class Module1
 		{
 			do
 			{
-				*(double*)((byte*)prcDimensions + 16) = GetColumnWidth(Xlsx, MySheet, (uint)num9) + *(double*)((byte*)prcDimensions + 16);
+				prcDimensions->width = GetColumnWidth(Xlsx, MySheet, (uint)num9) + prcDimensions->width;
 				num9++;
 			}
 			while (num9 <= num13);
 		}
-		*(double*)((byte*)prcDimensions + 24) = *(double*)((byte*)prcDimensions + 24) - (GetRowHeight(Xlsx, MySheet, (uint)num3) + num7 - num8);
-		*(double*)((byte*)prcDimensions + 16) = *(double*)((byte*)prcDimensions + 16) - (GetColumnWidth(Xlsx, MySheet, (uint)num4) + num5 - num6);
-		*(double*)prcDimensions = *(double*)prcDimensions + num5;
-		*(double*)((byte*)prcDimensions + 8) = num7 + *(double*)((byte*)prcDimensions + 8);
+		prcDimensions->height = prcDimensions->height - (GetRowHeight(Xlsx, MySheet, (uint)num3) + num7 - num8);
+		prcDimensions->width = prcDimensions->width - (GetColumnWidth(Xlsx, MySheet, (uint)num4) + num5 - num6);
+		prcDimensions->x = prcDimensions->x + num5;
+		prcDimensions->y = num7 + prcDimensions->y;
 	}
 
 	internal unsafe static void GetPositionByRowCol(Xlsx Xlsx, MyWorksheet MySheet, Xdr.OneCellAnchor OneCell, _XLSXRECT* prcDimensions)
@@ -2505,7 +2505,7 @@ internal partial class Module1
 		{
 			do
 			{
-				*(double*)((byte*)prcDimensions + 8) = GetRowHeight(Xlsx, MySheet, (uint)num5) + *(double*)((byte*)prcDimensions + 8);
+				prcDimensions->y = GetRowHeight(Xlsx, MySheet, (uint)num5) + prcDimensions->y;
 				num5++;
 			}
 			while (num5 < num6);
@@ -2516,13 +2516,13 @@ internal partial class Module1
 		{
 			do
 			{
-				*(double*)prcDimensions = GetColumnWidth(Xlsx, MySheet, (uint)num5) + *(double*)prcDimensions;
+				prcDimensions->x = GetColumnWidth(Xlsx, MySheet, (uint)num5) + prcDimensions->x;
 				num5++;
 			}
 			while (num5 < num7);
 		}
-		*(double*)prcDimensions = *(double*)prcDimensions + num3;
-		*(double*)((byte*)prcDimensions + 8) = *(double*)((byte*)prcDimensions + 8) + num4;
+		prcDimensions->x = prcDimensions->x + num3;
+		prcDimensions->y = prcDimensions->y + num4;
 	}
 
 	internal static DifferentialFormat GetTableDxf(Xlsx Xlsx, Table SheetTable, TableStyleValues tableStyleValue)
@@ -2638,54 +2638,54 @@ internal partial class Module1
 
 	internal unsafe static void DrawingPatternToBrush(Xlsx Xlsx, A.PatternFill PatFill, _MYXLSXBRUSH* pMyXlsxBrush)
 	{
-		*(int*)pMyXlsxBrush = (int)ParseDrawingXlsxColor(Xlsx, PatFill.GetFirstChild<A.BackgroundColor>());
+		pMyXlsxBrush->clrBack = ParseDrawingXlsxColor(Xlsx, PatFill.GetFirstChild<A.BackgroundColor>());
 		switch (PatFill.Preset.Value)
 		{
 		case A.PresetPatternValues.LightHorizontal:
 		case A.PresetPatternValues.DarkHorizontal:
 		case A.PresetPatternValues.Trellis:
-			*(int*)((byte*)pMyXlsxBrush + 4) = 2;
-			*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseDrawingXlsxColor(Xlsx, PatFill.GetFirstChild<A.ForegroundColor>());
-			*(int*)((byte*)pMyXlsxBrush + 12) = 0;
+			pMyXlsxBrush->nStyle = 2;
+			pMyXlsxBrush->clrColor = ParseDrawingXlsxColor(Xlsx, PatFill.GetFirstChild<A.ForegroundColor>());
+			pMyXlsxBrush->nHatch = 0;
 			break;
 		case A.PresetPatternValues.LightVertical:
 		case A.PresetPatternValues.DarkVertical:
 		case A.PresetPatternValues.DashedVertical:
-			*(int*)((byte*)pMyXlsxBrush + 4) = 2;
-			*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseDrawingXlsxColor(Xlsx, PatFill.GetFirstChild<A.ForegroundColor>());
-			*(int*)((byte*)pMyXlsxBrush + 12) = 1;
+			pMyXlsxBrush->nStyle = 2;
+			pMyXlsxBrush->clrColor = ParseDrawingXlsxColor(Xlsx, PatFill.GetFirstChild<A.ForegroundColor>());
+			pMyXlsxBrush->nHatch = 1;
 			break;
 		case A.PresetPatternValues.Cross:
 		case A.PresetPatternValues.SmallGrid:
 		case A.PresetPatternValues.LargeGrid:
 		case A.PresetPatternValues.DotGrid:
-			*(int*)((byte*)pMyXlsxBrush + 4) = 2;
-			*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseDrawingXlsxColor(Xlsx, PatFill.GetFirstChild<A.ForegroundColor>());
-			*(int*)((byte*)pMyXlsxBrush + 12) = 4;
+			pMyXlsxBrush->nStyle = 2;
+			pMyXlsxBrush->clrColor = ParseDrawingXlsxColor(Xlsx, PatFill.GetFirstChild<A.ForegroundColor>());
+			pMyXlsxBrush->nHatch = 4;
 			break;
 		case A.PresetPatternValues.LightDownwardDiagonal:
 		case A.PresetPatternValues.DarkDownwardDiagonal:
 		case A.PresetPatternValues.DashedDownwardDiagonal:
-			*(int*)((byte*)pMyXlsxBrush + 4) = 2;
-			*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseDrawingXlsxColor(Xlsx, PatFill.GetFirstChild<A.ForegroundColor>());
-			*(int*)((byte*)pMyXlsxBrush + 12) = 3;
+			pMyXlsxBrush->nStyle = 2;
+			pMyXlsxBrush->clrColor = ParseDrawingXlsxColor(Xlsx, PatFill.GetFirstChild<A.ForegroundColor>());
+			pMyXlsxBrush->nHatch = 3;
 			break;
 		case A.PresetPatternValues.LightUpwardDiagonal:
 		case A.PresetPatternValues.DarkUpwardDiagonal:
 		case A.PresetPatternValues.DashedUpwardDiagonal:
-			*(int*)((byte*)pMyXlsxBrush + 4) = 2;
-			*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseDrawingXlsxColor(Xlsx, PatFill.GetFirstChild<A.ForegroundColor>());
-			*(int*)((byte*)pMyXlsxBrush + 12) = 2;
+			pMyXlsxBrush->nStyle = 2;
+			pMyXlsxBrush->clrColor = ParseDrawingXlsxColor(Xlsx, PatFill.GetFirstChild<A.ForegroundColor>());
+			pMyXlsxBrush->nHatch = 2;
 			break;
 		case A.PresetPatternValues.DiagonalCross:
-			*(int*)((byte*)pMyXlsxBrush + 4) = 2;
-			*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseDrawingXlsxColor(Xlsx, PatFill.GetFirstChild<A.ForegroundColor>());
-			*(int*)((byte*)pMyXlsxBrush + 12) = 5;
+			pMyXlsxBrush->nStyle = 2;
+			pMyXlsxBrush->clrColor = ParseDrawingXlsxColor(Xlsx, PatFill.GetFirstChild<A.ForegroundColor>());
+			pMyXlsxBrush->nHatch = 5;
 			break;
 		default:
-			*(int*)((byte*)pMyXlsxBrush + 4) = 2;
-			*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseDrawingXlsxColor(Xlsx, PatFill.GetFirstChild<A.ForegroundColor>());
-			*(int*)((byte*)pMyXlsxBrush + 12) = 0;
+			pMyXlsxBrush->nStyle = 2;
+			pMyXlsxBrush->clrColor = ParseDrawingXlsxColor(Xlsx, PatFill.GetFirstChild<A.ForegroundColor>());
+			pMyXlsxBrush->nHatch = 0;
 			break;
 		}
 	}
@@ -2696,74 +2696,74 @@ internal partial class Module1
 		{
 			if (PatFill.ForegroundColor != null)
 			{
-				*(int*)((byte*)pMyXlsxBrush + 4) = 0;
-				*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseXlsxColor(Xlsx, PatFill.ForegroundColor);
+				pMyXlsxBrush->nStyle = 0;
+				pMyXlsxBrush->clrColor = ParseXlsxColor(Xlsx, PatFill.ForegroundColor);
 			}
 			else if (PatFill.BackgroundColor != null)
 			{
-				*(int*)((byte*)pMyXlsxBrush + 4) = 0;
-				*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseXlsxColor(Xlsx, PatFill.BackgroundColor);
+				pMyXlsxBrush->nStyle = 0;
+				pMyXlsxBrush->clrColor = ParseXlsxColor(Xlsx, PatFill.BackgroundColor);
 			}
 			else
 			{
-				*(int*)((byte*)pMyXlsxBrush + 4) = 1;
+				pMyXlsxBrush->nStyle = 1;
 			}
 		}
 		else if (PatFill.PatternType.Value == PatternValues.Solid)
 		{
-			*(int*)((byte*)pMyXlsxBrush + 4) = 0;
-			*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseXlsxColor(Xlsx, PatFill.GetFirstChild<ForegroundColor>());
+			pMyXlsxBrush->nStyle = 0;
+			pMyXlsxBrush->clrColor = ParseXlsxColor(Xlsx, PatFill.GetFirstChild<ForegroundColor>());
 		}
 		else if (PatFill.PatternType.Value == PatternValues.None)
 		{
-			*(int*)((byte*)pMyXlsxBrush + 4) = 1;
-			*(int*)((byte*)pMyXlsxBrush + 8) = 0;
+			pMyXlsxBrush->nStyle = 1;
+			pMyXlsxBrush->clrColor = 0;
 		}
 		else
 		{
-			*(int*)pMyXlsxBrush = (int)ParseXlsxColor(Xlsx, PatFill.GetFirstChild<BackgroundColor>());
+			pMyXlsxBrush->clrBack = ParseXlsxColor(Xlsx, PatFill.GetFirstChild<BackgroundColor>());
 			switch (PatFill.PatternType.Value)
 			{
 			case PatternValues.MediumGray:
 			case PatternValues.DarkGrid:
 			case PatternValues.LightGrid:
-				*(int*)((byte*)pMyXlsxBrush + 4) = 2;
-				*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseXlsxColor(Xlsx, PatFill.GetFirstChild<ForegroundColor>());
-				*(int*)((byte*)pMyXlsxBrush + 12) = 4;
+				pMyXlsxBrush->nStyle = 2;
+				pMyXlsxBrush->clrColor = ParseXlsxColor(Xlsx, PatFill.GetFirstChild<ForegroundColor>());
+				pMyXlsxBrush->nHatch = 4;
 				break;
 			case PatternValues.DarkGray:
 			case PatternValues.LightGray:
 			case PatternValues.DarkVertical:
 			case PatternValues.LightVertical:
 			case PatternValues.Gray0625:
-				*(int*)((byte*)pMyXlsxBrush + 4) = 2;
-				*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseXlsxColor(Xlsx, PatFill.GetFirstChild<ForegroundColor>());
-				*(int*)((byte*)pMyXlsxBrush + 12) = 1;
+				pMyXlsxBrush->nStyle = 2;
+				pMyXlsxBrush->clrColor = ParseXlsxColor(Xlsx, PatFill.GetFirstChild<ForegroundColor>());
+				pMyXlsxBrush->nHatch = 1;
 				break;
 			case PatternValues.DarkHorizontal:
 			case PatternValues.DarkTrellis:
 			case PatternValues.LightHorizontal:
-				*(int*)((byte*)pMyXlsxBrush + 4) = 2;
-				*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseXlsxColor(Xlsx, PatFill.GetFirstChild<ForegroundColor>());
-				*(int*)((byte*)pMyXlsxBrush + 12) = 0;
+				pMyXlsxBrush->nStyle = 2;
+				pMyXlsxBrush->clrColor = ParseXlsxColor(Xlsx, PatFill.GetFirstChild<ForegroundColor>());
+				pMyXlsxBrush->nHatch = 0;
 				break;
 			case PatternValues.DarkDown:
 			case PatternValues.LightDown:
-				*(int*)((byte*)pMyXlsxBrush + 4) = 2;
-				*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseXlsxColor(Xlsx, PatFill.GetFirstChild<ForegroundColor>());
-				*(int*)((byte*)pMyXlsxBrush + 12) = 3;
+				pMyXlsxBrush->nStyle = 2;
+				pMyXlsxBrush->clrColor = ParseXlsxColor(Xlsx, PatFill.GetFirstChild<ForegroundColor>());
+				pMyXlsxBrush->nHatch = 3;
 				break;
 			case PatternValues.DarkUp:
 			case PatternValues.LightUp:
 			case PatternValues.Gray125:
-				*(int*)((byte*)pMyXlsxBrush + 4) = 2;
-				*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseXlsxColor(Xlsx, PatFill.GetFirstChild<ForegroundColor>());
-				*(int*)((byte*)pMyXlsxBrush + 12) = 2;
+				pMyXlsxBrush->nStyle = 2;
+				pMyXlsxBrush->clrColor = ParseXlsxColor(Xlsx, PatFill.GetFirstChild<ForegroundColor>());
+				pMyXlsxBrush->nHatch = 2;
 				break;
 			case PatternValues.LightTrellis:
-				*(int*)((byte*)pMyXlsxBrush + 4) = 2;
-				*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseXlsxColor(Xlsx, PatFill.GetFirstChild<ForegroundColor>());
-				*(int*)((byte*)pMyXlsxBrush + 12) = 5;
+				pMyXlsxBrush->nStyle = 2;
+				pMyXlsxBrush->clrColor = ParseXlsxColor(Xlsx, PatFill.GetFirstChild<ForegroundColor>());
+				pMyXlsxBrush->nHatch = 5;
 				break;
 			default:
 				break;
@@ -2782,7 +2782,7 @@ internal partial class Module1
 		A.PresetGeometry presetGeometry = firstChild.GetFirstChild<A.PresetGeometry>();
 		if (noFill != null)
 		{
-			*(int*)((byte*)pMyXlsxBrush + 4) = 1;
+			pMyXlsxBrush->nStyle = 1;
 		}
 		else if (solidFill != null)
 		{
@@ -2802,66 +2802,66 @@ internal partial class Module1
 		}
 		else
 		{
-			*(int*)((byte*)pMyXlsxBrush + 4) = 1;
+			pMyXlsxBrush->nStyle = 1;
 		}
 	}
 
 	internal unsafe static void ParseSolidFill(Xlsx Xlsx, A.SolidFill SolidFilling, _MYXLSXBRUSH* pMyXlsxBrush)
 	{
-		*(int*)((byte*)pMyXlsxBrush + 4) = 0;
+		pMyXlsxBrush->nStyle = 0;
 		if (SolidFilling.HslColor != null)
 		{
-			*(int*)((byte*)pMyXlsxBrush + 8) = (int)FromHSLA(Int32Value.ToInt32(SolidFilling.HslColor.HueValue), Int32Value.ToInt32(SolidFilling.HslColor.SatValue), Int32Value.ToInt32(SolidFilling.HslColor.LumValue), 1.0);
+			pMyXlsxBrush->clrColor = FromHSLA(Int32Value.ToInt32(SolidFilling.HslColor.HueValue), Int32Value.ToInt32(SolidFilling.HslColor.SatValue), Int32Value.ToInt32(SolidFilling.HslColor.LumValue), 1.0);
 		}
 		else if (SolidFilling.PresetColor != null)
 		{
-			*(int*)((byte*)pMyXlsxBrush + 8) = (int)RgbFromPreset(SolidFilling.PresetColor);
+			pMyXlsxBrush->clrColor = RgbFromPreset(SolidFilling.PresetColor);
 		}
 		else if (SolidFilling.RgbColorModelHex != null)
 		{
 			uint num = (uint)int.Parse(SolidFilling.RgbColorModelHex.Val.InnerText, NumberStyles.AllowHexSpecifier);
-			*(int*)((byte*)pMyXlsxBrush + 8) = (int)((((byte)num | 0xFFFFFF00u) << 8 | (byte)((ushort)num >> 8)) << 8 | (byte)(num >> 16));
+			pMyXlsxBrush->clrColor = ((((byte)num | 0xFFFFFF00u) << 8 | (byte)((ushort)num >> 8)) << 8 | (byte)(num >> 16));
 		}
 		else if (SolidFilling.RgbColorModelPercentage != null)
 		{
-			*(int*)((byte*)pMyXlsxBrush + 8) = (int)RgbFromSCRGB(SolidFilling.RgbColorModelPercentage);
+			pMyXlsxBrush->clrColor = RgbFromSCRGB(SolidFilling.RgbColorModelPercentage);
 		}
 		else if (SolidFilling.SchemeColor != null)
 		{
-			*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseSchemeColor(Xlsx, SolidFilling.SchemeColor);
+			pMyXlsxBrush->clrColor = ParseSchemeColor(Xlsx, SolidFilling.SchemeColor);
 		}
 		else if (SolidFilling.SystemColor != null)
 		{
-			*(int*)((byte*)pMyXlsxBrush + 8) = (int)GetSysColor(Convert.ToInt32(SolidFilling.SystemColor.Val));
+			pMyXlsxBrush->clrColor = GetSysColor(Convert.ToInt32(SolidFilling.SystemColor.Val));
 		}
 	}
 
 	internal unsafe static void ParseFillReference(Xlsx Xlsx, A.FillReference FillRef, _MYXLSXBRUSH* pMyXlsxBrush)
 	{
-		*(int*)((byte*)pMyXlsxBrush + 4) = 0;
+		pMyXlsxBrush->nStyle = 0;
 		if (FillRef.HslColor != null)
 		{
-			*(int*)((byte*)pMyXlsxBrush + 8) = (int)FromHSLA(Int32Value.ToInt32(((A.StyleMatrixReferenceType)FillRef).HslColor.HueValue), Int32Value.ToInt32(((A.StyleMatrixReferenceType)FillRef).HslColor.SatValue), Int32Value.ToInt32(((A.StyleMatrixReferenceType)FillRef).HslColor.LumValue), 1.0);
+			pMyXlsxBrush->clrColor = FromHSLA(Int32Value.ToInt32(((A.StyleMatrixReferenceType)FillRef).HslColor.HueValue), Int32Value.ToInt32(((A.StyleMatrixReferenceType)FillRef).HslColor.SatValue), Int32Value.ToInt32(((A.StyleMatrixReferenceType)FillRef).HslColor.LumValue), 1.0);
 		}
 		else if (FillRef.PresetColor != null)
 		{
-			*(int*)((byte*)pMyXlsxBrush + 8) = (int)RgbFromPreset(((A.StyleMatrixReferenceType)FillRef).PresetColor);
+			pMyXlsxBrush->clrColor = RgbFromPreset(((A.StyleMatrixReferenceType)FillRef).PresetColor);
 		}
 		else if (FillRef.RgbColorModelHex != null)
 		{
-			*(int*)((byte*)pMyXlsxBrush + 8) = int.Parse(((A.StyleMatrixReferenceType)FillRef).RgbColorModelHex.Val.InnerText, NumberStyles.AllowHexSpecifier);
+			pMyXlsxBrush->clrColor = (uint)int.Parse(((A.StyleMatrixReferenceType)FillRef).RgbColorModelHex.Val.InnerText, NumberStyles.AllowHexSpecifier);
 		}
 		else if (FillRef.RgbColorModelPercentage != null)
 		{
-			*(int*)((byte*)pMyXlsxBrush + 8) = (int)RgbFromSCRGB(((A.StyleMatrixReferenceType)FillRef).RgbColorModelPercentage);
+			pMyXlsxBrush->clrColor = RgbFromSCRGB(((A.StyleMatrixReferenceType)FillRef).RgbColorModelPercentage);
 		}
 		else if (FillRef.SchemeColor != null)
 		{
-			*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseSchemeColor(Xlsx, ((A.StyleMatrixReferenceType)FillRef).SchemeColor);
+			pMyXlsxBrush->clrColor = ParseSchemeColor(Xlsx, ((A.StyleMatrixReferenceType)FillRef).SchemeColor);
 		}
 		else if (FillRef.SystemColor != null)
 		{
-			*(int*)((byte*)pMyXlsxBrush + 8) = (int)GetSysColor(Convert.ToInt32(((A.StyleMatrixReferenceType)FillRef).SystemColor.Val));
+			pMyXlsxBrush->clrColor = GetSysColor(Convert.ToInt32(((A.StyleMatrixReferenceType)FillRef).SystemColor.Val));
 		}
 	}
 
@@ -2899,35 +2899,35 @@ internal partial class Module1
 		A.GradientStop firstChild = GradFilling.GradientStopList.GetFirstChild<A.GradientStop>();
 		if (firstChild != null)
 		{
-			*(int*)((byte*)pMyXlsxBrush + 4) = 0;
+			pMyXlsxBrush->nStyle = 0;
 			if (firstChild.HslColor != null)
 			{
-				*(int*)((byte*)pMyXlsxBrush + 8) = (int)FromHSLA(Int32Value.ToInt32(firstChild.HslColor.HueValue), Int32Value.ToInt32(firstChild.HslColor.SatValue), Int32Value.ToInt32(firstChild.HslColor.LumValue), 1.0);
+				pMyXlsxBrush->clrColor = FromHSLA(Int32Value.ToInt32(firstChild.HslColor.HueValue), Int32Value.ToInt32(firstChild.HslColor.SatValue), Int32Value.ToInt32(firstChild.HslColor.LumValue), 1.0);
 			}
 			else if (firstChild.PresetColor != null)
 			{
-				*(int*)((byte*)pMyXlsxBrush + 8) = (int)RgbFromPreset(firstChild.PresetColor);
+				pMyXlsxBrush->clrColor = RgbFromPreset(firstChild.PresetColor);
 			}
 			else if (firstChild.RgbColorModelHex != null)
 			{
-				*(int*)((byte*)pMyXlsxBrush + 8) = int.Parse(firstChild.RgbColorModelHex.Val.InnerText, NumberStyles.AllowHexSpecifier);
+				pMyXlsxBrush->clrColor = (uint)int.Parse(firstChild.RgbColorModelHex.Val.InnerText, NumberStyles.AllowHexSpecifier);
 			}
 			else if (firstChild.RgbColorModelPercentage != null)
 			{
-				*(int*)((byte*)pMyXlsxBrush + 8) = (int)RgbFromSCRGB(firstChild.RgbColorModelPercentage);
+				pMyXlsxBrush->clrColor = RgbFromSCRGB(firstChild.RgbColorModelPercentage);
 			}
 			else if (firstChild.SchemeColor != null)
 			{
-				*(int*)((byte*)pMyXlsxBrush + 8) = (int)ParseSchemeColor(Xlsx, firstChild.SchemeColor);
+				pMyXlsxBrush->clrColor = ParseSchemeColor(Xlsx, firstChild.SchemeColor);
 			}
 			else if (firstChild.SystemColor != null)
 			{
-				*(int*)((byte*)pMyXlsxBrush + 8) = (int)GetSysColor(Convert.ToInt32(firstChild.SystemColor.Val));
+				pMyXlsxBrush->clrColor = GetSysColor(Convert.ToInt32(firstChild.SystemColor.Val));
 			}
 		}
 		else
 		{
-			*(int*)((byte*)pMyXlsxBrush + 4) = 1;
+			pMyXlsxBrush->nStyle = 1;
 		}
 	}
 
@@ -3103,54 +3103,54 @@ internal partial class Module1
 
 	internal unsafe static void BuildRotationMatrix(_MYSHAPE* pMyShape, double* Matrix)
 	{
-		*Matrix = 1.0;
-		*(double*)((byte*)Matrix + 8) = 0.0;
-		*(double*)((byte*)Matrix + 16) = 0.0;
-		*(double*)((byte*)Matrix + 24) = 0.0;
-		*(double*)((byte*)Matrix + 32) = 1.0;
-		*(double*)((byte*)Matrix + 40) = 0.0;
-		*(double*)((byte*)Matrix + 48) = 0.0;
-		*(double*)((byte*)Matrix + 56) = 0.0;
-		*(double*)((byte*)Matrix + 64) = 1.0;
-		double num = *(double*)((byte*)pMyShape + 48) * 0.5 + *(double*)((byte*)pMyShape + 32);
-		double num2 = *(double*)((byte*)pMyShape + 56) * 0.5 + *(double*)((byte*)pMyShape + 40);
+		Matrix[0] = 1.0;
+		Matrix[1] = 0.0;
+		Matrix[2] = 0.0;
+		Matrix[3] = 0.0;
+		Matrix[4] = 1.0;
+		Matrix[5] = 0.0;
+		Matrix[6] = 0.0;
+		Matrix[7] = 0.0;
+		Matrix[8] = 1.0;
+		double num = pMyShape->width * 0.5 + pMyShape->x;
+		double num2 = pMyShape->height * 0.5 + pMyShape->y;
 		if (*(float*)((byte*)pMyShape + 132) != 0f)
 		{
 			double num3 = (float)(*(float*)((byte*)pMyShape + 132) * 3.142857 / 180.0);
 			double num4 = Math.Cos(num3);
-			double num5 = *Matrix = num4;
+			double num5 = Matrix[0] = num4;
 			double num6 = Math.Sin(num3);
-			*(double*)((byte*)Matrix + 8) = 0.0 - num6;
+			Matrix[1] = 0.0 - num6;
 			double num7 = 1.0 - num4;
-			*(double*)((byte*)Matrix + 16) = num7 * num + num6 * num2 + 0.0;
-			*(double*)((byte*)Matrix + 24) = num6 + 0.0;
-			*(double*)((byte*)Matrix + 32) = num5;
-			*(double*)((byte*)Matrix + 40) = num7 * num2 - num6 * num + 0.0;
+			Matrix[2] = num7 * num + num6 * num2 + 0.0;
+			Matrix[3] = num6 + 0.0;
+			Matrix[4] = num5;
+			Matrix[5] = num7 * num2 - num6 * num + 0.0;
 		}
 	}
 
 	internal unsafe static void BuildFlippingMatrix(_MYSHAPE* pMyShape, double* Matrix)
 	{
-		*Matrix = 1.0;
-		*(double*)((byte*)Matrix + 8) = 0.0;
-		*(double*)((byte*)Matrix + 16) = 0.0;
-		*(double*)((byte*)Matrix + 24) = 0.0;
-		*(double*)((byte*)Matrix + 32) = 1.0;
-		*(double*)((byte*)Matrix + 40) = 0.0;
-		*(double*)((byte*)Matrix + 48) = 0.0;
-		*(double*)((byte*)Matrix + 56) = 0.0;
-		*(double*)((byte*)Matrix + 64) = 1.0;
-		double num = *(double*)((byte*)pMyShape + 48) * 0.5 + *(double*)((byte*)pMyShape + 32);
-		if (*(int*)((byte*)pMyShape + 140) != 0)
+		Matrix[0] = 1.0;
+		Matrix[1] = 0.0;
+		Matrix[2] = 0.0;
+		Matrix[3] = 0.0;
+		Matrix[4] = 1.0;
+		Matrix[5] = 0.0;
+		Matrix[6] = 0.0;
+		Matrix[7] = 0.0;
+		Matrix[8] = 1.0;
+		double num = pMyShape->width * 0.5 + pMyShape->x;
+		if (pMyShape->bFlipV != 0)
 		{
-			double num2 = (*(double*)((byte*)pMyShape + 56) * 0.5 + *(double*)((byte*)pMyShape + 40)) * 2.0;
-			*(double*)((byte*)Matrix + 32) = -1.0;
-			*(double*)((byte*)Matrix + 40) = num2 + 0.0;
+			double num2 = (pMyShape->height * 0.5 + pMyShape->y) * 2.0;
+			Matrix[4] = -1.0;
+			Matrix[5] = num2 + 0.0;
 		}
-		if (*(int*)((byte*)pMyShape + 136) != 0)
+		if (pMyShape->bFlipH != 0)
 		{
-			*Matrix = -1.0;
-			*(double*)((byte*)Matrix + 16) = num * 2.0 + 0.0;
+			Matrix[0] = -1.0;
+			Matrix[2] = num * 2.0 + 0.0;
 		}
 	}
 
@@ -3267,11 +3267,11 @@ internal partial class Module1
 
 	internal unsafe static int MapPathXCoordinate(int xValue, _MYSHAPE* pObject, int nPathWidth)
 	{
-		return (int)((double)(float)xValue / (double)(float)nPathWidth * *(double*)((byte*)pObject + 48) + *(double*)((byte*)pObject + 32));
+		return (int)((double)(float)xValue / (double)(float)nPathWidth * pObject->width + pObject->x);
 	}
 
 	internal unsafe static int MapPathYCoordinate(int yValue, _MYSHAPE* pObject, int nPathHeight)
 	{
-		return (int)((double)(float)yValue / (double)(float)nPathHeight * *(double*)((byte*)pObject + 56) + *(double*)((byte*)pObject + 40));
+		return (int)((double)(float)yValue / (double)(float)nPathHeight * pObject->height + pObject->y);
 	}
 }

@@ -815,23 +815,23 @@ internal partial class Module1
 
 	internal unsafe static int EnableDrawingMode(GraphicsTable* a)
 	{
-		// The int at offset 88 is the mode flag. A return of 0 means the table was already in the
+		// drawingMode is the mode flag. A return of 0 means the table was already in the
 		// requested state and nothing changed.
-		if (*(int*)((byte*)a + 88) == 1)
+		if (a->drawingMode == 1)
 		{
 			return 0;
 		}
-		*(int*)((byte*)a + 88) = 1;
+		a->drawingMode = 1;
 		return 1;
 	}
 
 	internal unsafe static int DisableDrawingMode(GraphicsTable* a)
 	{
-		if (*(int*)((byte*)a + 88) == 0)
+		if (a->drawingMode == 0)
 		{
 			return 0;
 		}
-		*(int*)((byte*)a + 88) = 0;
+		a->drawingMode = 0;
 		// zc runs only on an actual switch from 1 to 0.
 		zc(a);
 		return 1;

@@ -1046,11 +1046,9 @@ pSrcOptions)
  {
   if (pSrcOptions != null)
   {
-   DestOptions.uPageNumber = (uint) *(int*) pSrcOptions;
-   DestOptions.uXResolution = (uint) *(int*) (checked((nint) unchecked(
-(long) pSrcOptions + 4L)));
-   DestOptions.uYResolution = (uint) *(int*) (checked((nint) unchecked(
-(long) pSrcOptions + 8L)));
+   DestOptions.uPageNumber = (uint) pSrcOptions->nPageNumber;
+   DestOptions.uXResolution = (uint) pSrcOptions->nXResolution;
+   DestOptions.uYResolution = (uint) pSrcOptions->nYResolution;
   }
   else
   {
@@ -1070,7 +1068,7 @@ pSrcOptions)
   {
    return 1;
   }
-  if (*(int*) (checked((nint) unchecked((ulong) pFltData + 528UL))) != 0)
+  if (pFltData->bTempFile != 0)
   {
    Module1.DeleteFileW((char*) pFltData);
   }
@@ -1160,13 +1158,13 @@ PptxOfficeResource.DocumentRelationshipType).GetEnumerator();
 
  /// <summary>
  /// Optionally clears the bitmap to the system window colour (GetSysColor index 5) when bit 0 of
- /// the flags at offset 36 is set, then draws every object through a DC made on the bitmap.
+ /// the bitmap's Flags is set, then draws every object through a DC made on the bitmap.
  /// </summary>
  internal unsafe static int RenderPptxSlide(Pptx Pptx, _BITMAPHANDLE* pOutBitmap, int 
 bPaintDC)
  {
   int nRet;
-  if ((*(int*) (checked((nint) unchecked((long) pOutBitmap + 36L))) & 1) != 0)
+  if ((pOutBitmap->Flags & 1) != 0)
   {
    nRet = Module1.L_FillBitmap(pOutBitmap, Module1.GetSysColor(5));
    if (nRet != 1)

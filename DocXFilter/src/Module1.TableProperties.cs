@@ -283,6 +283,7 @@ internal partial class Module1
     {
         if (element != null)
         {
+            // 最近更改的列格式属性的问题跟踪信息
             // Tracked previous row properties are applied first, so the current settings override them.
             for (OpenXmlElement sibling = element; sibling != null; sibling = sibling.NextSibling())
             {
@@ -376,15 +377,6 @@ internal partial class Module1
                         else if (((TableRowHeight)rowProperty).Val is object && (((TableRowHeight)rowProperty).Val) > 0)
                         {
                             docxTblPr.row.height.rule = HeightRuleValues.Exact;
-                        }
-                    }
-                    else if (rowProperty is TableRowPropertiesChange)
-                    {
-                        // 最近更改的列格式属性的问题跟踪信息
-                        if (rowProperty is object && ((TableRowPropertiesChange)rowProperty).PreviousTableRowProperties is object)
-                        {
-                            // The previous row properties were already read into docxTblPr before
-                            // this loop, so the current settings take precedence over them.
                         }
                     }
                     else if (rowProperty is WidthAfterTableRow)

@@ -85,21 +85,27 @@ public class ErpJobTests : IClassFixture<ErpServerFixture>
 		Assert.Single(Run<IItemResponse>(session, query).GetItemList());
 	}
 
-	[Fact]
-	public void PurchaseOrders_ByVendorDatesAndType_WithLines()
+	// Acme's purchase orders in usmf between the two MMddyyyy dates.
+	static IPurchaseOrderQuery AcmePurchaseOrders(ISession session, string from, string to, bool items)
 	{
 		IPurchaseOrderQuery query = session.CreatePurchaseOrderQuery();
 		PurchaseOrderFilter filter = new PurchaseOrderFilter();
 		filter.SetCompanyCode("usmf");
 		filter.SetVendorFilter(Name("Acme", MatchCriterion.MatchStartWith));
 		DateRangeFilter dates = new DateRangeFilter();
-		dates.SetFromDate("03012024");
-		dates.SetToDate("04302024");
+		dates.SetFromDate(from);
+		dates.SetToDate(to);
 		filter.SetDateRangeFilter(dates);
 		filter.SetPurchaseTypeFilter(PurchaseTypeFilter.PurchaseOrder);
-		filter.SetQueryItems(true);
+		filter.SetQueryItems(items);
 		query.SetPOFilter(filter);
-		IPurchaseOrder order = Assert.Single(Run<IPurchaseOrderResponse>(session, query).GetPurchaseOrderList());
+		return query;
+	}
+
+	[Fact]
+	public void PurchaseOrders_ByVendorDatesAndType_WithLines()
+	{
+		IPurchaseOrder order = Assert.Single(Run<IPurchaseOrderResponse>(session, AcmePurchaseOrders(session, "03012024", "04302024", true)).GetPurchaseOrderList());
 		Assert.Equal("PO-0001 V1001 Acme Supplies PurchaseOrder", order.GetNumber() + " " + order.GetVendorCode() + " " + order.GetVendorName() + " " + order.GetPurchaseType());
 		Assert.Equal(new[] { "BOLT-10 100 25 LOT-0001", "NUT-10 100 10 LOT-0002" },
 			order.GetPOLineItemList().Select(l => l.GetPOItemID() + " " + l.GetQuantity() + " " + l.GetAmount() + " " + l.GetInventTransID()));
@@ -113,19 +119,7 @@ public class ErpJobTests : IClassFixture<ErpServerFixture>
 		try
 		{
 			foreach (string[] range in new[] { new[] { "03012024", "04302024" }, new[] { "", "" } })
-			{
-				IPurchaseOrderQuery query = session.CreatePurchaseOrderQuery();
-				PurchaseOrderFilter filter = new PurchaseOrderFilter();
-				filter.SetCompanyCode("usmf");
-				filter.SetVendorFilter(Name("Acme", MatchCriterion.MatchStartWith));
-				DateRangeFilter dates = new DateRangeFilter();
-				dates.SetFromDate(range[0]);
-				dates.SetToDate(range[1]);
-				filter.SetDateRangeFilter(dates);
-				filter.SetPurchaseTypeFilter(PurchaseTypeFilter.PurchaseOrder);
-				query.SetPOFilter(filter);
-				Assert.Equal("PO-0001", Assert.Single(Run<IPurchaseOrderResponse>(session, query).GetPurchaseOrderList()).GetNumber());
-			}
+				Assert.Equal("PO-0001", Assert.Single(Run<IPurchaseOrderResponse>(session, AcmePurchaseOrders(session, range[0], range[1], false)).GetPurchaseOrderList()).GetNumber());
 		}
 		finally
 		{

@@ -302,13 +302,13 @@ internal static unsafe void og(DocXFilter.DocxInfo docxInfo, bool isFirst, doubl
         }
     else
         {
+        ny(docxInfo.docxPrgLinePr);
         lineNum = docxInfo.docxPrgLinePr.last.lineNum;
         docxInfo.docxPrgLinePr.last.next = new DocXFilter.DocxPrgLinePr();
         docxInfo.docxPrgLinePr.last = docxInfo.docxPrgLinePr.last.next;
         prigLinePr = docxInfo.docxPrgLinePr;
         // An appended line starts at nextIndex + charIndex; the first line always starts at 0.
         prigLinePr.last.firstCharIndex = prigLinePr.nextIndex + charIndex;
-        ny(docxInfo.docxPrgLinePr);
         }
 
     prgLinePrLast = docxInfo.docxPrgLinePr.last;
@@ -391,12 +391,12 @@ internal static unsafe void oh(DocXFilter.DocxInfo docxInfo, bool isFirst, doubl
         }
     else
         {
+        ny(docxInfo.docxPrgLinePr);
         lineNum = docxInfo.docxPrgLinePr.last.lineNum;
         docxInfo.docxPrgLinePr.last.next = new DocXFilter.DocxPrgLinePr();
         docxInfo.docxPrgLinePr.last = docxInfo.docxPrgLinePr.last.next;
         prigLinePr = docxInfo.docxPrgLinePr;
         prigLinePr.last.firstCharIndex = prigLinePr.nextIndex + charIndex;
-        ny(docxInfo.docxPrgLinePr);
         }
 
     prgLinePrLast = docxInfo.docxPrgLinePr.last;

@@ -236,6 +236,16 @@ public unsafe class DocxFilterTests
 	}
 
 	[Fact]
+	public void BottomAlignedCell_IsDrawnOnTheRowsLastLine()
+	{
+		Table table = new Table(new TableGrid(new GridColumn { Width = "2000" }, new GridColumn { Width = "2000" }),
+			new TableRow(new TableCell(new TableCellProperties(new TableCellVerticalAlignment { Val = TableVerticalAlignmentValues.Bottom }), Para("bottom")),
+				new TableCell(Para("line1"), Para("line2"), Para("line3"))));
+		var texts = Texts(DrawPages(Document(table))[0]);
+		Assert.Equal(texts.Single(t => t.text == "line3").y, texts.Single(t => t.text == "bottom").y);
+	}
+
+	[Fact]
 	public void SmartTag_RunsInsideAreDrawn()
 	{
 		OpenXmlUnknownElement smartTag = new OpenXmlUnknownElement("w", "smartTag", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
